@@ -44,6 +44,18 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 	private bool mExport;
 	private bool mDataTransfer;
 
+	public F15zListState(TVF15zListFrame frame, F15zController controller, F15zListState previous) : base(controller, frame.Grid, previous)
+	{
+		mFrame = frame;
+		mController = controller;
+		mStringList = new TTntStringList("", "Die Passwörter stimmen nicht überein.", "Bitte ein Datum eingeben.", "Bitte einen Ausgabepfad eingeben.",
+			"Bitte eine Dienststellen-Bezeichnung eingeben.", "Bitte eine Fälligkeit eingeben.", "Bitte eine Belegnummer eingeben.", "Bitte einen Ausgabepfad eingeben.");
+		mVDate = new VDate();
+		mForDate = new VDate();
+		mEffectiveFrom = new VDate();
+		mValidFrom = new VDate();
+	}
+
 	public override void Initialize()
 	{
 		mFrame.SetState(this);

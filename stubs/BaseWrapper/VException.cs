@@ -1,0 +1,15 @@
+// Stand-in for BaseWrapper.VException: the application server's error.
+using System;
+
+namespace BaseWrapper
+{
+  public class VException : Exception
+  {
+    public string Module;
+    public int Code;
+
+    public VException(string module, string message, int code) : base(message) { Module = module; Code = code; }
+
+    public string What() => Message;
+  }
+}

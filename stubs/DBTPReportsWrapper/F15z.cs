@@ -1,0 +1,48 @@
+// Stand-in for DBTPReportsWrapper.F15z, the report engine's F15z: lists the company's payments
+// of the month and writes the F15z transfer file.
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using BaseComponents;
+using BaseWrapper;
+using DBTPReportsWrapper;
+using PersonnelWrapper;
+using DBTReadersWrapper;
+using DBTWrapper;
+using VarCom10;
+
+namespace DBTPReportsWrapper
+{
+  public static class F15z
+  {
+    public static VPrintCallback Execute(string companyOid, VDate forValid, string password, VDate settlementDate, uint documentNumber, string department,
+      string bookingNote, string reason, F15zListTypeEnum listType, string filePath, VString paymentSessionOids, VString paymentOids,
+      F15zSortTypeEnum sortType, bool storno, ReportExportFormatEnum format)
+    {
+      Company company = Store.Active<Company>().FirstOrDefault(c => c.ObjectID == companyOid) ?? throw new VException("F15z", "Firma " + companyOid + " nicht gefunden.", 1);
+      HashSet<string> only = new HashSet<string>(paymentOids.Value.Split(new[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries));
+      IEnumerable<Payment> payments = Store.All<Payment>().Where(p => p.GetCompany() == companyOid && p.GetDate().GetYear() == forValid.GetYear()
+        && p.GetDate().GetMonth() == forValid.GetMonth() && (only.Count == 0 || only.Contains(p.ObjectID)));
+      List<Payment> sorted = (sortType == F15zSortTypeEnum.Name ? payments.OrderBy(p => p.GetName()) : payments.OrderBy(p => p.GetPersonnelNumber())).ToList();
+      string month = forValid.GetYear() + "-" + forValid.GetMonth().ToString("00");
+      if (sorted.Count == 0) throw new VException("F15z", "Keine Zahlungen für " + month + ".", 2);
+
+      VPrintCallback report = new VPrintCallback("F15Z " + company.GetCode() + " " + month) { ArchiveKey = "SOCF15Z " + company.GetCode() + " " + month };
+      foreach (Payment p in sorted)
+        report.Lines.Add(string.Format(CultureInfo.InvariantCulture, "{0,8} {1,-30} {2,12:0.00} {3}", p.GetPersonnelNumber(), p.GetName(), p.GetAmount(), p.GetBookingText()));
+      report.Lines.Add(string.Format(CultureInfo.InvariantCulture, "Summe {0:0.00}", sorted.Sum(p => p.GetAmount())));
+
+      if (listType != F15zListTypeEnum.ListOnly)
+      {
+        List<string> file = new List<string>
+        {
+          string.Join(";", "F15Z", department, documentNumber, settlementDate.ToIso(), reason, bookingNote, storno ? "S" : "U"),
+        };
+        file.AddRange(sorted.Select(p => string.Format(CultureInfo.InvariantCulture, "{0};{1};{2:0.00};{3}", p.GetPersonnelNumber(), p.GetName(), p.GetAmount(), p.GetBookingText())));
+        File.WriteAllLines(filePath, file);
+      }
+      return report;
+    }
+  }
+}

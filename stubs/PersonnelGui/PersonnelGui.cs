@@ -1,0 +1,23 @@
+// Stand-ins for small PersonnelGui helpers: the update guard, the list types, the empty data and
+// business-object placeholders of lists without them.
+using System;
+using VarCom10;
+
+namespace PersonnelGui
+{
+  /// <summary>Marks the controller as in update while it lives.</summary>
+  public sealed class Guard : IDisposable
+  {
+    private readonly VDocumentController mController;
+    public Guard(VDocumentController controller) { mController = controller; mController.mUpdateCount++; }
+    public void Dispose() => mController.mUpdateCount--;
+  }
+
+  public enum StateType { CreateUpdate, History, AllEffective, Effective }
+
+  public class EmptyData { }
+
+  public class EmptyBoInterface { }
+
+  public class DataSource<T, F> { }
+}

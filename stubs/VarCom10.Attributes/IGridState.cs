@@ -1,0 +1,8 @@
+// Stand-in for the library's grid-state contract: what a VStateGrid asks of the state it shows.
+namespace VarCom10.Attributes
+{
+  public interface IGridState
+  {
+    bool SetSelected(int pos);
+  }
+}

@@ -1,0 +1,97 @@
+// Stand-ins for the VarCom10 component library's controls: plain WinForms controls with the
+// properties the designers set, and the value access the states call.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using BaseWrapper;
+
+namespace VarCom10
+{
+  public class TVPanel : Panel
+  {
+    public string Caption { get; set; }
+    public bool ShouldTranslate { get; set; }
+  }
+
+  public class TVLabel : Label
+  {
+    public object CheckBox { get; set; }
+    public Control FocusControl { get; set; }
+    public bool AutoTruncate { get; set; }
+    public AutoSizeMode AutoSizeMode { get; set; }
+  }
+
+  public class TVEdit : TextBox
+  {
+    public bool Required { get; set; }
+    public Color RequiredColor { get; set; }
+  }
+
+  /// <summary>A date entered as dd.mm.yyyy; GetVDate parses it.</summary>
+  public class TVDateField : TVEdit
+  {
+    public VDate GetVDate() => VDate.Parse(Text);
+    public void SetDate(string date) => Text = VDate.Parse(date).ToString();
+    public void SetVDate(VDate date) => Text = date == null ? "" : date.ToString();
+  }
+
+  public class TVNumberField : TVEdit
+  {
+    public int DecimalPlaces { get; set; }
+    public bool EmptyValueAllowed { get; set; }
+    public bool IntegerOnly { get; set; }
+    public int MinDigits { get; set; }
+    public bool ShowThousandSeparator { get; set; }
+    public bool ShowZero { get; set; }
+    public int GetInt() => int.TryParse(Text, out int v) ? v : 0;
+  }
+
+  public class TVComboBox : ComboBox
+  {
+    public Color AdditionalColor { get; set; }
+    public char Delimiter { get; set; }
+    public int DropDownColumns { get; set; }
+    public int ItemIndex { get; set; }
+    public string LicenseCode { get; set; }
+    public bool Required { get; set; }
+    public Color RequiredColor { get; set; }
+    public object VItems { get; set; }
+  }
+
+  public class TVToolBar : ToolStrip
+  {
+    public List<string> LicensedButtons { get; set; }
+  }
+
+  public class TVPageControlWithoutTabs : TabControl
+  {
+    public TabPage ActivePage { get => SelectedTab; set => SelectedTab = value; }
+    public int ActivePageIndex { get => SelectedIndex; set => SelectedIndex = value; }
+  }
+
+  public class TVTranslator : Panel, ISupportInitialize
+  {
+    public string DifferentParent { get; set; }
+    public string Module { get; set; }
+    public Control ParentControl { get; set; }
+    public void BeginInit() { }
+    public void EndInit() { }
+  }
+
+  public class TVHelpInfo : Panel
+  {
+    public TVHelpInfo(IContainer container) { }
+    public string HelpFile { get; set; }
+    public string HelpPage { get; set; }
+  }
+
+  /// <summary>The shared image lists of the library.</summary>
+  public class SharedImageList1 : Component
+  {
+    private static readonly ForwardSoftware.Windows.Forms.SharedImageLists sLists = new ForwardSoftware.Windows.Forms.SharedImageLists();
+    public SharedImageList1(IContainer container) { }
+    public ForwardSoftware.Windows.Forms.SharedImageLists GetSharedImageLists() => sLists;
+  }
+}

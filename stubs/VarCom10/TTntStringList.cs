@@ -1,0 +1,30 @@
+// Stand-in for VarCom10.TTntStringList: a list of display strings; VEnumStringList maps an
+// enum's values to their strings.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace VarCom10
+{
+  public class TTntStringList : IDisposable
+  {
+    public List<string> Strings = new List<string>();
+
+    public TTntStringList(params string[] strings) { Strings.AddRange(strings); }
+
+    public void Dispose() { }
+  }
+
+  public class VEnumStringList<E> : TTntStringList where E : struct
+  {
+    protected readonly E[] mValues;
+
+    /// <summary>The strings in the order of the enum's values.</summary>
+    public VEnumStringList(params string[] strings) : base(strings) { mValues = (E[])Enum.GetValues(typeof(E)); }
+
+    public E GetEnum(int index) => mValues[index];
+    public E GetEnum(string text) => mValues[Strings.IndexOf(text)];
+    public int GetIndex(E value) => Array.IndexOf(mValues, value);
+    public string GetString(E value) => GetIndex(value) >= 0 ? Strings[GetIndex(value)] : "";
+  }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Host;
+using VarCom10;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+  /// <summary>Opens packages in the stand-in host, and answers modal dialogs as a user would.</summary>
+  public sealed class Ui : IDisposable
+  {
+    public readonly MainForm Main = new MainForm();
+    public readonly List<string> Messages = new List<string>();
+    private readonly Timer mTimer = new Timer { Interval = 50 };
+    private readonly Queue<Func<Form, bool>> mAnswers = new Queue<Func<Form, bool>>();
+
+    public Ui()
+    {
+      Main.Show();
+      mTimer.Tick += (s, e) =>
+      {
+        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+        {
+          if (f is TVMessageForm m) Messages.Add(m.Message);
+          if (mAnswers.Count > 0 ? mAnswers.Dequeue()(f) : Close(f, DialogResult.OK)) return;
+        }
+      };
+      mTimer.Start();
+    }
+
+    public static bool Close(Form f, DialogResult result)
+    {
+      f.DialogResult = result;
+      return true;
+    }
+
+    /// <summary>The next modal dialog is answered by this callback (filled and closed).</summary>
+    public void Answer(Func<Form, bool> answer) => mAnswers.Enqueue(answer);
+    public void Answer(DialogResult result) => Answer(f => Close(f, result));
+
+    public T Open<T>(string package) where T : TVDocument => (T)Main.Open(package);
+
+    public void Run(string actionId) => Main.ActionList.Actions.First(a => a.ID == actionId).DoExecute();
+
+    public void Dispose()
+    {
+      mTimer.Dispose();
+      foreach (Form f in Main.MdiChildren) f.Close();
+      Main.Close();
+      Main.Dispose();
+    }
+  }
+}
