@@ -1,0 +1,26 @@
+// Stand-in for PersonnelGui.VPWfDocumentController: a document controller that may run inside a
+// workflow (entry of a new employee or copy of an employee) handed to its form.
+using BaseWrapper;
+using PersonnelBosEEWrapper;
+using VarCom10;
+
+namespace PersonnelGui
+{
+  public class VPWfDocumentController : VDocumentController
+  {
+    public PWorkflow Workflow { get; set; }
+    public bool IsFromEntry { get; set; }
+    public bool IsEmployeeCopy { get; set; }
+    public bool IsWorkflowEnd { get; set; }
+    public EEEmployment WfEmployment { get; set; }
+
+    public VPWfDocumentController(TVDocument document) : base(document) { }
+
+    /// <summary>Warns when the valid-from date lies in an already journalized period.</summary>
+    public void GetWarning(VDate validFrom, VDate journalizedUntil)
+    {
+      if (!validFrom.IsEmpty() && !journalizedUntil.IsEmpty() && !validFrom.op_GreaterThan(journalizedUntil))
+        TVMessageDialog.ShowMessage("Das Gültig-ab-Datum liegt vor dem abgerechneten Zeitraum (abgerechnet bis " + journalizedUntil + ").");
+    }
+  }
+}
