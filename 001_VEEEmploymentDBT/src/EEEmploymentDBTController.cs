@@ -39,6 +39,37 @@ namespace VEEEmploymentDBT
     private bool mViewLinkedAllHistory;
     private readonly PersonnelBosEEWrapper.EmployeeShort mEERootCB;
 
+    public EEEmploymentDBTController(TVEEEmploymentDBTForm form) : base(form)
+    {
+      this.mForm = form;
+      this.mVDate = new BaseWrapper.VDate();
+      this.mSearchEffectiveTimePoint = new BaseWrapper.VDate();
+      this.mSearchValidTimePoint = new BaseWrapper.VDate();
+      this.mEERootCB = new PersonnelBosEEWrapper.EmployeeShort();
+      this.mVPlantSearchForm = new PForms.TVPlantSearchForm();
+      this.mVPlantMasterSearchForm = new DbtPForms.TVPlantMasterSearchForm();
+      this.mVDesignationsSearchForm = new PForms.TVDesignationsSearchForm();
+      this.mVCostCenterSearchForm = new PForms.TVCostCenterSearchForm();
+      this.mVCostUnitSearchForm = new PForms.TVCostUnitSearchForm();
+      this.mVPersonInChargeSearchForm = new PForms.TVPersonInChargeSearchForm();
+      this.mVEmployeeSearchForm = new PForms.TVEmployeeSearchForm();
+      this.mVOccupationSearchForm = new PForms.TVOccupationSearchForm();
+      this.mVOccupationGroupSearchForm = new PForms.TVOccupationGroupSearchForm();
+      this.mVStateSearchForm = new PForms.TVStateSearchForm();
+      this.mVPostalCodeSearchForm = new PForms.TVPostalCodeSearchForm();
+      this.mVPlantPlaceSearchForm = new PForms.TVPlantPlaceSearchForm();
+      this.mDsmRgnOnPartOfEnumStringList = new PersonnelStringLists.DsmRgnOnPartOfEnumStringList();
+      this.mEmploymentDBTCategoryEnumStringList = new PersonnelStringLists.EmploymentCategoryEnumStringList();
+      this.mTypeOfEmploymentDBTEnumStringList = new PersonnelStringLists.TypeOfEmploymentEnumStringList();
+      this.mGroupOfPerformanceEnumStringList = new PersonnelStringLists.GroupOfPerformanceEnumStringList();
+      this.mTypeOfEarnedIncomEnumStringList = new PersonnelStringLists.TypeOfEarnedIncomEnumStringList();
+      this.mTypeOfTimeOffEnumStringList = new PersonnelStringLists.TypeOfTimeOffEnumStringList();
+      this.mCorrectionOfEntryOkCancelDialogDBT = new TCorrectionOfEntryOkCancelDialogDBT();
+      this.mChangePersonnelnumberOkCancelDialogDBT = new TChangePersonnelnumberOkCancelDialogDBT();
+      this.mCCompanySettings = new PersonnelCompassignmentWrapper.CCompanySettings();
+      this.mCCompanySettingsHistory = new List<PersonnelCompassignmentWrapper.CCompanySettings>();
+    }
+
     /// <summary>
     /// Disposes every helper that was created. A null check skips the ones that were never set.
     /// </summary>
@@ -232,6 +263,10 @@ namespace VEEEmploymentDBT
     {
       this.mVDate.op_Assign(value);
     }
+
+    public void SetmVDate(BaseWrapper.VDate value) => this.SetVDate(value);
+
+    public BaseWrapper.VDate GetmVDate() => this.mVDate;
 
     public TCorrectionOfEntryOkCancelDialogDBT GetCorrectionOfEntryOkCancelDialogDBT()
     {

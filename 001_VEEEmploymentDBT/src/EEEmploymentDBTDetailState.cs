@@ -87,6 +87,39 @@ namespace VEEEmploymentDBT
 		private string mDiffWorkplaceOidState;
         private Boolean mFillByReferenz;
 		
+		public EEEmploymentDBTDetailState(TVEEEmploymentDBTDetailFrame frame, EEEmploymentDBTController controller, VState previous) : base(controller, previous)
+		{
+			mFrame = frame;
+			mController = controller;
+			mStringList = new VarCom10.TTntStringList("Beschäftigung", "Mitarbeiter", " - abgerechnet bis ");
+			mEmployeeShort = new EmployeeShort();
+			mEmploymentDBT = new Employment();
+			mCorrectionOfEntryDate = new VDate();
+			mShadowBo = new EEEmployment();
+			mErrors = new List<Error>();
+		}
+		
+		/// <summary>
+		/// Shows the record the list handed over: its employee and employment, the fields enabled
+		/// for the list type, its part cost lists and errors.
+		/// </summary>
+		public override void Initialize()
+		{
+			mFrame.SetState(this);
+			mEmployeeShort.Assign(mBo.GetRoot());
+			mEmploymentDBT.Assign(mBo.GetEmployment());
+			mShadowBo.Assign(mBo);
+			base.Initialize();
+			FieldsEnabled(GetFieldsEnabledState());
+			mEEEmplPartCostCenterDBTListState.SetBo(mBo);
+			mEEEmplPartCostCenterDBTListState.Initialize();
+			mEEEmplPartCostUnitDBTListState.SetBo(mBo);
+			mEEEmplPartCostUnitDBTListState.Initialize();
+			mEEEmploymentDBTErrorListState.SetBo(mBo);
+			mEEEmploymentDBTErrorListState.Initialize();
+			mFrame.PageControl1.HidePage(mFrame.ErrorTntTabSheet);
+		}
+		
 		#region "Destruktor/Fillfunktionen"
 		/// <summary>
 		/// Disposes native wrappers in a chain of nested finally blocks, so one failing Dispose

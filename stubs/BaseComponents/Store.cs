@@ -12,16 +12,22 @@ using BaseWrapper;
 namespace BaseComponents
 {
   /// <summary>One version of a business object; wrappers read and write it through Get/Set.</summary>
-  public class VRecord : IDisposable
+  public class VRecord : BWBoInterface, IDisposable
   {
     public Dictionary<string, string> F = new Dictionary<string, string>();
+
+    public VRecord() { }
+    protected VRecord(VRecord other) { if (other != null) F = new Dictionary<string, string>(other.F); }
+    public Dictionary<string, string> Fields => F;
+    public void Assign(BWBoInterface other) => F = new Dictionary<string, string>(other.Fields);
+    public virtual void Save() => Store.Save(this);
 
     public virtual string Type => GetType().Name;
     public string Get(string key) => F.TryGetValue(key, out string v) ? v : "";
     public void Set(string key, object value) => F[key] = Convert.ToString(value is VDate d ? d.ToIso() : value is VString s ? s.Value : value, CultureInfo.InvariantCulture);
     public int GetInt(string key) => int.TryParse(Get(key), NumberStyles.Any, CultureInfo.InvariantCulture, out int v) ? v : 0;
     public double GetDouble(string key) => double.TryParse(Get(key), NumberStyles.Any, CultureInfo.InvariantCulture, out double v) ? v : 0;
-    public bool GetBool(string key) => Get(key) == "true" || Get(key) == "1";
+    public bool GetBool(string key) => Get(key).ToLowerInvariant() == "true" || Get(key) == "1";
     public VDate GetDate(string key) => VDate.Parse(Get(key));
     public T GetEnum<T>(string key) where T : struct => Enum.TryParse(Get(key), out T v) ? v : default;
     public T GetRef<T>(string key, VDate effective = null, VDate valid = null) where T : VRecord, new() => Get(key) == "" ? null : Store.GetObjectFromObjectId<T>(Get(key), effective ?? new VDate(), valid ?? new VDate());
@@ -89,6 +95,9 @@ namespace BaseComponents
       T rv = All<T>().FirstOrDefault(r => r.ObjectID == oid && Covers(r, effective.Value, valid.Value));
       return rv ?? throw new VException("Store", new T().Type + " " + oid + " ist am " + valid + " nicht vorhanden.", 1);
     }
+
+    /// <summary>Whether an object of any type with the ObjectID is in force at both dates.</summary>
+    public static bool Exists(string oid, VDate effective, VDate valid) => Records.Any(r => r.ObjectID == oid && Covers(r, effective.Value, valid.Value));
 
     public static List<T> History<T>(string oid) where T : VRecord, new() =>
       All<T>().Where(r => r.ObjectID == oid).OrderBy(r => From(r, "ValidFrom")).ThenBy(r => From(r, "EffectiveFrom")).ToList();

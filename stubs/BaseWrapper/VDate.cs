@@ -29,6 +29,12 @@ namespace BaseWrapper
     public VDate GetFirstDayOfMonth() => new VDate(Value.Year, Value.Month, 1);
     public VDate GetLastDayOfMonth() => new VDate(Value.Year, Value.Month, DateTime.DaysInMonth(Value.Year, Value.Month));
     public VDate AddDays(int days) => new VDate(Value.AddDays(days));
+    public VDate AddDay(int days) => AddDays(days);
+    /// <summary>The server's open end of a validity.</summary>
+    public static VDate MAXDATE => new VDate(9999, 12, 31);
+    public bool op_GreaterThanOrEqual(VDate other) => Value >= other.Value;
+    public bool op_LessThanOrEqual(VDate other) => Value <= other.Value;
+    public bool op_Inequality(VDate other) => Value != other.Value;
     public bool op_GreaterThan(VDate other) => Value > other.Value;
     public bool op_LessThan(VDate other) => Value < other.Value;
     public bool op_Equality(VDate other) => Value == other.Value;

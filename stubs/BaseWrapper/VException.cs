@@ -11,5 +11,13 @@ namespace BaseWrapper
     public VException(string module, string message, int code) : base(message) { Module = module; Code = code; }
 
     public string What() => Message;
+    private string mReason = "";
+    public string Reason() => mReason;
+    public void SetReason(string reason) => mReason = reason;
+  }
+
+  /// <summary>An error already handled; it only ends the running action.</summary>
+  public class InternalException : Exception
+  {
   }
 }

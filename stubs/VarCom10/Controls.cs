@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using BaseWrapper;
 
@@ -11,8 +12,14 @@ namespace VarCom10
 {
   public class TVPanel : Panel
   {
-    public string Caption { get; set; }
+    public string Caption { get => Text; set { Text = value; Invalidate(); } }
     public bool ShouldTranslate { get; set; }
+
+    protected override void OnPaint(PaintEventArgs e)
+    {
+      base.OnPaint(e);
+      TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+    }
   }
 
   public class TVLabel : Label
@@ -34,6 +41,7 @@ namespace VarCom10
   {
     public VDate GetVDate() => VDate.Parse(Text);
     public void SetDate(string date) => Text = VDate.Parse(date).ToString();
+    public void SetDate(VDate date) => SetVDate(date);
     public void SetVDate(VDate date) => Text = date == null ? "" : date.ToString();
   }
 
@@ -46,6 +54,9 @@ namespace VarCom10
     public bool ShowThousandSeparator { get; set; }
     public bool ShowZero { get; set; }
     public int GetInt() => int.TryParse(Text, out int v) ? v : 0;
+    public void SetInt(int value) => Text = value == 0 && !ShowZero ? "" : value.ToString();
+    public double GetFixed() => double.TryParse(Text, out double v) ? v : 0;
+    public void SetFixed(double value) => Text = value == 0 && !ShowZero ? "" : value.ToString("F" + DecimalPlaces);
   }
 
   public class TVComboBox : ComboBox
@@ -53,11 +64,23 @@ namespace VarCom10
     public Color AdditionalColor { get; set; }
     public char Delimiter { get; set; }
     public int DropDownColumns { get; set; }
-    public int ItemIndex { get; set; }
+    public int ItemIndex { get => SelectedIndex; set => SelectedIndex = value; }
     public string LicenseCode { get; set; }
     public bool Required { get; set; }
     public Color RequiredColor { get; set; }
-    public object VItems { get; set; }
+    private object mVItems;
+
+    /// <summary>The string list shown as the items.</summary>
+    public object VItems
+    {
+      get => mVItems;
+      set
+      {
+        mVItems = value;
+        Items.Clear();
+        if (value is TTntStringList list) Items.AddRange(list.Strings.ToArray());
+      }
+    }
   }
 
   public class TVToolBar : ToolStrip
@@ -69,6 +92,16 @@ namespace VarCom10
   {
     public TabPage ActivePage { get => SelectedTab; set => SelectedTab = value; }
     public int ActivePageIndex { get => SelectedIndex; set => SelectedIndex = value; }
+  }
+
+  /// <summary>A page control whose pages can be hidden and shown again.</summary>
+  public class TVPageControl : TabControl
+  {
+    private readonly List<TabPage> mAll = new List<TabPage>();
+    public TabPage ActivePage { get => SelectedTab; set => SelectedTab = value; }
+    public void HidePage(TabPage page) { Remember(); TabPages.Remove(page); }
+    public void ShowPage(TabPage page) { Remember(); if (!TabPages.Contains(page)) TabPages.Insert(mAll.Take(mAll.IndexOf(page)).Count(TabPages.Contains), page); }
+    private void Remember() { foreach (TabPage p in TabPages) if (!mAll.Contains(p)) mAll.Add(p); }
   }
 
   public class TVTranslator : Panel, ISupportInitialize

@@ -22,7 +22,7 @@ namespace VarCom10
     /// <summary>The strings in the order of the enum's values.</summary>
     public VEnumStringList(params string[] strings) : base(strings) { mValues = (E[])Enum.GetValues(typeof(E)); }
 
-    public E GetEnum(int index) => mValues[index];
+    public E GetEnum(int index) => index >= 0 ? mValues[index] : default;
     public E GetEnum(string text) => mValues[Strings.IndexOf(text)];
     public int GetIndex(E value) => Array.IndexOf(mValues, value);
     public string GetString(E value) => GetIndex(value) >= 0 ? Strings[GetIndex(value)] : "";

@@ -35,7 +35,7 @@ namespace VarCom10
       return form.ShowDialog();
     }
 
-    public static void ShowException(Exception e) => Show(e.Message, MessageBoxButtons.OK);
+    public static void ShowException(Exception e) => Show(e.Message + (e is BaseWrapper.VException v && v.Reason() != "" ? "\n" + v.Reason() : ""), MessageBoxButtons.OK);
   }
 
   public static class TVMessageDialog

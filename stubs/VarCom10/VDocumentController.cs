@@ -62,7 +62,14 @@ namespace VarCom10
     {
       try
       {
-        mState?.Save();
+        if (mState == null) return;
+        mState.PerformOnExit();
+        mState.CheckValues();
+        mState.RetrieveData();
+        mState.Save();
+      }
+      catch (InternalException)
+      {
       }
       catch (VException e)
       {

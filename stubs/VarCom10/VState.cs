@@ -34,6 +34,8 @@ namespace VarCom10
     public virtual void RetrieveData() { }
     public virtual void Reload() { }
     public virtual void Save() { }
+    public virtual void PerformOnExit() { }
+    public virtual void CheckValues() { }
     public virtual void Create() { }
     public virtual void Delete() { }
     public virtual void Print() { }

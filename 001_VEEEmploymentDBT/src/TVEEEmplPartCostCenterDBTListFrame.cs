@@ -1,0 +1,55 @@
+using System.Windows.Forms;
+
+namespace VEEEmploymentDBT
+{
+	/// <summary>
+	/// Frame of the employment's part Kostenstellen: Kostenstelle, description and share in percent.
+	/// </summary>
+	public class TVEEEmplPartCostCenterDBTListFrame : UserControl
+	{
+		public System.Windows.Forms.Label TitleLabel;
+		public VarCom10.VStateGrid Grid;
+
+		public TVEEEmplPartCostCenterDBTListFrame()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>The grid can be edited, and rows added, only while the detail's fields can.</summary>
+		public void SetGridEditable(bool editable)
+		{
+			Grid.ReadOnly = !editable;
+			Grid.AllowUserToAddRows = editable;
+			Grid.Columns[1].ReadOnly = true;
+		}
+
+		private void InitializeComponent()
+		{
+			this.TitleLabel = new System.Windows.Forms.Label();
+			this.Grid = new VarCom10.VStateGrid();
+			this.SuspendLayout();
+			// 
+			// TitleLabel
+			// 
+			this.TitleLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.TitleLabel.Text = "Kostenstellenaufteilung";
+			// 
+			// Grid
+			// 
+			this.Grid.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.Grid.ColumnCount = 3;
+			this.Grid.Columns[0].HeaderText = "Kostenstelle";
+			this.Grid.Columns[1].HeaderText = "Bezeichnung";
+			this.Grid.Columns[1].Width = 180;
+			this.Grid.Columns[2].HeaderText = "Anteil %";
+			// 
+			// TVEEEmplPartCostCenterDBTListFrame
+			// 
+			this.Controls.Add(this.Grid);
+			this.Controls.Add(this.TitleLabel);
+			this.Name = "TVEEEmplPartCostCenterDBTListFrame";
+			this.Size = new System.Drawing.Size(440, 300);
+			this.ResumeLayout(false);
+		}
+	}
+}

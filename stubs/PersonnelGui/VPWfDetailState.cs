@@ -1,0 +1,45 @@
+// Stand-in for PersonnelGui.VPWfDetailState: the detail page of one business object inside a
+// document that may run in a workflow; it holds the object, notes edits and saves it.
+using BaseComponents;
+using VarCom10;
+
+namespace PersonnelGui
+{
+  public abstract class VPWfDetailState<T, F> : VState where T : VRecord, new()
+  {
+    protected T mBo;
+    protected bool mChanged;
+
+    protected VPWfDetailState(VDocumentController controller, VState previous) : base(controller, previous) { }
+
+    public T GetBo() => mBo;
+    public void SetBo(T bo) => mBo = bo;
+    public bool IsChanged() => mChanged;
+    public bool IsCurrentState() => mDocumentController.GetState() == this;
+    public override bool IsValid() => mBo != null;
+    public override bool IsSaveable() => IsCurrentState() && IsValid() && mChanged;
+    public override bool IsCompanySelectable() => false;
+    public override void Initialize() { FillData(); mChanged = false; }
+
+    /// <summary>An edit of the frame marks the object changed (not while the state fills it).</summary>
+    public void Changed()
+    {
+      if (mDocumentController.IsInUpdate() || mChanged) return;
+      mChanged = true;
+      mDocumentController.UpdateActions();
+    }
+
+    /// <summary>Stores the object the controller has checked and retrieved.</summary>
+    public override void Save()
+    {
+      mBo.Save();
+      mChanged = false;
+    }
+
+    /// <summary>Takes the assignments of a copied employee (workflow of issue 9).</summary>
+    protected virtual void EmployeeCopyAssignments() { }
+
+    /// <summary>Offers the workflow's next dialog (workflow of issue 9).</summary>
+    protected virtual void AskNextDialog(bool cancel) { }
+  }
+}
