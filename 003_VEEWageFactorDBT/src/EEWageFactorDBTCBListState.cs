@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using BaseWrapper;
 using ForwardSoftware.Windows.Forms.SharedImageLists.SharedImageListVarcom;
 using PersonnelBosEEWrapper;
+using PersonnelConsts;
 using PersonnelGui;
 using PersonnelStringLists;
 using PersonnelWrapper;
@@ -33,6 +34,17 @@ namespace VEEWageFactorDBT
 		PersonnelStringLists.ListDisplayOfEmployeeEnumStringList mListDisplayStringListForFilter = null;
 		string mOldWagefactor;
 		string mOldWfDescription;
+
+		public EEWageFactorDBTCBListState(TVEEWageFactorDBTCBListFrame frame, EEWageFactorDBTController controller, VState previous) : base(controller, frame.Grid, frame.CallbackListener1, previous)
+		{
+			mFrame = frame;
+			mController = controller;
+			mEEJournalizedUntil = new VDate();
+			mStringList = new TTntStringList("", "", "", "Bitte Personalnummer und Lohnfaktor eingeben.", "Soll jetzt eine feste Zahlung zu diesem Lohnfaktor erfasst werden?");
+			mListDisplayStringListForFilter = new ListDisplayOfEmployeeEnumStringList();
+			mFrame.ListDisplayForFilterVComboBox.Items.AddRange(mListDisplayStringListForFilter.Strings.ToArray());
+			mFrame.ListDisplayForFilterVComboBox.SelectedIndex = mListDisplayStringListForFilter.GetIndex(ListDisplayOfEmployeeEnum.LiDisplayOfEmployee_empty);
+		}
 
 		void ev_Dispose()
 		{

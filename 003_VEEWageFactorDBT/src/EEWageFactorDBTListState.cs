@@ -40,6 +40,13 @@ namespace VEEWageFactorDBT {
 
         #region Destructor, Initializer
 
+        public EEWageFactorDBTListState(TVEEWageFactorDBTListFrame frame, EEWageFactorDBTController controller, EEWageFactorDBTCBListState previous) : base(controller, frame.Grid, previous) {
+          mFrame = frame;
+          mController = controller;
+          mDataSource = new DataSource<EEWageFactor, EmptyData>(previous);
+          mEEJournalizedUntil = new VDate();
+        }
+
         /// <summary>
         /// Detaches this state from frame and grid before the string list and the cached wage
         /// factors are released.

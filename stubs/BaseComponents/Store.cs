@@ -21,7 +21,7 @@ namespace BaseComponents
     public void Set(string key, object value) => F[key] = Convert.ToString(value is VDate d ? d.ToIso() : value is VString s ? s.Value : value, CultureInfo.InvariantCulture);
     public int GetInt(string key) => int.TryParse(Get(key), NumberStyles.Any, CultureInfo.InvariantCulture, out int v) ? v : 0;
     public double GetDouble(string key) => double.TryParse(Get(key), NumberStyles.Any, CultureInfo.InvariantCulture, out double v) ? v : 0;
-    public bool GetBool(string key) => Get(key) == "true" || Get(key) == "1";
+    public bool GetBool(string key) => Get(key).ToLowerInvariant() == "true" || Get(key) == "1";
     public VDate GetDate(string key) => VDate.Parse(Get(key));
     public T GetEnum<T>(string key) where T : struct => Enum.TryParse(Get(key), out T v) ? v : default;
     public T GetRef<T>(string key, VDate effective = null, VDate valid = null) where T : VRecord, new() => Get(key) == "" ? null : Store.GetObjectFromObjectId<T>(Get(key), effective ?? new VDate(), valid ?? new VDate());
@@ -93,6 +93,10 @@ namespace BaseComponents
     public static List<T> History<T>(string oid) where T : VRecord, new() =>
       All<T>().Where(r => r.ObjectID == oid).OrderBy(r => From(r, "ValidFrom")).ThenBy(r => From(r, "EffectiveFrom")).ToList();
 
+    /// <summary>The versions of one object in force at the effective date, in valid-time order.</summary>
+    public static List<T> History<T>(string oid, VDate effective) where T : VRecord, new() =>
+      History<T>(oid).Where(r => From(r, "EffectiveFrom") <= effective.Value && effective.Value <= Until(r, "EffectiveUntil")).ToList();
+
     /// <summary>
     /// Stores a record: a new one gets a fresh ObjectID; a later valid-from closes the version in
     /// force before it and adds a new version; otherwise the version is replaced.
@@ -102,7 +106,7 @@ namespace BaseComponents
       string type = record.Type;
       if (record.IsNew()) record.ObjectID = type.Substring(0, Math.Min(3, type.Length)).ToUpperInvariant() + (sNextId++);
       DateTime from = From(record, "ValidFrom");
-      List<VRecord> versions = Records.Where(r => r.F["@Type"] == type && r.ObjectID == record.ObjectID).ToList();
+      List<VRecord> versions = Records.Where(r => r.F["@Type"] == type && r.ObjectID == record.ObjectID && Until(r, "EffectiveUntil") >= DateTime.Today).ToList();
       VRecord same = versions.FirstOrDefault(r => From(r, "ValidFrom") == from);
       VRecord before = versions.Where(r => From(r, "ValidFrom") < from && Until(r, "ValidUntil") >= from).OrderBy(r => From(r, "ValidFrom")).LastOrDefault();
       if (same == null && before != null) before.Set("ValidUntil", new VDate(from.AddDays(-1)));

@@ -9,7 +9,13 @@ namespace BaseWrapper
     public int Code;
 
     public VException(string module, string message, int code) : base(message) { Module = module; Code = code; }
+    public VException(string module, string message) : this(module, message, 0) { }
 
     public string What() => Message;
+  }
+
+  /// <summary>An error already handled; it only ends the running action.</summary>
+  public class InternalException : Exception
+  {
   }
 }

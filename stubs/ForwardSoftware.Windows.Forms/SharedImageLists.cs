@@ -1,10 +1,10 @@
-// Stand-in for ForwardSoftware.Windows.Forms.SharedImageLists: image lists shared by the forms.
+// Stand-in for the shared image lists of ForwardSoftware.Windows.Forms: image lists shared by the forms.
 using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace ForwardSoftware.Windows.Forms
 {
-  public class SharedImageLists
+  public class SharedImageListSet
   {
     public ImageList BaseImageListSmall = new ImageList();
 

@@ -19,5 +19,11 @@ namespace PersonnelGui
 
   public class EmptyBoInterface { }
 
-  public class DataSource<T, F> { }
+  /// <summary>Hands a following state the business object selected in the list state it follows.</summary>
+  public class DataSource<T, F> where T : class
+  {
+    private readonly VListState<T, F> mSource;
+    public DataSource(VListState<T, F> source) { mSource = source; }
+    public T GetSelected() => mSource.GetSelected();
+  }
 }

@@ -46,7 +46,10 @@ namespace VarCom10
     public bool ShowThousandSeparator { get; set; }
     public bool ShowZero { get; set; }
     public int GetInt() => int.TryParse(Text, out int v) ? v : 0;
+    public void SetInt(int value) => Text = value.ToString();
   }
+
+  public class TVCheckBox : CheckBox { }
 
   public class TVComboBox : ComboBox
   {
@@ -90,8 +93,8 @@ namespace VarCom10
   /// <summary>The shared image lists of the library.</summary>
   public class SharedImageList1 : Component
   {
-    private static readonly ForwardSoftware.Windows.Forms.SharedImageLists sLists = new ForwardSoftware.Windows.Forms.SharedImageLists();
+    private static readonly ForwardSoftware.Windows.Forms.SharedImageListSet sLists = new ForwardSoftware.Windows.Forms.SharedImageListSet();
     public SharedImageList1(IContainer container) { }
-    public ForwardSoftware.Windows.Forms.SharedImageLists GetSharedImageLists() => sLists;
+    public ForwardSoftware.Windows.Forms.SharedImageListSet GetSharedImageLists() => sLists;
   }
 }

@@ -19,8 +19,8 @@ namespace VarCom10
   {
     protected readonly E[] mValues;
 
-    /// <summary>The strings in the order of the enum's values.</summary>
-    public VEnumStringList(params string[] strings) : base(strings) { mValues = (E[])Enum.GetValues(typeof(E)); }
+    /// <summary>The strings in the order of the enum's values (names sharing a value count once).</summary>
+    public VEnumStringList(params string[] strings) : base(strings) { mValues = ((E[])Enum.GetValues(typeof(E))).Distinct().ToArray(); }
 
     public E GetEnum(int index) => mValues[index];
     public E GetEnum(string text) => mValues[Strings.IndexOf(text)];

@@ -29,10 +29,16 @@ namespace VarCom10
     public TVDocument ShowObjectDetails()
     {
       string typeName = PackageName + "." + FormClassName;
-      TVDocument doc = Application.OpenForms.OfType<TVDocument>().FirstOrDefault(f => f.GetType().FullName == typeName);
+      TVDocument doc = Application.OpenForms.OfType<TVDocument>().FirstOrDefault(f => f.GetType().FullName == typeName || f.ID == typeName);
+      string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PackageName + ".dll");
+      if (doc == null && !File.Exists(file))
+      {
+        doc = new TVMissingPackageForm(typeName);
+        doc.Show();
+      }
       if (doc == null)
       {
-        Assembly assembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PackageName + ".dll"));
+        Assembly assembly = Assembly.LoadFrom(file);
         doc = (TVDocument)Activator.CreateInstance(assembly.GetType(typeName, true));
         doc.Show();
         doc.Initialize();
@@ -45,5 +51,22 @@ namespace VarCom10
     public void SendMsg(int messageId, object obj) => ShowObjectDetails().ReceiveMessage(messageId, obj);
 
     public void Receive(int messageId, object obj) => OnReceiveMessage?.Invoke(messageId, obj);
+  }
+
+  /// <summary>The plain window the host shows for a package that is not in this project: its name and the messages sent to it.</summary>
+  public class TVMissingPackageForm : TVDocument
+  {
+    public readonly TextBox MessagesBox = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill };
+
+    public TVMissingPackageForm(string typeName)
+    {
+      ID = typeName;
+      Text = typeName + " (nicht in diesem Projekt)";
+      MdiParent = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsMdiContainer);
+      Controls.Add(MessagesBox);
+    }
+
+    public override void ReceiveMessage(int messageId, object obj) =>
+      MessagesBox.AppendText("Nachricht " + messageId + ": " + (obj is BaseComponents.VRecord r ? r.Type + " " + string.Join(", ", r.F.Select(f => f.Key + "=" + f.Value)) : obj) + Environment.NewLine);
   }
 }

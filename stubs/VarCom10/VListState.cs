@@ -37,6 +37,10 @@ namespace VarCom10
       SetSelected(mBos.Count > 0 ? 0 : -1);
     }
 
+    public virtual bool GridIsCellEditable(int column, int row) => true;
+    public virtual VCellFormatter GridGetCellFormatter(int col, int row) => null;
+    public virtual void GridDetailInvoked(int col, int row, ref string s, bool mustShow) { }
+
     public virtual bool SetSelected(int pos)
     {
       mPos = pos;

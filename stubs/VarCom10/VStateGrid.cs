@@ -26,11 +26,55 @@ namespace VarCom10
     public int VFixedColumns { get; set; }
     public bool VRowSelection { get; set; }
 
+    private Point mLastCell = new Point(-1, -1);
+    /// <summary>The current cell moves: old row, old column, new row, new column.</summary>
+    public event Action<int, int, int, int> CellChanging;
+
     public VStateGrid()
     {
       AllowUserToAddRows = false;
-      CurrentCellChanged += (s, e) => { if (mState != null && CurrentCell != null) mState.SetSelected(CurrentCell.RowIndex); };
+      CurrentCellChanged += (s, e) =>
+      {
+        if (CurrentCell == null) return;
+        if (mState != null) mState.SetSelected(CurrentCell.RowIndex);
+        CellChanging?.Invoke(mLastCell.Y, mLastCell.X, CurrentCell.RowIndex, CurrentCell.ColumnIndex);
+        mLastCell = new Point(CurrentCell.ColumnIndex, CurrentCell.RowIndex);
+      };
+      CellBeginEdit += (s, e) => e.Cancel = mState == null || !mState.GridIsCellEditable(e.ColumnIndex, e.RowIndex);
+      CellFormatting += (s, e) =>
+      {
+        VCellFormatter f = mState?.GridGetCellFormatter(e.ColumnIndex, e.RowIndex);
+        if (f == null) return;
+        e.Value = f.Format(e.Value);
+        e.FormattingApplied = e.Value is string;
+        if (f.IsInputRequired() && string.IsNullOrEmpty(Convert.ToString(e.Value))) e.CellStyle.BackColor = Color.LightYellow;
+      };
+      CellDoubleClick += (s, e) => InvokeDetail();
     }
+
+    /// <summary>The detail button of the current cell (F4 or a double click): the state's search for a detail cell.</summary>
+    public void InvokeDetail()
+    {
+      if (mState == null || CurrentCell == null) return;
+      int col = CurrentCell.ColumnIndex, row = CurrentCell.RowIndex;
+      if (!(mState.GridGetCellFormatter(col, row) is VDetailCellFormatter) || !mState.GridIsCellEditable(col, row)) return;
+      EndEdit();
+      string s = GetCellValueAsString(col, row);
+      mState.GridDetailInvoked(col, row, ref s, true);
+    }
+
+    protected override void OnKeyDown(KeyEventArgs e)
+    {
+      if (e.KeyCode == Keys.F4) InvokeDetail();
+      base.OnKeyDown(e);
+    }
+
+    public void HideInplaceEdit() => EndEdit();
+    public void SelectCellAt(int col, int row) => CurrentCell = this[col, row];
+    public void SelectRow(int row) => CurrentCell = this[0, row];
+    public int CellToDataColumnIndex(int col) => col;
+    public int CellToDataRowIndex(int row) => row;
+    public bool IsRowIndexValid(int row) => row >= 0 && row < RowCount;
 
     public void SetState(IGridState state) => mState = state;
 

@@ -1,0 +1,94 @@
+// Stand-in for PersonnelGui.VPListState: a personnel list state; its list type decides what it
+// loads: the active rows, or (a list following another) the history of the entry selected there,
+// all its effective versions, or the versions effective at a date.
+using System.Drawing;
+using System.Windows.Forms;
+using BaseComponents;
+using BaseWrapper;
+using VarCom10;
+
+namespace PersonnelGui
+{
+  public abstract class VPListState<T> : VListState<T, EmptyData> where T : VRecord, new()
+  {
+    protected StateType mListType = StateType.CreateUpdate;
+    protected bool mChanged;
+    private VDate mEffectiveDate = new VDate();
+
+    protected VPListState(VDocumentController controller, VStateGrid grid, VState previous) : base(controller, grid, previous)
+    {
+      if (previous != null) mListType = StateType.History;
+      grid.CellValueChanged += (s, e) => { if (!controller.IsInUpdate()) mChanged = true; };
+    }
+
+    public override string GetId() => GetType().Name + (int)mListType;
+    public StateType GetListType() => mListType;
+    public bool IsValid(int row) => row >= 0 && row < mBos.Count;
+    public virtual void UpdateActions() { }
+    public virtual void CheckValues() { }
+    public virtual void GetActiveBos() { }
+    public virtual void GetHistoryBos() { }
+    public virtual void GetALLEffectiveBos() { }
+    public virtual void GetEffectiveBos(VDate destinationTimePoint) { }
+    public override bool IsCreateable() => mListType == StateType.CreateUpdate;
+    public override bool IsDeleteable() => mListType == StateType.CreateUpdate && IsValid();
+    public override bool IsSaveable() => mListType == StateType.CreateUpdate && mChanged && IsValid();
+    public override bool IsReloadable() => mListType == StateType.CreateUpdate;
+
+    /// <summary>A list following another one loads its rows whenever it is shown.</summary>
+    public override void Initialize()
+    {
+      if (mListType != StateType.CreateUpdate) Reload();
+    }
+
+    public override void Reload()
+    {
+      switch (mListType)
+      {
+        case StateType.CreateUpdate: GetActiveBos(); break;
+        case StateType.History: GetHistoryBos(); break;
+        case StateType.AllEffective: GetALLEffectiveBos(); break;
+        case StateType.Effective: GetEffectiveBos(new VDate(mEffectiveDate)); break;
+      }
+      FillAndSelect();
+      mChanged = false;
+    }
+
+    /// <summary>
+    /// Shows this list as the document's state with the list type; the effective list first asks
+    /// for its date (left empty: all effective versions; cancelled: nothing happens).
+    /// </summary>
+    public void ShowList(StateType type)
+    {
+      if (type == StateType.Effective)
+      {
+        VDate date = AskDate("Wirksam am (leer: alle wirksamen Stände):");
+        if (date == null) return;
+        if (date.IsEmpty()) type = StateType.AllEffective;
+        else mEffectiveDate = date;
+      }
+      mListType = type;
+      mDocumentController.SetState(this);
+    }
+
+    private static VDate AskDate(string question)
+    {
+      using Form form = new Form { Text = Application.ProductName, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen, ClientSize = new Size(300, 90) };
+      TVDateField field = new TVDateField { Location = new Point(12, 30), Width = 100 };
+      form.Controls.Add(new Label { Text = question, Location = new Point(12, 8), AutoSize = true });
+      form.Controls.Add(field);
+      form.Controls.Add(new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(12, 58) });
+      form.Controls.Add(new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Location = new Point(100, 58) });
+      return form.ShowDialog() == DialogResult.OK ? field.GetVDate() : null;
+    }
+
+    /// <summary>A new row at the end of the list, selected.</summary>
+    public override void Create()
+    {
+      mBos.Add(new T());
+      FillAndSelect();
+      mGrid.SelectRow(mBos.Count - 1);
+      mChanged = true;
+    }
+  }
+}
