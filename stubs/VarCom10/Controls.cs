@@ -25,8 +25,39 @@ namespace VarCom10
 
   public class TVEdit : TextBox
   {
+    private string mEnterText = "";
     public bool Required { get; set; }
     public Color RequiredColor { get; set; }
+    protected override void OnEnter(EventArgs e) { mEnterText = Text; base.OnEnter(e); }
+    /// <summary>True when the text was edited since the field was entered.</summary>
+    public bool IsChanged() => Text != mEnterText;
+  }
+
+  public delegate void ButtonClickEventHandler(object sender);
+  public delegate void PanelExitEventHandler(object sender);
+
+  /// <summary>An edit field with a search button; leaving it raises OnPanelExit.</summary>
+  public class TVEditPanel : UserControl
+  {
+    public readonly TVEdit Edit = new TVEdit { Dock = DockStyle.Fill };
+    public readonly Button SearchButton = new Button { Dock = DockStyle.Right, Width = 22, Text = "..." };
+    public event ButtonClickEventHandler OnButtonClick;
+    public event PanelExitEventHandler OnPanelExit;
+
+    public TVEditPanel()
+    {
+      Controls.Add(Edit);
+      Controls.Add(SearchButton);
+      SearchButton.Click += (s, e) => OnButtonClick?.Invoke(this);
+    }
+
+    public Bitmap Bitmap { get; set; }
+    public bool Required { get; set; }
+    public Color RequiredColor { get; set; }
+    public int MaxLength { get => Edit.MaxLength; set => Edit.MaxLength = value; }
+    public override string Text { get => Edit.Text; set => Edit.Text = value; }
+    public bool IsChanged() => Edit.IsChanged();
+    protected override void OnLeave(EventArgs e) { base.OnLeave(e); OnPanelExit?.Invoke(this); }
   }
 
   /// <summary>A date entered as dd.mm.yyyy; GetVDate parses it.</summary>
@@ -34,6 +65,8 @@ namespace VarCom10
   {
     public VDate GetVDate() => VDate.Parse(Text);
     public void SetDate(string date) => Text = VDate.Parse(date).ToString();
+    public void SetDate(VDate date) => SetVDate(date);
+    public bool VEmptyDateAllowed { get; set; }
     public void SetVDate(VDate date) => Text = date == null ? "" : date.ToString();
   }
 
@@ -55,10 +88,16 @@ namespace VarCom10
     public int DropDownColumns { get; set; }
     public int ItemIndex { get; set; }
     public string LicenseCode { get; set; }
+    public int OldIndex { get; set; }
     public bool Required { get; set; }
     public Color RequiredColor { get; set; }
     public object VItems { get; set; }
   }
+
+  /// <summary>The library's user control that frames derive from.</summary>
+  public class ImageListUserControl : UserControl { }
+
+  public class VDataGridEditColumn : DataGridViewTextBoxColumn { }
 
   public class TVToolBar : ToolStrip
   {

@@ -43,6 +43,9 @@ namespace VarCom10
       return true;
     }
 
+    public virtual VCellFormatter GridGetCellFormatter(int col, int row) => null;
+    public virtual bool GridIsCellEditable(int col, int row) => true;
+
     public override bool IsFirstItem() => mPos <= 0;
     public override bool IsLastItem() => mPos >= mBos.Count - 1;
     public override void First() => Select(0);

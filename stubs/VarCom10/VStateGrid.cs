@@ -30,6 +30,14 @@ namespace VarCom10
     {
       AllowUserToAddRows = false;
       CurrentCellChanged += (s, e) => { if (mState != null && CurrentCell != null) mState.SetSelected(CurrentCell.RowIndex); };
+      CellBeginEdit += (s, e) => e.Cancel = mState != null && !mState.GridIsCellEditable(e.ColumnIndex, e.RowIndex);
+      CellFormatting += (s, e) =>
+      {
+        VCellFormatter formatter = mState?.GridGetCellFormatter(e.ColumnIndex, e.RowIndex);
+        if (formatter == null) return;
+        e.Value = formatter.Format(e.Value);
+        e.FormattingApplied = true;
+      };
     }
 
     public void SetState(IGridState state) => mState = state;

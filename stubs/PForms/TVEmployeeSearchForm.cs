@@ -1,0 +1,23 @@
+// Stand-in for PForms.TVEmployeeSearchForm: the search of a company's employees by personnel
+// number and surname.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using BaseComponents;
+using PersonnelBosEEWrapper;
+
+namespace PForms
+{
+  public class TVEmployeeSearchForm : TVSearchForm<EmployeeShort>
+  {
+    public TVEmployeeSearchForm() : base("Mitarbeiter") { }
+
+    /// <summary>The company's employees whose personnel number and surname start with the given texts.</summary>
+    public List<EmployeeShort> Find(string oidCompany, string personnelNumber, string surname) =>
+      Store.Active<EmployeeShort>().Where(e => e.GetOidPCompany() == oidCompany && e.GetPersonnelNumber().ToString().StartsWith(personnelNumber)
+        && e.GetSurname().StartsWith(surname, StringComparison.CurrentCultureIgnoreCase)).OrderBy(e => e.GetPersonnelNumber()).ToList();
+
+    public DialogResult Execute(List<EmployeeShort> hits) => ShowHits(hits, e => e.GetPersonnelNumber() + "  " + e.GetSurname() + ", " + e.GetFirstname());
+  }
+}
