@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BaseWrapper;
 using PersonnelBosEEWrapper;
 using PersonnelCompassignmentWrapper;
 using PersonnelGui;
@@ -144,14 +143,6 @@ namespace VEEL
 				filter.SetAdviceState(mController.GetAdviceStateEnumStringList().GetEnum(mFrame.AdviceStateVComboBox.SelectedIndex));
 			}
 			return new List<EELCertificateFilter> { filter };
-		}
-
-		public override bool SetSelected(int pos)
-		{
-			base.SetSelected(pos);
-			mDocumentController.SetBoInterface(GetSelected());
-			mDocumentController.UpdateActions();
-			return true;
 		}
 
 		/// <summary>

@@ -161,9 +161,12 @@ namespace VEEL
 			this.PerformLayout();
 		}
 
+		/// <summary>
+		/// Closing is cancelled when the controller's OnClose returns false; a disposed form closes.
+		/// </summary>
 		private void FormCloseQuery(object Sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			e.Cancel = !mEELController.OnClose();
+			e.Cancel = mEELController != null && !mEELController.OnClose();
 		}
 
 		/// <summary>
