@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Host;
 using VarCom10;
@@ -42,7 +43,20 @@ namespace Tests
     public void Answer(Func<Form, bool> answer) => mAnswers.Enqueue(answer);
     public void Answer(DialogResult result) => Answer(f => Close(f, result));
 
-    public T Open<T>(string package) where T : TVDocument => (T)Main.Open(package);
+    /// <summary>Opens a package's form as the host does and lets it be shown (its window created).</summary>
+    public T Open<T>(string package) where T : TVDocument
+    {
+      T form = (T)Main.Open(package);
+      Application.DoEvents();
+      return form;
+    }
+
+    /// <summary>Picks an item of a combo box as a user does (raises SelectionChangeCommitted).</summary>
+    public static void Pick(ComboBox box, int index)
+    {
+      box.SelectedIndex = index;
+      typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+    }
 
     public void Run(string actionId) => Main.ActionList.Actions.First(a => a.ID == actionId).DoExecute();
 

@@ -13,6 +13,8 @@ namespace VF15z
 		private readonly F15zListTypeEnumStringList mF15zListTypeEnumStringList = new F15zListTypeEnumStringList();
 		private readonly F15zSortTypeEnumStringList mF15zSortTypeEnumStringList = new F15zSortTypeEnumStringList();
 
+		// Set by the payments message: mPaymentSessionOids holds the payment object ids and
+		// mPaymentOids the session ids; F15z.Execute takes them in that order.
 		public VString mPaymentSessionOids = new VString();
 		public VString mPaymentOids = new VString();
 		public bool mStorno;

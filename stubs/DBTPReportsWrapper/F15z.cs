@@ -1,5 +1,6 @@
 // Stand-in for DBTPReportsWrapper.F15z, the report engine's F15z: lists the company's payments
-// of the month and writes the F15z transfer file.
+// of the month and writes the F15z transfer file. The payments message's payment object ids come
+// as paymentOids (the caller keeps them in its mPaymentSessionOids), its session ids after them.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -17,7 +18,7 @@ namespace DBTPReportsWrapper
   public static class F15z
   {
     public static VPrintCallback Execute(string companyOid, VDate forValid, string password, VDate settlementDate, uint documentNumber, string department,
-      string bookingNote, string reason, F15zListTypeEnum listType, string filePath, VString paymentSessionOids, VString paymentOids,
+      string bookingNote, string reason, F15zListTypeEnum listType, string filePath, VString paymentOids, VString paymentSessionOids,
       F15zSortTypeEnum sortType, bool storno, ReportExportFormatEnum format)
     {
       Company company = Store.Active<Company>().FirstOrDefault(c => c.ObjectID == companyOid) ?? throw new VException("F15z", "Firma " + companyOid + " nicht gefunden.", 1);

@@ -54,7 +54,17 @@ namespace VarCom10
     public virtual void UpdateActions() => mDocument.UpdateVActions();
     public virtual void ShowException(Exception e) => TVMessageForm.ShowException(e);
 
-    public virtual void Print() => mState?.Print();
+    public virtual void Print()
+    {
+      try
+      {
+        mState?.Print();
+      }
+      catch (VException e)
+      {
+        ShowException(e);
+      }
+    }
     public virtual void Delete() { mState?.Delete(); UpdateActions(); }
     public virtual void Create() { mState?.Create(); UpdateActions(); }
     public virtual void Reload() { mState?.Reload(); UpdateActions(); }
