@@ -141,7 +141,7 @@ namespace Tests
       ui.Run("PrintAction");
       form.ArchivAction.DoExecute();
       form.ActionCallArchive.DoExecute();
-      Assert.Contains("SOCF15Z 1000 2026-11 " + Report("2026-11"), ui.Messages.Last());
+      Assert.Contains("SOCF15Z 1000 2026-11 " + Path.GetFileName(Report("2026-11")), ui.Messages.Last());
       form.VF15zListFrame1.ForValidDateVDateField.Text = "";
       form.ActionCallArchive.DoExecute();
       Assert.StartsWith("Archiv SOCF15Z 1000 " + DateTime.Today.ToString("yyyy-MM") + ":", ui.Messages.Last());

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using DBTPReportsWrapper;
 using Le.ReportService;
 
@@ -21,8 +20,8 @@ namespace VarCom10
   public class VPrintHelper
   {
     private ReportExportFormatEnum mFormat = ReportExportFormatEnum.PDF;
-    public VPrintCallback mLastReport;
-    public string mLastFile;
+    private VPrintCallback mLastReport;
+    private string mLastFile;
     public static List<string> sArchive = new List<string>();
 
     public void ChangeReportExportFormat(ReportExportFormatEnum format) => mFormat = format;
@@ -42,7 +41,7 @@ namespace VarCom10
     /// <summary>Archives the last printed report under its archive key.</summary>
     public void Archive()
     {
-      if (mLastReport != null) sArchive.Add(mLastReport.ArchiveKey + " " + mLastFile);
+      if (mLastReport != null) sArchive.Add(mLastReport.ArchiveKey + " " + Path.GetFileName(mLastFile));
     }
   }
 }
