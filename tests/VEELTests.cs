@@ -41,6 +41,10 @@ namespace Tests
         Enumerable.Range(0, 11).Select(c => (string)mFrame.Grid[c, 3].FormattedValue));
       Assert.Equal("ja", Reload(9)[2]);
       Assert.False(mFrame.Grid.BeginEdit(false));
+      Type(mFrame.PersNumberVEditPanel, "1003");
+      mForm.FirmaComboBox.SelectedIndex = 1;
+      Assert.Equal(("", 0), (mFrame.PersNumberVEditPanel.Text, mFrame.Grid.RowCount));
+      Assert.Equal(new[] { "2001" }, Reload());
     }
 
     [Fact]

@@ -146,11 +146,14 @@ namespace VEEL
 		}
 
 		/// <summary>
-		/// The rows of another company no longer fit, so the list is emptied until the next reload.
+		/// Rows, employee and plant of another company no longer fit: the list is emptied until the
+		/// next reload and both criteria are dropped.
 		/// </summary>
 		public override void CompanySelectionChanged(int index)
 		{
 			ClearBos();
+			ClearEmployee();
+			SetPlant(null);
 		}
 
 		/// <summary>
