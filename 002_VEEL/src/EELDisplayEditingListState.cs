@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PersonnelBosEEWrapper;
@@ -21,7 +20,7 @@ namespace VEEL
 		internal EELController mController = null;
 		internal TVEELDisplayEditingListFrame mFrame = null;
 
-		// the filter's employee and plant, null or empty while not chosen
+		// the filter's employee and plant, null while not chosen
 		private EmployeeShort mEmployee = null;
 		private PPlantFoundation mPlant = null;
 
