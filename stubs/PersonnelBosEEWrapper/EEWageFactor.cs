@@ -40,9 +40,8 @@ namespace PersonnelBosEEWrapper
       EEWageFactorRoot root = GetRoot();
       if (column == 0)
       {
-        using TVSearchForm<EmployeeShort> form = new TVSearchForm<EmployeeShort>("Mitarbeiter suchen");
-        var hits = Store.Active<EmployeeShort>().Where(e => e.GetOidPCompany() == oidCompany && (e.GetPersonnelNumber() + " " + e.GetSurname()).Contains(text)).OrderBy(e => e.GetPersonnelNumber());
-        if (form.ShowHits(hits, e => e.GetPersonnelNumber() + " " + e.GetSurname() + ", " + e.GetFirstname()) != System.Windows.Forms.DialogResult.OK || form.GetSelected() == null) return false;
+        using TVEmployeeSearchForm form = new TVEmployeeSearchForm();
+        if (form.Execute(form.Find(oidCompany, text, "")) != System.Windows.Forms.DialogResult.OK || form.GetSelected() == null) return false;
         root.SetEmployeeShort(form.GetSelected());
       }
       else if (column == 2)
@@ -97,7 +96,7 @@ namespace PersonnelBosEEWrapper
     public void SetSalaryGroup(int group) => Set("SalaryGroup", group);
   }
 
-  public class EEWageFactorCallback : Callback<EEWageFactor>
+  public class EEWageFactorCallback : VCallback<EEWageFactor>
   {
     public EEWageFactorCallback(IEnumerable<EEWageFactor> hits, int maxHits) : base(hits, maxHits) { }
   }

@@ -1,4 +1,4 @@
-// Stand-in for PersonnelGlobalWrapper.Occupation: an occupation of the global master data.
+// Stand-in for PersonnelGlobalWrapper.Occupation: an occupation of the global catalogues.
 using BaseComponents;
 
 namespace PersonnelGlobalWrapper

@@ -1,14 +1,36 @@
 // Stand-in for PersonnelGui.VPWfCBListState: a personnel list state (inside a document that may
-// run a workflow) whose rows come from a server callback: read with PopFront until it is empty,
-// then Finished; an error of the reading reaches the callback listener once the list is finished.
+// run a workflow) whose rows come from a server callback: read with PopFront until it is empty
+// (or the user stops it), then Finished; an error of the reading reaches the callback listener
+// once the list is finished.
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using BaseComponents;
 using BaseWrapper;
 using VarCom10;
 
 namespace PersonnelGui
 {
+  /// <summary>The server's callback: hands out the hits one by one; a hit past the maximum throws VException.</summary>
+  public class VCallback<T> : IDisposable where T : class
+  {
+    private readonly Queue<T> mHits;
+    private readonly int mMaxHits;
+    private int mRead;
+
+    public VCallback(IEnumerable<T> hits) : this(hits, int.MaxValue) { }
+    public VCallback(IEnumerable<T> hits, int maxHits) { mHits = new Queue<T>(hits); mMaxHits = maxHits; }
+
+    public T PopFront()
+    {
+      if (mHits.Count == 0) return null;
+      if (mRead++ == mMaxHits) throw new VException("Server", "Es gibt mehr als " + mMaxHits + " Treffer; nur die ersten " + mMaxHits + " werden angezeigt.", 2);
+      return mHits.Dequeue();
+    }
+
+    public void Dispose() { }
+  }
+
   /// <summary>A business object whose detail cells (searches) it takes over itself.</summary>
   public interface IPDetailBo
   {
@@ -16,37 +38,51 @@ namespace PersonnelGui
     bool SearchDetail(int column, string text, string oidCompany);
   }
 
-  public abstract class VPWfCBListState<T, C, F> : VPListState<T> where T : VRecord, new() where C : Callback<T>
+  public abstract class VPWfCBListState<T, CB, F> : VPListState<T> where T : VRecord, new() where CB : VCallback<T>
   {
     private readonly TVCallbackListener mCallbackListener;
+    protected bool mLoading;
+    private bool mStop;
 
+    protected VPWfCBListState(VDocumentController controller, VStateGrid grid, VState previous) : this(controller, grid, null, previous) { }
     protected VPWfCBListState(VDocumentController controller, VStateGrid grid, TVCallbackListener listener, VState previous) : base(controller, grid, previous)
     {
       mCallbackListener = listener;
     }
 
-    public abstract C GetCallback();
-    public virtual T PopFront(C callback) => callback.PopFront();
+    public abstract CB GetCallback();
+    public virtual T PopFront(CB callback) => callback.PopFront();
     public virtual void SetGridFormat() { }
     public virtual void SetmPos() { }
     public virtual void LoadPnr(int pnr) { }
     public virtual void CreateFromWorkflow() { }
     protected virtual List<T> GetEmployeeCopyData(string oidEmployee, DateTime validFrom) => new List<T>();
     protected virtual string GetFurtherDataQuestion() => "";
+    public bool IsLoading() => mLoading;
+    public void StopCallback() => mStop = true;
+    public override bool IsReloadable() => !mLoading && base.IsReloadable();
 
+    /// <summary>Reads the callback row by row (the user's events are served between rows), then Finished.</summary>
     public override void Reload()
     {
       ClearBos();
+      mLoading = true;
+      mStop = false;
       VException error = null;
-      using (C callback = GetCallback())
+      using (CB callback = GetCallback())
       {
         try
         {
-          for (T bo = PopFront(callback); bo != null; bo = PopFront(callback)) mBos.Add(bo);
+          for (T bo = PopFront(callback); bo != null && !mStop; bo = PopFront(callback))
+          {
+            mBos.Add(bo);
+            Application.DoEvents();
+          }
         }
         catch (InternalException) { }
         catch (VException e) { error = e; }
       }
+      mLoading = false;
       Finished();
       if (error != null) mCallbackListener?.RaiseException(error);
     }

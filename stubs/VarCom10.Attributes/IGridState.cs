@@ -6,8 +6,8 @@ namespace VarCom10.Attributes
   public interface IGridState
   {
     bool SetSelected(int pos);
-    bool GridIsCellEditable(int column, int row);
     VCellFormatter GridGetCellFormatter(int col, int row);
+    bool GridIsCellEditable(int col, int row);
     void GridDetailInvoked(int col, int row, ref string s, bool mustShow);
   }
 }

@@ -37,8 +37,6 @@ namespace VarCom10
       SetSelected(mBos.Count > 0 ? 0 : -1);
     }
 
-    public virtual bool GridIsCellEditable(int column, int row) => true;
-    public virtual VCellFormatter GridGetCellFormatter(int col, int row) => null;
     public virtual void GridDetailInvoked(int col, int row, ref string s, bool mustShow) { }
 
     public virtual bool SetSelected(int pos)
@@ -46,6 +44,9 @@ namespace VarCom10
       mPos = pos;
       return true;
     }
+
+    public virtual VCellFormatter GridGetCellFormatter(int col, int row) => null;
+    public virtual bool GridIsCellEditable(int col, int row) => true;
 
     public override bool IsFirstItem() => mPos <= 0;
     public override bool IsLastItem() => mPos >= mBos.Count - 1;

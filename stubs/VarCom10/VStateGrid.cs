@@ -40,14 +40,15 @@ namespace VarCom10
         CellChanging?.Invoke(mLastCell.Y, mLastCell.X, CurrentCell.RowIndex, CurrentCell.ColumnIndex);
         mLastCell = new Point(CurrentCell.ColumnIndex, CurrentCell.RowIndex);
       };
-      CellBeginEdit += (s, e) => e.Cancel = mState == null || !mState.GridIsCellEditable(e.ColumnIndex, e.RowIndex);
+      CellBeginEdit += (s, e) => e.Cancel = mState != null && !mState.GridIsCellEditable(e.ColumnIndex, e.RowIndex);
+      // A check box cell shows its value itself; other cells show the formatter's text, a required empty one marked.
       CellFormatting += (s, e) =>
       {
-        VCellFormatter f = mState?.GridGetCellFormatter(e.ColumnIndex, e.RowIndex);
-        if (f == null) return;
-        e.Value = f.Format(e.Value);
-        e.FormattingApplied = e.Value is string;
-        if (f.IsInputRequired() && string.IsNullOrEmpty(Convert.ToString(e.Value))) e.CellStyle.BackColor = Color.LightYellow;
+        VCellFormatter formatter = mState?.GridGetCellFormatter(e.ColumnIndex, e.RowIndex);
+        if (formatter == null || this[e.ColumnIndex, e.RowIndex] is DataGridViewCheckBoxCell) return;
+        e.Value = formatter.Format(e.Value);
+        e.FormattingApplied = true;
+        if (formatter.IsInputRequired() && (string)e.Value == "") e.CellStyle.BackColor = Color.LightYellow;
       };
       CellDoubleClick += (s, e) => InvokeDetail();
     }

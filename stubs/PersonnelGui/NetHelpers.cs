@@ -1,19 +1,18 @@
-// Stand-in for the base wrappers' .NET helpers: releasing a list of wrappers and disposing an
-// object that may be disposable.
+// Stand-in for the library's NetHelpers.delVec: releases a list of wrappers and drops it.
 using System;
 using System.Collections.Generic;
 
-namespace BaseWrapper
+namespace PersonnelGui
 {
   public static class NetHelpers
   {
-    /// <summary>Disposes every element of the list and sets the list to null.</summary>
     public static void delVec<T>(ref List<T> list)
     {
       if (list != null) foreach (T item in list) (item as IDisposable)?.Dispose();
       list = null;
     }
 
+    /// <summary>Disposes the object when it is disposable (null is left alone).</summary>
     public static void SafeCastAndDispose(this object obj) => (obj as IDisposable)?.Dispose();
   }
 }
