@@ -42,6 +42,8 @@ namespace VEEWageFactorDBT {
 
         public EEWageFactorDBTListState(TVEEWageFactorDBTListFrame frame, EEWageFactorDBTController controller, EEWageFactorDBTCBListState previous) : base(controller, frame.Grid, previous) {
           mFrame = frame;
+          // The frame's history and effective actions run while the callback list is shown.
+          mFrame.SetState(this);
           mController = controller;
           mDataSource = new DataSource<EEWageFactor, EmptyData>(previous);
           mEEJournalizedUntil = new VDate();

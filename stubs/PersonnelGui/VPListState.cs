@@ -18,7 +18,12 @@ namespace PersonnelGui
     protected VPListState(VDocumentController controller, VStateGrid grid, VState previous) : base(controller, grid, previous)
     {
       if (previous != null) mListType = StateType.History;
-      grid.CellValueChanged += (s, e) => { if (!controller.IsInUpdate()) mChanged = true; };
+      grid.CellValueChanged += (s, e) =>
+      {
+        if (controller.IsInUpdate() || mChanged) return;
+        mChanged = true;
+        controller.UpdateActions();
+      };
     }
 
     public override string GetId() => GetType().Name + (int)mListType;
