@@ -1,39 +1,218 @@
+using System;
 using System.Linq;
+using System.Windows.Forms;
+using BaseComponents;
+using BaseWrapper;
+using PersonnelBosEEWrapper;
+using PersonnelCompassignmentWrapper;
 using VEEEmploymentDBT;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Tests
 {
-  public class VEEEmploymentDBTTests
+  public class VEEEmploymentDBTTests : IDisposable
   {
-    private readonly ITestOutputHelper mOut;
-    public VEEEmploymentDBTTests(ITestOutputHelper o) { mOut = o; }
+    // Rows of company 1000's list: 0 Becker (female, DBT), 1 Albers (male), 2 Clausen (failing lookups).
+    private readonly VRecord[] mStored = Store.Records.Select(r => new VRecord { F = new System.Collections.Generic.Dictionary<string, string>(r.F) }).ToArray();
+    private readonly Ui mUi = new Ui();
+    private TVEEEmploymentDBTForm mForm;
+
+    public void Dispose()
+    {
+      mUi.Dispose();
+      Store.Records.Clear();
+      Store.Records.AddRange(mStored);
+    }
+
+    private TVEEEmploymentDBTDetailFrame Open(int row, int company = 0)
+    {
+      mForm = mUi.Open<TVEEEmploymentDBTForm>("VEEEmploymentDBT");
+      mForm.FirmaComboBox.SelectedIndex = company;
+      mUi.Run("ReloadAction");
+      VarCom10.VStateGrid grid = mForm.VEEEmploymentDBTCBListFrame1.Grid;
+      grid.CurrentCell = grid[0, row];
+      mUi.Run("DetailAction");
+      return mForm.VEEEmploymentDBTDetailFrame1;
+    }
+
+    private EEEmploymentDBTController Controller => (EEEmploymentDBTController)mForm.GetDocumentController();
+
+    private static void Leave(Control field)
+    {
+      field.Focus();
+      field.Parent.Controls.Cast<Control>().First(c => c != field && c.CanFocus).Focus();
+    }
+
+    private static EEEmployment Version(string oid, string validFrom) => Store.History<EEEmployment>(oid).Single(e => e.Get("ValidFrom") == validFrom);
 
     [Fact]
-    public void Probe()
+    public void ListShowsEmploymentsAndDetailFillsEveryField()
     {
-      using Ui ui = new Ui();
-      var form = ui.Open<TVEEEmploymentDBTForm>("VEEEmploymentDBT");
-      mOut.WriteLine(string.Join(",", ui.Main.ActionList.Actions.Select(a => a.ID + "=" + a.Enabled)));
-      mOut.WriteLine("all " + BaseComponents.Store.All<PersonnelBosEEWrapper.EEEmployment>().Count + " active " + BaseComponents.Store.Active<PersonnelBosEEWrapper.EEEmployment>().Count);
-      var f0 = new PersonnelBosEEWrapper.EEEmploymentFilter(); f0.SetOidPCompany("C1");
-      var cb = PersonnelBosEEWrapper.EEEmployment.GetActiveEEEmploymentsCB(new System.Collections.Generic.List<PersonnelBosEEWrapper.EEEmploymentFilter> { f0 }, null, 100);
-      mOut.WriteLine("cb " + cb.PopFront()?.ObjectID);
-      mOut.WriteLine("active " + ui.Main.ActiveMdiChild + " children " + ui.Main.MdiChildren.Length + " same " + (ui.Main.MdiChildren.LastOrDefault() == form));
-      ui.Run("ReloadAction");
-      mOut.WriteLine("after action " + form.mEEEmploymentDBTCBListState.GetBos().Count);
-      form.mEEEmploymentDBTCBListState.Reload();
-      mOut.WriteLine("after direct " + form.mEEEmploymentDBTCBListState.GetBos().Count + " loading " + form.mEEEmploymentDBTCBListState.IsLoading());
-      mOut.WriteLine(form.mEEEmploymentDBTCBListState.GetBos().Count + " " + form.GetDocumentController().GetState()?.GetId() + " " + form.GetDocumentController().GetCurrentCompany()?.ObjectID);
-      var grid = form.VEEEmploymentDBTCBListFrame1.Grid;
-      for (int r = 0; r < grid.RowCount; r++) mOut.WriteLine(string.Join(" | ", Enumerable.Range(0, 6).Select(c => grid.GetCellValueAsString(c, r))));
-      ui.Run("DetailAction");
-      var f = form.VEEEmploymentDBTDetailFrame1;
-      mOut.WriteLine(f.DescriptionVEdit.Text + " / " + f.KeyVEdit.Text + " / " + f.ValidFromVDateField.Text + " " + f.PlantVEditPanel.Text + " " + f.PlantPanel.Caption + " " + f.PlantPlaceVPanel.Text);
-      mOut.WriteLine(string.Join("\n", ui.Messages));
-      form.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-      foreach (int i in new[] { 0, 1, 2, 3, 4 }) { f.PageControl1.SelectedIndex = i; for (int k = 0; k < 20; k++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(20); } System.Diagnostics.Process.Start("import", "-window root /tmp/empl/tab" + i + ".png").WaitForExit(); }
+      TVEEEmploymentDBTDetailFrame f = Open(1);
+      Assert.Equal(new[] { "1001", "1002", "1003" }, Enumerable.Range(0, 3).Select(r => mForm.VEEEmploymentDBTCBListFrame1.Grid.GetCellValueAsString(0, r)));
+      Assert.Equal("Albers, Jonas - abgerechnet bis 31.10.2026", f.DescriptionVEdit.Text);
+      Assert.Equal(new[] { "0002", "Wasserwerk", "87654321", "Am Wall 9, Beispielhausen", "GW", "Gewerbliche", "MON", "TEC", "N1", "Netzbetrieb", "4712", "K200", "MUE", "SCH", "Schulz, Uwe" },
+        new[] { f.PlantVEditPanel.Text, f.PlantPanel.Caption, f.PlantPlaceVEditPanel.Text, f.PlantPlaceVPanel.Text, f.OidEmployeeGroupVEditPanel.Text, f.OidEmployeeGroupVPanel.Caption,
+          f.OidEmployeeFunctionVEditPanel.Text, f.DepartmentVEditPanel.Text, f.OrgUnitVEditPanel.Text, f.OrgUnitPanel.Caption, f.CostCenterVEditPanel.Text, f.CostUnitVEditPanel.Text,
+          f.PersonInChargeVEditPanel1.Text, f.PersonInChargeVEditPanel2.Text, f.PersonInChargePanel2.Caption });
+      Assert.Equal("Elektroniker", f.OidOccupationReEntryVEditPanel.Text);
+      Assert.Equal(new[] { "NEU", "Neueinstellung", "BED", "REN", "NI", "Niedersachsen", "30159", "Hannover" }, new[] { f.OidEntryReasonVEditPanel.Text, f.OidEntryReasonVEdit.Text,
+        f.OidDsmRgnReasonVEditPanel.Text, f.OidWithDrawalReasonVEditPanel.Text, f.DiffWorkplaceStateVEdit.Text, f.DiffWorkplaceStateVEditPanel.Text, f.DiffWorkplacePostalcodeVEdit.Text, f.DiffWorkplaceDomicileVEditPanel.Text });
+      Assert.Equal(new[] { "Arbeitgeber", "Arbeiter", "Vollzeit", "Arbeitsentgelt" }, new[] { f.DsmRgnOnPartOfVComboBox.Text, f.EmploymentDBTCategoryEnumVComboBox.Text, f.TypeOfEmploymentDBTVComboBox.Text, f.TypeOfEarnedIncomVComboBox.Text });
+      Assert.Equal("TVöD Tarifvertrag öffentlicher Dienst", f.ScaleRuleVComboBox.Text);
+      Assert.Equal("", f.VirtualWithdrawalVDateField.Text);
+      Assert.True(f.AutomaticPiC2CheckBox.Checked && f.AutomaticPiC2CheckBox.Enabled);
+      // Company settings valid in 2019: plants and cost centers required, the employee circle not.
+      Assert.True(f.PlantVEditPanel.Required && f.CostCenterVEditPanel.Required && !f.EmployeeCircleVEditPanel.Required && !f.CostUnitVEditPanel.Required);
+      Assert.Empty(mUi.Messages);
+
+      mUi.Run("BackAction");
+      mForm.VEEEmploymentDBTCBListFrame1.Grid.CurrentCell = mForm.VEEEmploymentDBTCBListFrame1.Grid[0, 0];
+      mUi.Run("DetailAction");
+      Assert.Equal(new[] { "31.03.2030", "15.03.2015", "Elektronikerin", "Elektrotechnikerinnen" }, new[] { f.VirtualWithdrawalVDateField.Text, f.DateOfApplicationVDateField.Text, f.OidOccupationPriorERVEditPanel.Text, f.OidOccupationGroupPriorERVEditPanel.Text });
+      Assert.True(f.EmployeeCircleVEditPanel.Required && f.CostUnitVEditPanel.Required && f.PersonInChargeVEditPanel1.Required);
+    }
+
+    [Fact]
+    public void FailingLookupsAreShownAndTheFillGoesOn()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(2);
+      Assert.Contains(mUi.Messages, m => m.Contains("DDP2"));
+      Assert.Contains(mUi.Messages, m => m.Contains("Object not available") && m.Contains("Bitte neue Auswahl treffen"));
+      Assert.Equal("4711", f.CostCenterVEditPanel.Text);
+      Assert.Equal("Auszubildender", f.EmploymentDBTCategoryEnumVComboBox.Text);
+    }
+
+    [Fact]
+    public void SaveStoresTheEditsAsNewVersion()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(0);
+      Assert.True(f.ValidFromVDateField.Enabled);
+      f.ValidFromVDateField.Text = "01.01.2027";
+      f.PaymentGroupVEdit.Text = "E10";
+      f.CostUnitVEditPanel.Text = "";
+      f.ScaleRuleVComboBox.SelectedIndex = 0;
+      f.LimitedEmploymentDBTVCheckBox.Checked = true;
+      f.EmploymentDBTLtdByVDateField.Text = "31.12.2028";
+      mUi.Run("SaveAction");
+      Assert.Empty(mUi.Messages);
+      EEEmployment saved = Version("EM1", "2027-01-01");
+      Assert.Equal(new[] { "E10", "", "", "CU1:100", "True", "2028-12-31", "PP1", "CC1:60;CC2:40" },
+        new[] { saved.Get("PaymentGroup"), saved.Get("OidCostUnit"), saved.Get("OidScaleRule"), saved.Get("PartCostUnits"), saved.Get("LimitedEmployment"), saved.Get("EmploymentLtdBy"), saved.Get("OidPlantPlace"), saved.Get("PartCostCenters") });
+      Assert.Equal("2026-12-31", Version("EM1", "2026-01-01").Get("ValidUntil"));
+    }
+
+    [Fact]
+    public void SaveWarnsOfJournalizedPeriodAndStopsWithoutPlantPlaceOrBeforeEntry()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(0);
+      f.PlantPlaceVEditPanel.Text = "";
+      mUi.Run("SaveAction");
+      Assert.Equal("Der Beschäftigungsort ist ein Pflichtfeld", mUi.Messages.Last());
+      Assert.Equal(2, Store.History<EEEmployment>("EM1").Count);
+
+      f.PlantPlaceVEditPanel.Text = "12345678";
+      f.ValidFromVDateField.Text = "01.01.2010";
+      mUi.Run("SaveAction");
+      Assert.Contains("abgerechneten Zeitraum", mUi.Messages[mUi.Messages.Count - 2]);
+      Assert.Contains("vor dem Eintritt", mUi.Messages.Last());
+      Assert.Equal(2, Store.History<EEEmployment>("EM1").Count);
+
+      // After the failed save the record is taken again from its shadow copy, then from the frame.
+      f.ValidFromVDateField.Text = "01.01.2027";
+      mUi.Run("SaveAction");
+      Assert.Equal("PP1", Version("EM1", "2027-01-01").Get("OidPlantPlace"));
+    }
+
+    [Fact]
+    public void ValidFromChangeRecomputesSearchDatesAndClosedVersionUsesItsUntilDates()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(1);
+      VDate effective = null, valid = null;
+      Controller.GetSearchValidTimePoint(ref valid);
+      Assert.Equal("01.11.2026", valid.ToString());
+      Assert.False(f.WithDrawalDeathVCheckBox.Enabled);
+      f.DateOfWithDrawalSIVDateField.Text = "31.12.2026";
+      f.ValidFromVDateField.Text = "01.12.2026";
+      Leave(f.ValidFromVDateField);
+      Controller.GetSearchEffectiveTimePoint(ref effective);
+      Controller.GetSearchValidTimePoint(ref valid);
+      Assert.Equal(new[] { "01.11.2026", "01.12.2026" }, new[] { effective.ToString(), valid.ToString() });
+      Assert.True(f.WithDrawalDeathVCheckBox.Enabled);
+      // Settings valid from 2026 on: the employee circle is required now.
+      Assert.True(f.EmployeeCircleVEditPanel.Required);
+      Assert.Equal(3, f.ScaleRuleVComboBox.Items.Count);
+
+      mUi.Run("BackAction");
+      mForm.VEEEmploymentDBTCBListFrame1.Grid.CurrentCell = mForm.VEEEmploymentDBTCBListFrame1.Grid[0, 0];
+      mForm.HistoryAction.DoExecute();
+      mForm.VEEEmploymentDBTCBListFrame1.Grid.CurrentCell = mForm.VEEEmploymentDBTCBListFrame1.Grid[0, 0];
+      mUi.Run("DetailAction");
+      Controller.GetSearchEffectiveTimePoint(ref effective);
+      Controller.GetSearchValidTimePoint(ref valid);
+      Assert.Equal(new[] { "31.12.9999", "31.12.2025" }, new[] { effective.ToString(), valid.ToString() });
+      Assert.False(f.ValidFromVDateField.Enabled || f.PlantVEditPanel.Enabled || f.EmployeeCircleVEditPanel.Required);
+    }
+
+    [Fact]
+    public void PlantChangeEmptiesPlantPlaceAndNetIncomeEnablesMaternityBenefit()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(0);
+      Assert.Equal("12345678", f.PlantPlaceVEditPanel.Text);
+      Assert.True(f.MaternityBenefitVNumberField.Enabled);
+      f.PlantVEditPanel.Text = "0002";
+      Assert.Equal(new[] { "", "" }, new[] { f.PlantPlaceVEditPanel.Text, f.PlantPlaceVPanel.Text });
+      f.NetIncomeVNumberField.Text = "";
+      Assert.False(f.MaternityBenefitVNumberField.Enabled);
+      f.NetIncomeVNumberField.Text = "1200";
+      Assert.True(f.MaternityBenefitVNumberField.Enabled);
+    }
+
+    [Fact]
+    public void HistoryAndEffectiveViewsOfSelectedEmployeeAndStop()
+    {
+      mForm = mUi.Open<TVEEEmploymentDBTForm>("VEEEmploymentDBT");
+      Assert.False(mForm.HistoryAction.Enabled);
+      mUi.Run("ReloadAction");
+      Assert.True(mForm.HistoryAction.Enabled && mForm.EffectiveAction.Enabled && !mForm.StopAction.Enabled);
+      mForm.HistoryAction.DoExecute();
+      VarCom10.VStateGrid grid = mForm.VEEEmploymentDBTCBListFrame1.Grid;
+      Assert.Equal(new[] { "01.04.2015", "01.01.2026" }, new[] { grid.GetCellValueAsString(2, 0), grid.GetCellValueAsString(2, 1) });
+      Assert.False(mForm.HistoryAction.Enabled);
+      mUi.Run("ReloadAction");
+      mForm.VEEEmploymentDBTCBListFrame1.ForDateVDateField.Text = "01.06.2025";
+      mForm.EffectiveAction.DoExecute();
+      Assert.Equal("1 31.12.2025", grid.RowCount + " " + grid.GetCellValueAsString(3, 0));
+
+      // The stop action, enabled while a load runs, ends it after the row being read.
+      Timer stop = new Timer { Interval = 1 };
+      stop.Tick += (s, e) => { if (mForm.StopAction.Enabled) mForm.StopAction.DoExecute(); };
+      stop.Start();
+      System.Threading.Thread.Sleep(50);
+      mUi.Run("ReloadAction");
+      stop.Dispose();
+      Assert.Equal(1, grid.RowCount);
+    }
+
+    [Fact]
+    public void CompanySettingsVersionCoveringBothDatesAndUnreadableSettings()
+    {
+      Open(0, 1);
+      Assert.Contains(mUi.Messages, m => m.Contains("keine Firmeneinstellungen"));
+      TVEEEmploymentDBTDetailFrame f = mForm.VEEEmploymentDBTDetailFrame1;
+      Assert.False(f.PlantVEditPanel.Enabled || f.PlantVEditPanel.Required || f.AutomaticPiC1CheckBox.Enabled);
+
+      EEEmploymentDBTController c = Controller;
+      mForm.FirmaComboBox.SelectedIndex = 0;
+      c.SetCompanySettingsHistory();
+      CompanySettings settings = null;
+      c.GetCompanySetting(ref settings, new VDate(2025, 12, 31), new VDate(2025, 12, 31));
+      Assert.False(settings.GetUseEmployeeCircle());
+      c.GetCompanySetting(ref settings, new VDate(2025, 12, 31), new VDate(2026, 1, 1));
+      Assert.True(settings.GetUseEmployeeCircle());
+      // No version covers 1990: the settings chosen before stay.
+      c.GetCompanySetting(ref settings, new VDate(1990, 1, 1), new VDate(1990, 1, 1));
+      Assert.True(settings.GetUseEmployeeCircle());
     }
   }
 }

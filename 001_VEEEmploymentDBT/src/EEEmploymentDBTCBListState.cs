@@ -18,7 +18,6 @@ namespace VEEEmploymentDBT
 
 		internal EEEmploymentDBTController mController;
 		private TVEEEmploymentDBTCBListFrame mFrame;
-		private StateType mListType;
 		private EEEmployment mViewed;
 
 		public EEEmploymentDBTCBListState(TVEEEmploymentDBTCBListFrame frame, EEEmploymentDBTController controller, VState previous) : base(controller, frame.Grid, previous)
@@ -36,9 +35,27 @@ namespace VEEEmploymentDBT
 			return STATE_ID + (int) mListType;
 		}
 
-		public StateType GetListType()
+		public override bool IsCreateable()
 		{
-			return mListType;
+			return false;
+		}
+
+		public override bool IsDeleteable()
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// A reload also leads back from the history and effective-date views to the list.
+		/// </summary>
+		public override bool IsReloadable()
+		{
+			return !IsLoading();
+		}
+
+		public override bool IsSaveable()
+		{
+			return false;
 		}
 
 		public override void Initialize()

@@ -109,8 +109,8 @@ namespace VEEEmploymentDBT
 			mEmployeeShort.Assign(mBo.GetRoot());
 			mEmploymentDBT.Assign(mBo.GetEmployment());
 			mShadowBo.Assign(mBo);
-			base.Initialize();
 			FieldsEnabled(GetFieldsEnabledState());
+			base.Initialize();
 			mEEEmplPartCostCenterDBTListState.SetBo(mBo);
 			mEEEmplPartCostCenterDBTListState.Initialize();
 			mEEEmplPartCostUnitDBTListState.SetBo(mBo);

@@ -129,6 +129,7 @@ namespace VEEEmploymentDBT
 			this.PlantVEditPanel.TextChanged += (s, e) => { if (mState != null && !mState.mController.IsInUpdate()) mState.PlantChanged(); };
 			this.NetIncomeVNumberField.TextChanged += (s, e) => mState?.MaternityBenefitFieldEnabled();
 			this.NetIncomeVNumberField.Leave += (s, e) => mState?.MaternityBenefitFieldCleanUp();
+			this.DateOfWithDrawalSIVDateField.TextChanged += (s, e) => this.WithDrawalDeathVCheckBox.Enabled = this.DateOfWithDrawalSIVDateField.Text.Length > 0 && this.DateOfWithDrawalSIVDateField.Enabled;
 			this.LimitedEmploymentDBTVCheckBox.CheckedChanged += (s, e) => this.EmploymentDBTLtdByVDateField.Enabled = this.LimitedEmploymentDBTVCheckBox.Checked && this.LimitedEmploymentDBTVCheckBox.Enabled;
 			this.LimitedWorkPermitVCheckBox.CheckedChanged += (s, e) => this.WorkPermitLtdByVDateField.Enabled = this.LimitedWorkPermitVCheckBox.Checked && this.LimitedWorkPermitVCheckBox.Enabled;
 			this.LtdResidencePermitVCheckBox.CheckedChanged += (s, e) => this.ResidPermitLtdByVDateField.Enabled = this.LtdResidencePermitVCheckBox.Checked && this.LtdResidencePermitVCheckBox.Enabled;

@@ -9,6 +9,7 @@ namespace BaseWrapper
     public int Code;
 
     public VException(string module, string message, int code) : base(message) { Module = module; Code = code; }
+    public VException(string module, string message) : this(module, message, 0) { }
 
     public string What() => Message;
     private string mReason = "";

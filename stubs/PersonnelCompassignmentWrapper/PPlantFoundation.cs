@@ -1,5 +1,8 @@
-// Stand-in for PersonnelCompassignmentWrapper.PPlantFoundation (a plant of the company) and
-// PlantPlace (a place of employment with its address); root and history are the same version.
+// Stand-in for PersonnelCompassignmentWrapper.PPlantFoundation (a plant (Betriebsstaette) of a
+// company, with its key and description) and PlantPlace (a place of employment with its address);
+// root and history are the same version.
+using System.Collections.Generic;
+using System.Linq;
 using BaseComponents;
 using BaseWrapper;
 
@@ -12,8 +15,13 @@ namespace PersonnelCompassignmentWrapper
 
     public static PPlantFoundation GetObjectFromObjectId(string oid, VDate effective, VDate valid) => Store.GetObjectFromObjectId<PPlantFoundation>(oid, effective, valid);
     public PPlantFoundation GetPlant() => this;
+    public string GetOidPCompany() => Get("Company");
     public string GetPlantKey() => Get("PlantKey");
     public string GetLongDescription() => Get("LongDescription");
+
+    /// <summary>The plants of the company in force today, by key.</summary>
+    public static List<PPlantFoundation> GetActivePlants(string oidCompany) =>
+      Store.Active<PPlantFoundation>().Where(p => p.GetOidPCompany() == oidCompany).OrderBy(p => p.GetPlantKey()).ToList();
   }
 
   public class PlantPlace : VRecord

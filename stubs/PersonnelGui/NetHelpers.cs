@@ -11,5 +11,8 @@ namespace PersonnelGui
       if (list != null) foreach (T item in list) (item as IDisposable)?.Dispose();
       list = null;
     }
+
+    /// <summary>Disposes the object when it is disposable (null is left alone).</summary>
+    public static void SafeCastAndDispose(this object obj) => (obj as IDisposable)?.Dispose();
   }
 }

@@ -1,62 +1,139 @@
-// Stand-in for PersonnelGui.VPWfCBListState: a list state inside a workflow document that loads its
-// business objects from a server callback (PopFront until it is empty, then Finished); a stop ends
-// the load early.
+// Stand-in for PersonnelGui.VPWfCBListState: a personnel list state (inside a document that may
+// run a workflow) whose rows come from a server callback: read with PopFront until it is empty
+// (or the user stops it), then Finished; an error of the reading reaches the callback listener
+// once the list is finished.
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using BaseComponents;
+using BaseWrapper;
 using VarCom10;
 
 namespace PersonnelGui
 {
-  /// <summary>The server's callback: hands out the hits one by one.</summary>
-  public class VCallback<T> where T : class
+  /// <summary>The server's callback: hands out the hits one by one; a hit past the maximum throws VException.</summary>
+  public class VCallback<T> : IDisposable where T : class
   {
     private readonly Queue<T> mHits;
-    public VCallback(IEnumerable<T> hits) { mHits = new Queue<T>(hits); }
-    public T PopFront() => mHits.Count > 0 ? mHits.Dequeue() : null;
+    private readonly int mMaxHits;
+    private int mRead;
+
+    public VCallback(IEnumerable<T> hits) : this(hits, int.MaxValue) { }
+    public VCallback(IEnumerable<T> hits, int maxHits) { mHits = new Queue<T>(hits); mMaxHits = maxHits; }
+
+    public T PopFront()
+    {
+      if (mHits.Count == 0) return null;
+      if (mRead++ == mMaxHits) throw new VException("Server", "Es gibt mehr als " + mMaxHits + " Treffer; nur die ersten " + mMaxHits + " werden angezeigt.", 2);
+      return mHits.Dequeue();
+    }
+
+    public void Dispose() { }
   }
 
-  public abstract class VPWfCBListState<T, CB, F> : VListState<T, F> where T : class where CB : VCallback<T>
+  /// <summary>A business object whose detail cells (searches) it takes over itself.</summary>
+  public interface IPDetailBo
   {
+    /// <summary>Searches the object of the column and takes it; false when nothing was taken.</summary>
+    bool SearchDetail(int column, string text, string oidCompany);
+  }
+
+  public abstract class VPWfCBListState<T, CB, F> : VPListState<T> where T : VRecord, new() where CB : VCallback<T>
+  {
+    private readonly TVCallbackListener mCallbackListener;
     protected bool mLoading;
     private bool mStop;
 
-    protected VPWfCBListState(VDocumentController controller, VStateGrid grid, VState previous) : base(controller, grid, previous) { }
+    protected VPWfCBListState(VDocumentController controller, VStateGrid grid, VState previous) : this(controller, grid, null, previous) { }
+    protected VPWfCBListState(VDocumentController controller, VStateGrid grid, TVCallbackListener listener, VState previous) : base(controller, grid, previous)
+    {
+      mCallbackListener = listener;
+    }
 
     public abstract CB GetCallback();
     public virtual T PopFront(CB callback) => callback.PopFront();
     public virtual void SetGridFormat() { }
-    public virtual void UpdateActions() { }
+    public virtual void SetmPos() { }
+    public virtual void LoadPnr(int pnr) { }
+    public virtual void CreateFromWorkflow() { }
+    protected virtual List<T> GetEmployeeCopyData(string oidEmployee, DateTime validFrom) => new List<T>();
+    protected virtual string GetFurtherDataQuestion() => "";
     public bool IsLoading() => mLoading;
-    public override bool IsReloadable() => !mLoading;
+    public void StopCallback() => mStop = true;
+    public override bool IsReloadable() => !mLoading && base.IsReloadable();
 
-    /// <summary>Fills the list from a new callback; the user's events are served between hits.</summary>
+    /// <summary>Reads the callback row by row (the user's events are served between rows), then Finished.</summary>
     public override void Reload()
     {
       ClearBos();
       mLoading = true;
       mStop = false;
       mDocumentController.UpdateActions();
-      CB callback = GetCallback();
-      for (T bo = PopFront(callback); bo != null && !mStop; bo = PopFront(callback))
+      VException error = null;
+      using (CB callback = GetCallback())
       {
-        mBos.Add(bo);
-        mGrid.RowsCount = mBos.Count;
-        mPos = mBos.Count - 1;
-        FillData();
-        Application.DoEvents();
+        try
+        {
+          for (T bo = PopFront(callback); bo != null && !mStop; bo = PopFront(callback))
+          {
+            mBos.Add(bo);
+            Application.DoEvents();
+          }
+        }
+        catch (InternalException) { }
+        catch (VException e) { error = e; }
       }
+      mLoading = false;
       Finished();
+      if (error != null) mCallbackListener?.RaiseException(error);
     }
 
-    public void StopCallback() => mStop = true;
-
+    /// <summary>Shows the rows read and selects the one SetmPos finds (else the first).</summary>
     public virtual void Finished()
     {
-      mLoading = false;
-      mPos = -1;
       FillAndSelect();
+      SetmPos();
+      if (IsValid()) mGrid.SelectRow(mPos);
       SetGridFormat();
-      UpdateActions();
+      mChanged = false;
+      mDocumentController.UpdateActions();
+    }
+
+    /// <summary>
+    /// Checks, takes over and stores the selected row; the list is read again with the stored row
+    /// selected (added at the end when the query does not find it, e.g. valid only later).
+    /// </summary>
+    public override void Save()
+    {
+      CheckValues();
+      RetrieveData();
+      T saved = GetSelected();
+      Store.Save(saved);
+      Reload();
+      if (mBos.FindIndex(b => b.ObjectID == saved.ObjectID) < 0)
+      {
+        mBos.Add(saved);
+        FillAndSelect();
+      }
+      mGrid.SelectRow(mBos.FindIndex(b => b.ObjectID == saved.ObjectID));
+    }
+
+    /// <summary>Deletes the selected row (from the store when it was stored).</summary>
+    public override void Delete()
+    {
+      if (!GetSelected().IsNew()) Store.Delete(GetSelected());
+      mBos.RemoveAt(mPos);
+      FillAndSelect();
+      mChanged = false;
+    }
+
+    /// <summary>The detail button of a cell: the row's business object searches the column's object.</summary>
+    public override void GridDetailInvoked(int col, int row, ref string s, bool mustShow)
+    {
+      if (!(GetPos(row) is IPDetailBo bo) || !bo.SearchDetail(col, s, mDocumentController.GetCurrentCompany().ObjectID)) return;
+      mPos = row;
+      FillData();
+      mChanged = true;
       mDocumentController.UpdateActions();
     }
   }

@@ -29,9 +29,18 @@ namespace PersonnelGui
       mDocumentController.UpdateActions();
     }
 
-    /// <summary>Stores the object the controller has checked and retrieved.</summary>
+    /// <summary>
+    /// Checks the frame, takes it into the object and stores it; inside an entry workflow the
+    /// controller has checked and retrieved it already.
+    /// </summary>
     public override void Save()
     {
+      if (!(mDocumentController is VPWfDocumentController wf && wf.IsFromEntry))
+      {
+        PerformOnExit();
+        CheckValues();
+        RetrieveData();
+      }
       mBo.Save();
       mChanged = false;
     }

@@ -32,8 +32,39 @@ namespace VarCom10
 
   public class TVEdit : TextBox
   {
+    private string mEnterText = "";
     public bool Required { get; set; }
     public Color RequiredColor { get; set; }
+    protected override void OnEnter(EventArgs e) { mEnterText = Text; base.OnEnter(e); }
+    /// <summary>True when the text was edited since the field was entered.</summary>
+    public bool IsChanged() => Text != mEnterText;
+  }
+
+  public delegate void ButtonClickEventHandler(object sender);
+  public delegate void PanelExitEventHandler(object sender);
+
+  /// <summary>An edit field with a search button; leaving it raises OnPanelExit.</summary>
+  public class TVEditPanel : UserControl
+  {
+    public readonly TVEdit Edit = new TVEdit { Dock = DockStyle.Fill };
+    public readonly Button SearchButton = new Button { Dock = DockStyle.Right, Width = 22, Text = "..." };
+    public event ButtonClickEventHandler OnButtonClick;
+    public event PanelExitEventHandler OnPanelExit;
+
+    public TVEditPanel()
+    {
+      Controls.Add(Edit);
+      Controls.Add(SearchButton);
+      SearchButton.Click += (s, e) => OnButtonClick?.Invoke(this);
+    }
+
+    public Bitmap Bitmap { get; set; }
+    public bool Required { get; set; }
+    public Color RequiredColor { get; set; }
+    public int MaxLength { get => Edit.MaxLength; set => Edit.MaxLength = value; }
+    public override string Text { get => Edit.Text; set => Edit.Text = value; }
+    public bool IsChanged() => Edit.IsChanged();
+    protected override void OnLeave(EventArgs e) { base.OnLeave(e); OnPanelExit?.Invoke(this); }
   }
 
   /// <summary>A date entered as dd.mm.yyyy; GetVDate parses it.</summary>
@@ -42,6 +73,7 @@ namespace VarCom10
     public VDate GetVDate() => VDate.Parse(Text);
     public void SetDate(string date) => Text = VDate.Parse(date).ToString();
     public void SetDate(VDate date) => SetVDate(date);
+    public bool VEmptyDateAllowed { get; set; }
     public void SetVDate(VDate date) => Text = date == null ? "" : date.ToString();
   }
 
@@ -59,6 +91,8 @@ namespace VarCom10
     public void SetFixed(double value) => Text = value == 0 && !ShowZero ? "" : value.ToString("F" + DecimalPlaces);
   }
 
+  public class TVCheckBox : CheckBox { }
+
   public class TVComboBox : ComboBox
   {
     public Color AdditionalColor { get; set; }
@@ -66,6 +100,7 @@ namespace VarCom10
     public int DropDownColumns { get; set; }
     public int ItemIndex { get => SelectedIndex; set => SelectedIndex = value; }
     public string LicenseCode { get; set; }
+    public int OldIndex { get; set; }
     public bool Required { get; set; }
     public Color RequiredColor { get; set; }
     private object mVItems;
@@ -82,6 +117,11 @@ namespace VarCom10
       }
     }
   }
+
+  /// <summary>The library's user control that frames derive from.</summary>
+  public class ImageListUserControl : UserControl { }
+
+  public class VDataGridEditColumn : DataGridViewTextBoxColumn { }
 
   public class TVToolBar : ToolStrip
   {
@@ -123,8 +163,8 @@ namespace VarCom10
   /// <summary>The shared image lists of the library.</summary>
   public class SharedImageList1 : Component
   {
-    private static readonly ForwardSoftware.Windows.Forms.SharedImageLists sLists = new ForwardSoftware.Windows.Forms.SharedImageLists();
+    private static readonly ForwardSoftware.Windows.Forms.SharedImageListSet sLists = new ForwardSoftware.Windows.Forms.SharedImageListSet();
     public SharedImageList1(IContainer container) { }
-    public ForwardSoftware.Windows.Forms.SharedImageLists GetSharedImageLists() => sLists;
+    public ForwardSoftware.Windows.Forms.SharedImageListSet GetSharedImageLists() => sLists;
   }
 }
