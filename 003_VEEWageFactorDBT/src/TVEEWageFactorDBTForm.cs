@@ -170,7 +170,7 @@ namespace VEEWageFactorDBT
 			// 
 			// TVEEWageFactorDBTForm
 			// 
-			this.ClientSize = new System.Drawing.Size(920, 640);
+			this.ClientSize = new System.Drawing.Size(920, 560);
 			this.Controls.Add(this.VPageControlWithoutTabs1);
 			this.Controls.Add(this.ClientToolBar);
 			this.Controls.Add(this.VObjectDetails1);
