@@ -52,6 +52,18 @@ namespace VOevInformationsEmployee
 
 		#endregion
 
+		public OevInformationsEmployeeListState(TVOevInformationsEmployeeListFrame frame, OevInformationsEmployeeController controller, OevInformationsEmployeeListState previous) : base(controller, frame.Grid, previous)
+		{
+			mFrame = frame;
+			mController = controller;
+			mDataSource = new DataSource<OevInformationsEmployeeWrapper, EmptyData>(this);
+			mListDisplayStringListForFilter = new ListDisplayOfEmployeeEnumStringList();
+			mVDate = new VDate();
+			mInfEmployeeWrapper = new OevInformationsEmployeeWrapper();
+			mFrame.ListDisplayForFilterVComboBox.Items.AddRange(mListDisplayStringListForFilter.Strings.ToArray());
+			mFrame.ListDisplayForFilterVComboBox.SelectedIndex = mListDisplayStringListForFilter.GetIndex(ListDisplayOfEmployeeEnum.LDoE_PRESENT);
+		}
+
 		/// <summary>
 		/// dtor
 		/// </summary>

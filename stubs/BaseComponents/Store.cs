@@ -93,6 +93,10 @@ namespace BaseComponents
     public static List<T> History<T>(string oid) where T : VRecord, new() =>
       All<T>().Where(r => r.ObjectID == oid).OrderBy(r => From(r, "ValidFrom")).ThenBy(r => From(r, "EffectiveFrom")).ToList();
 
+    /// <summary>The versions of one object in force at the effective date, over all valid times.</summary>
+    public static List<T> EffectiveHistory<T>(string oid, VDate effective) where T : VRecord, new() =>
+      History<T>(oid).Where(r => From(r, "EffectiveFrom") <= effective.Value && effective.Value <= Until(r, "EffectiveUntil")).ToList();
+
     /// <summary>
     /// Stores a record: a new one gets a fresh ObjectID; a later valid-from closes the version in
     /// force before it and adds a new version; otherwise the version is replaced.

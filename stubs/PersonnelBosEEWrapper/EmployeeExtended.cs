@@ -1,8 +1,12 @@
-// Stand-in for PersonnelBosEEWrapper.EmployeeExtended: an employee with his extended data.
+// Stand-in for PersonnelBosEEWrapper.EmployeeExtended: an employee with his extended data; its
+// root is the employee's short form.
 using BaseComponents;
 using BaseWrapper;
 
 namespace PersonnelBosEEWrapper
 {
-  public class EmployeeExtended : VRecord { }
+  public class EmployeeExtended : VRecord
+  {
+    public EmployeeShort GetRoot() => Copy<EmployeeShort>();
+  }
 }

@@ -19,5 +19,11 @@ namespace PersonnelGui
 
   public class EmptyBoInterface { }
 
-  public class DataSource<T, F> { }
+  /// <summary>The list whose selected business object the history views are built for.</summary>
+  public class DataSource<T, F> where T : class
+  {
+    private readonly VListState<T, F> mList;
+    public DataSource(VListState<T, F> list) { mList = list; }
+    public T GetSelected() => mList.GetSelected();
+  }
 }

@@ -16,6 +16,8 @@ namespace PersonnelGui
 
     public VPWfDocumentController(TVDocument document) : base(document) { }
 
+    public virtual PForms.TVEmployeeSearchForm GetEmployeeSearchForm() => null;
+
     /// <summary>Warns when the valid-from date lies in an already journalized period.</summary>
     public void GetWarning(VDate validFrom, VDate journalizedUntil)
     {

@@ -4,5 +4,8 @@ namespace VarCom10.Attributes
   public interface IGridState
   {
     bool SetSelected(int pos);
+    VarCom10.VCellFormatter GridGetCellFormatter(int col, int row);
+    bool GridIsCellEditable(int col, int row);
+    void GridDetailInvoked(int col, int row, ref string s, bool mustShow);
   }
 }

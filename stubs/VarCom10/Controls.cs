@@ -46,6 +46,7 @@ namespace VarCom10
     public bool ShowThousandSeparator { get; set; }
     public bool ShowZero { get; set; }
     public int GetInt() => int.TryParse(Text, out int v) ? v : 0;
+    public void SetInt(int value) => Text = value.ToString();
   }
 
   public class TVComboBox : ComboBox

@@ -20,7 +20,7 @@ namespace VarCom10
     protected readonly E[] mValues;
 
     /// <summary>The strings in the order of the enum's values.</summary>
-    public VEnumStringList(params string[] strings) : base(strings) { mValues = (E[])Enum.GetValues(typeof(E)); }
+    public VEnumStringList(params string[] strings) : base(strings) { mValues = ((E[])Enum.GetValues(typeof(E))).Distinct().ToArray(); }
 
     public E GetEnum(int index) => mValues[index];
     public E GetEnum(string text) => mValues[Strings.IndexOf(text)];

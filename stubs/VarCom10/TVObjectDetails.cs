@@ -9,7 +9,7 @@ using PersonnelBosEEWrapper;
 
 namespace VarCom10
 {
-  public enum EnumModuleType { mtList, mtDetail }
+  public enum EnumModuleType { mtList, mtDetail, EMT_Main }
 
   public class TVObjectDetails : Panel
   {
@@ -22,6 +22,7 @@ namespace VarCom10
     public string Parameter { get; set; }
     public string SlaveComponentName { get; set; }
     public bool SwitchToDetail { get; set; }
+    public bool DoNotShowInWindow { get; set; }
     public bool UseExisting { get; set; }
     public event MasterMessageEvent OnReceiveMessage;
 

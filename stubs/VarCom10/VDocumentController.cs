@@ -51,7 +51,7 @@ namespace VarCom10
       UpdateActions();
     }
 
-    public virtual void UpdateActions() => mDocument.UpdateVActions();
+    public virtual void UpdateActions() { mState?.UpdateActions(); mDocument.UpdateVActions(); }
     public virtual void ShowException(Exception e) => TVMessageForm.ShowException(e);
 
     public virtual void Print() => mState?.Print();
@@ -62,11 +62,15 @@ namespace VarCom10
     {
       try
       {
-        mState?.Save();
+        if (mState == null) return;
+        mState.CheckValues();
+        mState.RetrieveData();
+        mState.Save();
       }
       catch (VException e)
       {
         ShowException(e);
+        mState.NotSaved();
       }
       UpdateActions();
     }

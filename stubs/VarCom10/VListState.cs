@@ -58,6 +58,10 @@ namespace VarCom10
       mDocumentController.UpdateActions();
     }
 
+    public virtual VCellFormatter GridGetCellFormatter(int col, int row) => null;
+    public virtual bool GridIsCellEditable(int col, int row) => false;
+    public virtual void GridDetailInvoked(int col, int row, ref string s, bool mustShow) { }
+
     public virtual VPrintCallback GetPrintCallback() => null;
     public bool IsPrintStopActionEnabled() => mPrintHelper.IsPrinting();
 

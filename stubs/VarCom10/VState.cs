@@ -38,6 +38,9 @@ namespace VarCom10
     public virtual void Delete() { }
     public virtual void Print() { }
     public virtual void CompanySelectionChanged(int index) { }
+    public virtual void CheckValues() { }
+    public virtual void NotSaved() { }
+    public virtual void UpdateActions() { }
     public virtual bool IsValid() => false;
     public virtual bool IsCreateable() => false;
     public virtual bool IsDeleteable() => false;

@@ -14,7 +14,7 @@ namespace VarCom10
   {
     private IGridState mState;
 
-    public object AdditionalExcelInfo { get; set; }
+    public XLSExporter.AdditionalExcelInfo AdditionalExcelInfo { get; set; }
     public bool AdvanceOnEnter { get; set; }
     public StringCollection ColumnHidden { get; set; }
     public StringCollection ColumnHide { get; set; }
@@ -30,7 +30,28 @@ namespace VarCom10
     {
       AllowUserToAddRows = false;
       CurrentCellChanged += (s, e) => { if (mState != null && CurrentCell != null) mState.SetSelected(CurrentCell.RowIndex); };
+      CellBeginEdit += (s, e) => e.Cancel = mState == null || !mState.GridIsCellEditable(e.ColumnIndex, e.RowIndex);
+      CellDoubleClick += (s, e) => PressDetail(e.ColumnIndex, e.RowIndex);
+      CellFormatting += (s, e) =>
+      {
+        VCellFormatter f = e.RowIndex >= 0 && e.ColumnIndex >= 0 ? mState?.GridGetCellFormatter(e.ColumnIndex, e.RowIndex) : null;
+        if (f != null) { e.Value = f.Format(e.Value); e.FormattingApplied = true; }
+      };
     }
+
+    /// <summary>The detail button of an editable cell whose formatter has one: the state handles it.</summary>
+    public void PressDetail(int col, int row)
+    {
+      if (mState == null || row < 0 || col < 0 || mState.GridGetCellFormatter(col, row)?.HasDetail != true || !mState.GridIsCellEditable(col, row)) return;
+      string s = GetCellValueAsString(col, row);
+      mState.GridDetailInvoked(col, row, ref s, true);
+    }
+
+    public int CellToDataRowIndex(int row) => row;
+    public int CellToDataColumnIndex(int col) => col;
+    public bool IsRowIndexValid(int row) => row >= 0 && row < RowCount;
+    public void HideInplaceEdit() => EndEdit();
+    public void SelectRow(int row) { if (IsRowIndexValid(row) && ColumnCount > 0) CurrentCell = this[CurrentCell?.ColumnIndex ?? 0, row]; }
 
     public void SetState(IGridState state) => mState = state;
 

@@ -1,0 +1,33 @@
+// Stand-in for OevWrapper.OevInformationsEmployeeWrapper: one version of an employee's
+// public-service information (the statistics fields EF..), its employee (root) and time portion
+// (history); the static loads of the active records and of one record's versions.
+using System.Collections.Generic;
+using System.Linq;
+using BaseComponents;
+using BaseWrapper;
+using PersonnelBosEEWrapper;
+
+namespace OevWrapper
+{
+  public class OevInformationsEmployeeWrapper : VRecord
+  {
+    public override string Type => "OevInformationsEmployee";
+
+    public string GetObjectID() => ObjectID;
+    public void GetEffectiveUntil(ref VDate date) => date = GetEffectiveUntil();
+    public void SetEffectiveFrom(VDate date) => Set("EffectiveFrom", date);
+    public void SetEffectiveUntil(VDate date) => Set("EffectiveUntil", date);
+    public EmployeeShort GetRoot() => GetRef<EmployeeShort>("Employee");
+    public void SetRoot(EmployeeShort employee) => Set("Employee", employee?.ObjectID);
+    public OevInformationsEmployeeTPWrapper GetHistory() => Copy<OevInformationsEmployeeTPWrapper>();
+    public void SetHistory(OevInformationsEmployeeTPWrapper tp) { foreach (KeyValuePair<string, string> f in tp.F) F[f.Key] = f.Value; }
+    public bool GetCreateByCopy() => GetBool("CreateByCopy");
+    public void ClearObjectStruct() => ObjectID = "";
+
+    public static List<OevInformationsEmployeeWrapper> GetActiveOevInformationsEmployees(List<OevInformationsEmployeeFilter> filters) =>
+      Store.Active<OevInformationsEmployeeWrapper>().Where(r => filters.All(f => f.Matches(r))).OrderBy(r => r.GetRoot()?.GetPersonnelNumber()).ToList();
+    public static List<OevInformationsEmployeeWrapper> GetActiveEffectiveOevInformationsEmployeesHistory(string oid) => Store.EffectiveHistory<OevInformationsEmployeeWrapper>(oid, new VDate());
+    public static List<OevInformationsEmployeeWrapper> GetAllOevInformationsEmployeesHistory(string oid) => Store.History<OevInformationsEmployeeWrapper>(oid);
+    public static List<OevInformationsEmployeeWrapper> GetEffectiveOevInformationsEmployeesHistory(string oid, VDate effective) => Store.EffectiveHistory<OevInformationsEmployeeWrapper>(oid, effective);
+  }
+}
