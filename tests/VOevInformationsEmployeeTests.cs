@@ -49,7 +49,7 @@ namespace Tests
       State(ui).ClearFilterFields();
       f.MoreFilterVCheckBox.Checked = true;
       f.TPEmployeeExtendedFilterPanel1.SexVComboBox.SelectedIndex = 2;
-      f.TPEmployeeExtendedFilterPanel1.EntryFromVDateField.Text = "01.01.2015";
+      f.TPEmployeeExtendedFilterPanel1.DateOfEntryFromVDateField.Text = "01.01.2015";
       ui.Run("ReloadAction");
       Assert.Equal(new[] { "1001" }, Pnrs(f));
       // A personnel number finds a withdrawn employee too: it switches the display to "all".

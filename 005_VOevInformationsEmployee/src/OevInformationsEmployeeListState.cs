@@ -8,6 +8,7 @@ using BaseWrapper;
 using System.Windows.Forms;
 using PersonnelWrapper;
 using PersonnelBosEEWrapper;
+using PersonnelConsts;
 using System.Collections;
 using PersonnelStringLists;
 using PForms;
@@ -56,7 +57,7 @@ namespace VOevInformationsEmployee
 		{
 			mFrame = frame;
 			mController = controller;
-			mDataSource = new DataSource<OevInformationsEmployeeWrapper, EmptyData>(this);
+			mDataSource = new DataSource<OevInformationsEmployeeWrapper, EmptyData>(previous);
 			mListDisplayStringListForFilter = new ListDisplayOfEmployeeEnumStringList();
 			mVDate = new VDate();
 			mInfEmployeeWrapper = new OevInformationsEmployeeWrapper();

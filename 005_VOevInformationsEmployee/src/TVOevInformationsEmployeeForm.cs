@@ -12,6 +12,7 @@ namespace VOevInformationsEmployee
     public class TVOevInformationsEmployeeForm : TVDocument
     {
         public OevInformationsEmployeeListState mOevInformationsEmployeeListState;
+        public OevInformationsEmployeeListState mOevInformationsEmployeeHistoryState;
 
         public VarCom10.TVToolBar ClientToolBar;
         public System.Windows.Forms.ToolStripButton FirstToolButton;
@@ -24,6 +25,8 @@ namespace VOevInformationsEmployee
         public VarCom10.TVPageControlWithoutTabs VPageControlWithoutTabs1;
         public System.Windows.Forms.TabPage ListTabSheet;
         public TVOevInformationsEmployeeListFrame VOevInformationsEmployeeListFrame1;
+        public System.Windows.Forms.TabPage HistoryTabSheet;
+        public TVOevInformationsEmployeeListFrame VOevInformationsEmployeeListFrame2;
 
         //Controllers
         private OevInformationsEmployeeController mOevInformationsEmployeeController;
@@ -42,9 +45,13 @@ namespace VOevInformationsEmployee
         {
             mOevInformationsEmployeeController = new OevInformationsEmployeeController(this);
             mOevInformationsEmployeeListState = new OevInformationsEmployeeListState(VOevInformationsEmployeeListFrame1, mOevInformationsEmployeeController, mOevInformationsEmployeeListState);
+            // The history list follows the list state and shows the versions of its selected record.
+            mOevInformationsEmployeeHistoryState = new OevInformationsEmployeeListState(VOevInformationsEmployeeListFrame2, mOevInformationsEmployeeController, mOevInformationsEmployeeListState);
             mOevInformationsEmployeeController.AddState(mOevInformationsEmployeeListState);
+            mOevInformationsEmployeeController.AddState(mOevInformationsEmployeeHistoryState);
 
             mOevInformationsEmployeeListState.SetPageIndex(0);
+            mOevInformationsEmployeeHistoryState.SetPageIndex(1);
             mOevInformationsEmployeeController.SetState(mOevInformationsEmployeeListState);
             mOevInformationsEmployeeController.InitCompanyComboBox(FirmaComboBox);
 
@@ -72,6 +79,8 @@ namespace VOevInformationsEmployee
                 SetNew(mOevInformationsEmployeeController.IsCreateable());
                 SetDelete(mOevInformationsEmployeeController.IsDeleteable());
                 SetPrint(mOevInformationsEmployeeController.IsPrintable());
+                mOevInformationsEmployeeListState.UpdateActions();
+                mOevInformationsEmployeeHistoryState.UpdateActions();
             }
         }
 
@@ -93,6 +102,8 @@ namespace VOevInformationsEmployee
             this.VPageControlWithoutTabs1 = new VarCom10.TVPageControlWithoutTabs();
             this.ListTabSheet = new System.Windows.Forms.TabPage();
             this.VOevInformationsEmployeeListFrame1 = new VOevInformationsEmployee.TVOevInformationsEmployeeListFrame();
+            this.HistoryTabSheet = new System.Windows.Forms.TabPage();
+            this.VOevInformationsEmployeeListFrame2 = new VOevInformationsEmployee.TVOevInformationsEmployeeListFrame();
             this.ClientToolBar.SuspendLayout();
             this.VPageControlWithoutTabs1.SuspendLayout();
             this.ListTabSheet.SuspendLayout();
@@ -115,6 +126,7 @@ namespace VOevInformationsEmployee
             // VPageControlWithoutTabs1
             // 
             this.VPageControlWithoutTabs1.Controls.Add(this.ListTabSheet);
+            this.VPageControlWithoutTabs1.Controls.Add(this.HistoryTabSheet);
             this.VPageControlWithoutTabs1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.VPageControlWithoutTabs1.Name = "VPageControlWithoutTabs1";
             // 
@@ -125,6 +137,15 @@ namespace VOevInformationsEmployee
             this.ListTabSheet.Text = "Liste";
             this.VOevInformationsEmployeeListFrame1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.VOevInformationsEmployeeListFrame1.Name = "VOevInformationsEmployeeListFrame1";
+            // 
+            // HistoryTabSheet: the history list has no filter
+            // 
+            this.HistoryTabSheet.Controls.Add(this.VOevInformationsEmployeeListFrame2);
+            this.HistoryTabSheet.Name = "HistoryTabSheet";
+            this.HistoryTabSheet.Text = "Historie";
+            this.VOevInformationsEmployeeListFrame2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.VOevInformationsEmployeeListFrame2.Name = "VOevInformationsEmployeeListFrame2";
+            this.VOevInformationsEmployeeListFrame2.PageControl1.Visible = false;
             // 
             // TVOevInformationsEmployeeForm
             // 
@@ -147,11 +168,15 @@ namespace VOevInformationsEmployee
         }
 
         /// <summary>
-        /// The list state is disposed before the controller; the controller reference is cleared so
+        /// The states are disposed before the controller; the controller reference is cleared so
         /// UpdateVActions does nothing after close.
         /// </summary>
         private void FormDestroy(object Sender, System.Windows.Forms.FormClosedEventArgs e)
         {
+            if (mOevInformationsEmployeeHistoryState != null)
+            {
+                mOevInformationsEmployeeHistoryState.Dispose();
+            }
             if (mOevInformationsEmployeeListState != null)
             {
                 mOevInformationsEmployeeListState.Dispose();

@@ -262,18 +262,24 @@ namespace VOevInformationsEmployee
         /// </summary>
         private void DetailActionExecute(object sender, EventArgs e)
         {
-            if (Grid.CurrentCell != null)
-                Grid.PressDetail(Grid.CurrentCell.ColumnIndex, Grid.CurrentCell.RowIndex);
+            Grid.InvokeDetail();
         }
 
+        /// <summary>
+        /// History and effective versions are shown by the state following the list (the history
+        /// list itself when it is shown).
+        /// </summary>
         private void HistoryActionExecute(object sender, EventArgs e)
         {
-            mState.ShowHistory();
+            ((OevInformationsEmployeeListState)(mState.mNextState ?? mState)).ShowList(StateType.History);
         }
 
+        /// <summary>
+        /// The state asks for the date; an empty date shows all effective versions.
+        /// </summary>
         private void EffectiveActionExecute(object sender, EventArgs e)
         {
-            mState.ShowEffective();
+            ((OevInformationsEmployeeListState)(mState.mNextState ?? mState)).ShowList(StateType.Effective);
         }
     }
 }

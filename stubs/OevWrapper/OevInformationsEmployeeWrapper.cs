@@ -26,8 +26,8 @@ namespace OevWrapper
 
     public static List<OevInformationsEmployeeWrapper> GetActiveOevInformationsEmployees(List<OevInformationsEmployeeFilter> filters) =>
       Store.Active<OevInformationsEmployeeWrapper>().Where(r => filters.All(f => f.Matches(r))).OrderBy(r => r.GetRoot()?.GetPersonnelNumber()).ToList();
-    public static List<OevInformationsEmployeeWrapper> GetActiveEffectiveOevInformationsEmployeesHistory(string oid) => Store.EffectiveHistory<OevInformationsEmployeeWrapper>(oid, new VDate());
+    public static List<OevInformationsEmployeeWrapper> GetActiveEffectiveOevInformationsEmployeesHistory(string oid) => Store.History<OevInformationsEmployeeWrapper>(oid, new VDate());
     public static List<OevInformationsEmployeeWrapper> GetAllOevInformationsEmployeesHistory(string oid) => Store.History<OevInformationsEmployeeWrapper>(oid);
-    public static List<OevInformationsEmployeeWrapper> GetEffectiveOevInformationsEmployeesHistory(string oid, VDate effective) => Store.EffectiveHistory<OevInformationsEmployeeWrapper>(oid, effective);
+    public static List<OevInformationsEmployeeWrapper> GetEffectiveOevInformationsEmployeesHistory(string oid, VDate effective) => Store.History<OevInformationsEmployeeWrapper>(oid, effective);
   }
 }

@@ -1,18 +1,26 @@
-// Stand-in for PForms.TVEmployeeSearchForm: the modal search of a company's employees by
-// personnel number and surname (the hits start with what is given).
+// Stand-in for PForms.TVEmployeeSearchForm: the search of a company's employees by personnel
+// number and surname.
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using BaseComponents;
 using PersonnelBosEEWrapper;
 
 namespace PForms
 {
-  public class TVEmployeeSearchForm : TVSearchForm<EmployeeExtended>
+  public class TVEmployeeSearchForm : TVSearchForm<EmployeeShort>
   {
-    public TVEmployeeSearchForm() : base("Mitarbeitersuche") { }
+    public TVEmployeeSearchForm() : base("Mitarbeiter") { }
 
-    public void Search(string oidCompany, string pnr, string surname) =>
-      ShowHits(Store.Active<EmployeeShort>().Where(e => e.GetOidPCompany() == oidCompany && e.GetPersonnelNumber().ToString().StartsWith(pnr ?? "")
-        && e.GetSurname().StartsWith(surname ?? "", System.StringComparison.OrdinalIgnoreCase)).OrderBy(e => e.GetPersonnelNumber()).Select(e => e.Copy<EmployeeExtended>()),
-        e => e.GetRoot().GetPersonnelNumber() + "  " + e.GetRoot().GetSurname() + ", " + e.GetRoot().GetFirstname());
+    /// <summary>The company's employees whose personnel number and surname start with the given texts.</summary>
+    public List<EmployeeShort> Find(string oidCompany, string personnelNumber, string surname) =>
+      Store.Active<EmployeeShort>().Where(e => e.GetOidPCompany() == oidCompany && e.GetPersonnelNumber().ToString().StartsWith(personnelNumber)
+        && e.GetSurname().StartsWith(surname, StringComparison.CurrentCultureIgnoreCase)).OrderBy(e => e.GetPersonnelNumber()).ToList();
+
+    /// <summary>The chosen employee with his extended data (his root is the employee).</summary>
+    public new EmployeeExtended GetSelected() => base.GetSelected()?.Copy<EmployeeExtended>();
+
+    public DialogResult Execute(List<EmployeeShort> hits) => ShowHits(hits, e => e.GetPersonnelNumber() + "  " + e.GetSurname() + ", " + e.GetFirstname());
   }
 }

@@ -5,8 +5,8 @@ using BaseWrapper;
 
 namespace PersonnelBosEEWrapper
 {
-  public class EmployeeExtended : VRecord
+  public class EmployeeExtended : EmployeeShort
   {
-    public EmployeeShort GetRoot() => Copy<EmployeeShort>();
+    public EmployeeShort GetRoot() => new EmployeeShort(this);
   }
 }

@@ -19,11 +19,11 @@ namespace PersonnelGui
 
   public class EmptyBoInterface { }
 
-  /// <summary>The list whose selected business object the history views are built for.</summary>
+  /// <summary>Hands a following state the business object selected in the list state it follows.</summary>
   public class DataSource<T, F> where T : class
   {
-    private readonly VListState<T, F> mList;
-    public DataSource(VListState<T, F> list) { mList = list; }
-    public T GetSelected() => mList.GetSelected();
+    private readonly VListState<T, F> mSource;
+    public DataSource(VListState<T, F> source) { mSource = source; }
+    public T GetSelected() => mSource.GetSelected();
   }
 }

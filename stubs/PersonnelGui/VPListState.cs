@@ -1,7 +1,7 @@
-// Stand-in for PersonnelGui.VPListState: the personnel list state. It lists the active records
-// (ReloadAction), the history of the selected record, all its effective versions or the versions
-// effective at a date; creates, saves and deletes records; and searches an employee for a cell.
-using System.Collections.Generic;
+// Stand-in for PersonnelGui.VPListState: a personnel list state; its list type decides what it
+// loads: the active rows, or (a list following another) the history of the entry selected there,
+// all its effective versions, or the versions effective at a date. It saves (a new version from
+// the valid-from date) and deletes the selected row, and searches an employee for a cell.
 using System.Drawing;
 using System.Windows.Forms;
 using BaseComponents;
@@ -15,21 +15,76 @@ namespace PersonnelGui
   {
     protected StateType mListType = StateType.CreateUpdate;
     protected bool mChanged;
+    private VDate mEffectiveDate = new VDate();
 
     protected VPListState(VDocumentController controller, VStateGrid grid, VState previous) : base(controller, grid, previous)
     {
-      grid.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && !mDocumentController.IsInUpdate()) EnableSave(); };
+      if (previous != null) mListType = StateType.History;
+      grid.CellValueChanged += (s, e) => { if (!controller.IsInUpdate()) EnableSave(); };
     }
 
-    public abstract void GetActiveBos();
-    public abstract void GetHistoryBos();
-    public abstract void GetALLEffectiveBos();
-    public abstract void GetEffectiveBos(VDate destinationTimePoint);
-    public virtual void TranslationStarted() { }
-
-    public override string GetId() => GetType().Name + mPageIndex;
-    public bool IsValid(int row) => mBos != null && row >= 0 && row < mBos.Count;
+    public override string GetId() => GetType().Name + (int)mListType;
     public StateType GetListType() => mListType;
+    public bool IsValid(int row) => row >= 0 && row < mBos.Count;
+    public virtual void UpdateActions() { }
+    public virtual void CheckValues() { }
+    public virtual void NotSaved() { }
+    public virtual void TranslationStarted() { }
+    public virtual void GetActiveBos() { }
+    public virtual void GetHistoryBos() { }
+    public virtual void GetALLEffectiveBos() { }
+    public virtual void GetEffectiveBos(VDate destinationTimePoint) { }
+    public override bool IsCreateable() => mListType == StateType.CreateUpdate;
+    public override bool IsDeleteable() => mListType == StateType.CreateUpdate && IsValid();
+    public override bool IsSaveable() => mListType == StateType.CreateUpdate && mChanged && IsValid();
+    public override bool IsReloadable() => mListType == StateType.CreateUpdate;
+
+    /// <summary>A list following another one loads its rows whenever it is shown.</summary>
+    public override void Initialize()
+    {
+      if (mListType != StateType.CreateUpdate) Reload();
+    }
+
+    public override void Reload()
+    {
+      switch (mListType)
+      {
+        case StateType.CreateUpdate: GetActiveBos(); break;
+        case StateType.History: GetHistoryBos(); break;
+        case StateType.AllEffective: GetALLEffectiveBos(); break;
+        case StateType.Effective: GetEffectiveBos(new VDate(mEffectiveDate)); break;
+      }
+      FillAndSelect();
+      mChanged = false;
+    }
+
+    /// <summary>
+    /// Shows this list as the document's state with the list type; the effective list first asks
+    /// for its date (left empty: all effective versions; cancelled: nothing happens).
+    /// </summary>
+    public void ShowList(StateType type)
+    {
+      if (type == StateType.Effective)
+      {
+        VDate date = AskDate("Wirksam am (leer: alle wirksamen Stände):");
+        if (date == null) return;
+        if (date.IsEmpty()) type = StateType.AllEffective;
+        else mEffectiveDate = date;
+      }
+      mListType = type;
+      mDocumentController.SetState(this);
+    }
+
+    private static VDate AskDate(string question)
+    {
+      using Form form = new Form { Text = Application.ProductName, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen, ClientSize = new Size(300, 90) };
+      TVDateField field = new TVDateField { Location = new Point(12, 30), Width = 100 };
+      form.Controls.Add(new Label { Text = question, Location = new Point(12, 8), AutoSize = true });
+      form.Controls.Add(field);
+      form.Controls.Add(new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(12, 58) });
+      form.Controls.Add(new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Location = new Point(100, 58) });
+      return form.ShowDialog() == DialogResult.OK ? field.GetVDate() : null;
+    }
 
     public override bool SetSelected(int pos)
     {
@@ -46,103 +101,55 @@ namespace PersonnelGui
       mDocumentController.UpdateActions();
     }
 
-    public override void FillAndSelect()
-    {
-      using (new Guard(mDocumentController)) base.FillAndSelect();
-      mChanged = false;
-    }
-
     public void FillAndSelectLast()
     {
       FillAndSelect();
-      mGrid.SelectRow(mBos.Count - 1);
-      base.SetSelected(mBos.Count - 1);
+      if (mBos.Count > 0) mGrid.SelectRow(mBos.Count - 1);
     }
 
-    private void Show(StateType type)
-    {
-      mListType = type;
-      FillAndSelect();
-      mDocumentController.UpdateActions();
-    }
-
-    public override void Reload()
-    {
-      GetActiveBos();
-      Show(StateType.CreateUpdate);
-    }
-
-    public void ShowHistory()
-    {
-      GetHistoryBos();
-      Show(StateType.History);
-    }
-
-    /// <summary>Asks for a date: empty shows all effective versions, a date those effective then.</summary>
-    public void ShowEffective()
-    {
-      using (TVEffectiveDateForm form = new TVEffectiveDateForm())
-      {
-        if (form.ShowDialog() != DialogResult.OK) return;
-        VDate date = form.DateField.GetVDate();
-        if (date.IsEmpty()) { GetALLEffectiveBos(); Show(StateType.AllEffective); }
-        else { GetEffectiveBos(date); Show(StateType.Effective); }
-      }
-    }
-
-    public override bool IsCreateable() => mListType == StateType.CreateUpdate;
-    public override bool IsDeleteable() => IsValid() && mListType == StateType.CreateUpdate;
-    public override bool IsSaveable() => mChanged && IsValid() && mListType == StateType.CreateUpdate;
-    public override bool IsReloadable() => true;
-
-    public override void Create()
-    {
-      mBos.Add(new T());
-      FillAndSelect();
-      mPos = mBos.Count - 1;
-      mChanged = true;
-    }
-
-    /// <summary>Stores the selected record (a new version from its valid-from date) and shows it again.</summary>
+    /// <summary>Checks, takes over and stores the selected row, then shows it again; a failed save is NotSaved.</summary>
     public override void Save()
     {
+      CheckValues();
+      RetrieveData();
       if (!IsValid() || !mChanged) return;
-      Store.Save(GetSelected());
+      try
+      {
+        Store.Save(GetSelected());
+      }
+      catch (VException)
+      {
+        NotSaved();
+        throw;
+      }
       mChanged = false;
-      using (new Guard(mDocumentController)) FillData();
-      mDocumentController.UpdateActions();
+      FillData();
     }
 
+    /// <summary>Deletes the selected row (from the store when it was stored) once the user confirms.</summary>
     public override void Delete()
     {
       if (!IsValid() || TVMessageDialog.MessageDlg("Soll der Datensatz gelöscht werden?", MessageBoxIcon.Question, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
       if (!GetSelected().IsNew()) Store.Delete(GetSelected());
       mBos.RemoveAt(mPos);
       FillAndSelect();
+      mChanged = false;
     }
 
-    /// <summary>Shows the controller's employee search with the hits of the number or surname given (all when showAll).</summary>
-    public void SearchEmployee(bool showAll, string pnr, string surname)
+    /// <summary>The controller's employee search shows the company's employees by number and surname (all when showAll).</summary>
+    public void SearchEmployee(bool showAll, string personnelNumber, string surname)
     {
       TVEmployeeSearchForm form = ((VPWfDocumentController)mDocumentController).GetEmployeeSearchForm();
-      form.Search(mDocumentController.GetCurrentCompany().ObjectID, showAll ? "" : pnr, showAll ? "" : surname);
+      form.Execute(form.Find(mDocumentController.GetCurrentCompany().ObjectID, showAll ? "" : personnelNumber, showAll ? "" : surname));
     }
-  }
 
-  /// <summary>The dialog asking for the effective date of the versions to show.</summary>
-  public class TVEffectiveDateForm : Form
-  {
-    public readonly TVDateField DateField = new TVDateField { Location = new Point(150, 12), Width = 100 };
-
-    public TVEffectiveDateForm()
+    /// <summary>A new row at the end of the list, selected.</summary>
+    public override void Create()
     {
-      Text = "Wirksamkeit";
-      ClientSize = new Size(270, 80);
-      StartPosition = FormStartPosition.CenterScreen;
-      Controls.Add(new Label { Text = "Wirksam am (leer: alle)", Location = new Point(8, 15), AutoSize = true });
-      Controls.Add(DateField);
-      Controls.Add(new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(8, 46) });
-      Controls.Add(new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Location = new Point(98, 46) });
+      mBos.Add(new T());
+      FillAndSelect();
+      mGrid.SelectRow(mBos.Count - 1);
+      mChanged = true;
     }
   }
 }

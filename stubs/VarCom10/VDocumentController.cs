@@ -51,10 +51,20 @@ namespace VarCom10
       UpdateActions();
     }
 
-    public virtual void UpdateActions() { mState?.UpdateActions(); mDocument.UpdateVActions(); }
+    public virtual void UpdateActions() => mDocument.UpdateVActions();
     public virtual void ShowException(Exception e) => TVMessageForm.ShowException(e);
 
-    public virtual void Print() => mState?.Print();
+    public virtual void Print()
+    {
+      try
+      {
+        mState?.Print();
+      }
+      catch (VException e)
+      {
+        ShowException(e);
+      }
+    }
     public virtual void Delete() { mState?.Delete(); UpdateActions(); }
     public virtual void Create() { mState?.Create(); UpdateActions(); }
     public virtual void Reload() { mState?.Reload(); UpdateActions(); }
@@ -62,15 +72,11 @@ namespace VarCom10
     {
       try
       {
-        if (mState == null) return;
-        mState.CheckValues();
-        mState.RetrieveData();
-        mState.Save();
+        mState?.Save();
       }
       catch (VException e)
       {
         ShowException(e);
-        mState.NotSaved();
       }
       UpdateActions();
     }

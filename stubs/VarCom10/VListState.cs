@@ -37,11 +37,16 @@ namespace VarCom10
       SetSelected(mBos.Count > 0 ? 0 : -1);
     }
 
+    public virtual void GridDetailInvoked(int col, int row, ref string s, bool mustShow) { }
+
     public virtual bool SetSelected(int pos)
     {
       mPos = pos;
       return true;
     }
+
+    public virtual VCellFormatter GridGetCellFormatter(int col, int row) => null;
+    public virtual bool GridIsCellEditable(int col, int row) => true;
 
     public override bool IsFirstItem() => mPos <= 0;
     public override bool IsLastItem() => mPos >= mBos.Count - 1;
@@ -57,10 +62,6 @@ namespace VarCom10
       SetSelected(pos);
       mDocumentController.UpdateActions();
     }
-
-    public virtual VCellFormatter GridGetCellFormatter(int col, int row) => null;
-    public virtual bool GridIsCellEditable(int col, int row) => false;
-    public virtual void GridDetailInvoked(int col, int row, ref string s, bool mustShow) { }
 
     public virtual VPrintCallback GetPrintCallback() => null;
     public bool IsPrintStopActionEnabled() => mPrintHelper.IsPrinting();

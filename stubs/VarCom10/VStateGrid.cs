@@ -14,7 +14,7 @@ namespace VarCom10
   {
     private IGridState mState;
 
-    public XLSExporter.AdditionalExcelInfo AdditionalExcelInfo { get; set; }
+    public object AdditionalExcelInfo { get; set; }
     public bool AdvanceOnEnter { get; set; }
     public StringCollection ColumnHidden { get; set; }
     public StringCollection ColumnHide { get; set; }
@@ -26,32 +26,56 @@ namespace VarCom10
     public int VFixedColumns { get; set; }
     public bool VRowSelection { get; set; }
 
+    private Point mLastCell = new Point(-1, -1);
+    /// <summary>The current cell moves: old row, old column, new row, new column.</summary>
+    public event Action<int, int, int, int> CellChanging;
+
     public VStateGrid()
     {
       AllowUserToAddRows = false;
-      CurrentCellChanged += (s, e) => { if (mState != null && CurrentCell != null) mState.SetSelected(CurrentCell.RowIndex); };
-      CellBeginEdit += (s, e) => e.Cancel = mState == null || !mState.GridIsCellEditable(e.ColumnIndex, e.RowIndex);
-      CellDoubleClick += (s, e) => PressDetail(e.ColumnIndex, e.RowIndex);
+      CurrentCellChanged += (s, e) =>
+      {
+        if (CurrentCell == null) return;
+        if (mState != null) mState.SetSelected(CurrentCell.RowIndex);
+        CellChanging?.Invoke(mLastCell.Y, mLastCell.X, CurrentCell.RowIndex, CurrentCell.ColumnIndex);
+        mLastCell = new Point(CurrentCell.ColumnIndex, CurrentCell.RowIndex);
+      };
+      CellBeginEdit += (s, e) => e.Cancel = mState != null && !mState.GridIsCellEditable(e.ColumnIndex, e.RowIndex);
+      // A check box cell shows its value itself; other cells show the formatter's text, a required empty one marked.
       CellFormatting += (s, e) =>
       {
-        VCellFormatter f = e.RowIndex >= 0 && e.ColumnIndex >= 0 ? mState?.GridGetCellFormatter(e.ColumnIndex, e.RowIndex) : null;
-        if (f != null) { e.Value = f.Format(e.Value); e.FormattingApplied = true; }
+        VCellFormatter formatter = mState?.GridGetCellFormatter(e.ColumnIndex, e.RowIndex);
+        if (formatter == null || this[e.ColumnIndex, e.RowIndex] is DataGridViewCheckBoxCell) return;
+        e.Value = formatter.Format(e.Value);
+        e.FormattingApplied = true;
+        if (formatter.IsInputRequired() && (string)e.Value == "") e.CellStyle.BackColor = Color.LightYellow;
       };
+      CellDoubleClick += (s, e) => InvokeDetail();
     }
 
-    /// <summary>The detail button of an editable cell whose formatter has one: the state handles it.</summary>
-    public void PressDetail(int col, int row)
+    /// <summary>The detail button of the current cell (F4 or a double click): the state's search for a detail cell.</summary>
+    public void InvokeDetail()
     {
-      if (mState == null || row < 0 || col < 0 || mState.GridGetCellFormatter(col, row)?.HasDetail != true || !mState.GridIsCellEditable(col, row)) return;
+      if (mState == null || CurrentCell == null) return;
+      int col = CurrentCell.ColumnIndex, row = CurrentCell.RowIndex;
+      if (!(mState.GridGetCellFormatter(col, row) is VDetailCellFormatter) || !mState.GridIsCellEditable(col, row)) return;
+      EndEdit();
       string s = GetCellValueAsString(col, row);
       mState.GridDetailInvoked(col, row, ref s, true);
     }
 
-    public int CellToDataRowIndex(int row) => row;
-    public int CellToDataColumnIndex(int col) => col;
-    public bool IsRowIndexValid(int row) => row >= 0 && row < RowCount;
+    protected override void OnKeyDown(KeyEventArgs e)
+    {
+      if (e.KeyCode == Keys.F4) InvokeDetail();
+      base.OnKeyDown(e);
+    }
+
     public void HideInplaceEdit() => EndEdit();
-    public void SelectRow(int row) { if (IsRowIndexValid(row) && ColumnCount > 0) CurrentCell = this[CurrentCell?.ColumnIndex ?? 0, row]; }
+    public void SelectCellAt(int col, int row) => CurrentCell = this[col, row];
+    public void SelectRow(int row) => CurrentCell = this[0, row];
+    public int CellToDataColumnIndex(int col) => col;
+    public int CellToDataRowIndex(int row) => row;
+    public bool IsRowIndexValid(int row) => row >= 0 && row < RowCount;
 
     public void SetState(IGridState state) => mState = state;
 
