@@ -8,6 +8,7 @@ using BaseWrapper;
 using System.Windows.Forms;
 using PersonnelWrapper;
 using PersonnelBosEEWrapper;
+using PersonnelConsts;
 using System.Collections;
 using PersonnelStringLists;
 using PForms;
@@ -51,6 +52,18 @@ namespace VOevInformationsEmployee
         private LinkedListNode<OevInformationsEmployeeWrapper> mWorkflowBo;
 
 		#endregion
+
+		public OevInformationsEmployeeListState(TVOevInformationsEmployeeListFrame frame, OevInformationsEmployeeController controller, OevInformationsEmployeeListState previous) : base(controller, frame.Grid, previous)
+		{
+			mFrame = frame;
+			mController = controller;
+			mDataSource = new DataSource<OevInformationsEmployeeWrapper, EmptyData>(previous);
+			mListDisplayStringListForFilter = new ListDisplayOfEmployeeEnumStringList();
+			mVDate = new VDate();
+			mInfEmployeeWrapper = new OevInformationsEmployeeWrapper();
+			mFrame.ListDisplayForFilterVComboBox.Items.AddRange(mListDisplayStringListForFilter.Strings.ToArray());
+			mFrame.ListDisplayForFilterVComboBox.SelectedIndex = mListDisplayStringListForFilter.GetIndex(ListDisplayOfEmployeeEnum.LDoE_PRESENT);
+		}
 
 		/// <summary>
 		/// dtor
