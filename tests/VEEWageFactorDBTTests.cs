@@ -110,7 +110,23 @@ namespace Tests
       Assert.Equal(21.5, saved.GetHistory().GetDues());
       TVMissingPackageForm payment = ui.Main.MdiChildren.OfType<TVMissingPackageForm>().Single();
       Assert.Equal("VEEFixedPaymentDBT.TVEEFixedPaymentDBTForm", payment.ID);
-      Assert.Contains("ObjectID=" + saved.ObjectID, payment.MessagesBox.Text);    }
+      Assert.Contains("ObjectID=" + saved.ObjectID, payment.MessagesBox.Text);
+
+      form.Activate();
+      ui.Run("NewAction");
+      row = grid.RowCount - 1;
+      ui.Answer(Pick("1003"));
+      grid.SelectCellAt(0, row);
+      grid.InvokeDetail();
+      ui.Answer(Pick("L100"));
+      grid.SelectCellAt(2, row);
+      grid.InvokeDetail();
+      grid[7, row].Value = "01.11.2026";
+      ui.Messages.Clear();
+      ui.Run("SaveAction");
+      Assert.Equal(2, Store.All<EEWageFactor>().Count(w => w.Get("Employee") == "E3"));
+      Assert.Empty(ui.Messages);
+    }
   
     [Fact]
     public void ChangedEntryIsStoredAsVersionFromItsValidFromWithoutTheFixedPaymentQuestion()

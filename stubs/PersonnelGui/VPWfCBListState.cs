@@ -117,15 +117,6 @@ namespace PersonnelGui
       mGrid.SelectRow(mBos.FindIndex(b => b.ObjectID == saved.ObjectID));
     }
 
-    /// <summary>Deletes the selected row (from the store when it was stored).</summary>
-    public override void Delete()
-    {
-      if (!GetSelected().IsNew()) Store.Delete(GetSelected());
-      mBos.RemoveAt(mPos);
-      FillAndSelect();
-      mChanged = false;
-    }
-
     /// <summary>The detail button of a cell: the row's business object searches the column's object.</summary>
     public override void GridDetailInvoked(int col, int row, ref string s, bool mustShow)
     {
