@@ -240,7 +240,7 @@ namespace Tests
       frame.SurnameVEdit.Text = "Be";
       form.FirmaComboBox.SelectedIndex = 1;
       Assert.Equal(new[] { 0, 0 }, new[] { frame.Grid.RowCount, frame.SurnameVEdit.Text.Length });
-      Assert.Equal("C2", frame.TPEmployeeExtendedFilterPanel1.GetCompany());
+      Assert.Equal("C2", frame.TPEmployeeExtendedFilterPanel1.GetFilter().OidCompany);
       Assert.False(ui.Main.ActionList.Actions.First(a => a.ID == "DeleteAction").Enabled);
       ui.Run("ReloadAction");
       Assert.Equal(new[] { "2001" }, Column(frame.Grid, 0));

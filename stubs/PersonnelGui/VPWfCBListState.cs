@@ -18,7 +18,6 @@ namespace PersonnelGui
     private readonly int mMaxHits;
     private int mRead;
 
-    public VCallback(IEnumerable<T> hits) : this(hits, int.MaxValue) { }
     public VCallback(IEnumerable<T> hits, int maxHits) { mHits = new Queue<T>(hits); mMaxHits = maxHits; }
 
     public T PopFront()
@@ -44,7 +43,6 @@ namespace PersonnelGui
     protected bool mLoading;
     private bool mStop;
 
-    protected VPWfCBListState(VDocumentController controller, VStateGrid grid, VState previous) : this(controller, grid, null, previous) { }
     protected VPWfCBListState(VDocumentController controller, VStateGrid grid, TVCallbackListener listener, VState previous) : base(controller, grid, previous)
     {
       mCallbackListener = listener;
@@ -58,7 +56,6 @@ namespace PersonnelGui
     public virtual void CreateFromWorkflow() { }
     protected virtual List<T> GetEmployeeCopyData(string oidEmployee, DateTime validFrom) => new List<T>();
     protected virtual string GetFurtherDataQuestion() => "";
-    public bool IsLoading() => mLoading;
     public void StopCallback() => mStop = true;
     public override bool IsReloadable() => !mLoading && base.IsReloadable();
 
