@@ -19,7 +19,8 @@ namespace OevWrapper
     public void SetEffectiveUntil(VDate date) => Set("EffectiveUntil", date);
     public EmployeeShort GetRoot() => GetRef<EmployeeShort>("Employee");
     public void SetRoot(EmployeeShort employee) => Set("Employee", employee?.ObjectID);
-    public OevInformationsEmployeeTPWrapper GetHistory() => Copy<OevInformationsEmployeeTPWrapper>();
+    /// <summary>The time portion: the record's fields without the version's valid and effective bounds.</summary>
+    public OevInformationsEmployeeTPWrapper GetHistory() => new OevInformationsEmployeeTPWrapper { F = F.Where(f => !f.Key.StartsWith("Valid") && !f.Key.StartsWith("Effective")).ToDictionary(f => f.Key, f => f.Value) };
     public void SetHistory(OevInformationsEmployeeTPWrapper tp) { foreach (KeyValuePair<string, string> f in tp.F) F[f.Key] = f.Value; }
     public bool GetCreateByCopy() => GetBool("CreateByCopy");
     public void ClearObjectStruct() => ObjectID = "";

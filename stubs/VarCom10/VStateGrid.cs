@@ -50,6 +50,8 @@ namespace VarCom10
         e.FormattingApplied = true;
         if (formatter.IsInputRequired() && (string)e.Value == "") e.CellStyle.BackColor = Color.LightYellow;
       };
+      // A typed value stays the text typed; the state reads it back with GetCellValueAs....
+      CellParsing += (s, e) => e.ParsingApplied = true;
       CellDoubleClick += (s, e) => InvokeDetail();
     }
 
