@@ -18,6 +18,9 @@ namespace PForms
       Store.Active<EmployeeShort>().Where(e => e.GetOidPCompany() == oidCompany && e.GetPersonnelNumber().ToString().StartsWith(personnelNumber)
         && e.GetSurname().StartsWith(surname, StringComparison.CurrentCultureIgnoreCase)).OrderBy(e => e.GetPersonnelNumber()).ToList();
 
+    /// <summary>The chosen employee with his extended data (his root is the employee).</summary>
+    public new EmployeeExtended GetSelected() => base.GetSelected()?.Copy<EmployeeExtended>();
+
     public DialogResult Execute(List<EmployeeShort> hits) => ShowHits(hits, e => e.GetPersonnelNumber() + "  " + e.GetSurname() + ", " + e.GetFirstname());
   }
 }

@@ -1,10 +1,12 @@
 // Stand-in for PersonnelGui.VPListState: a personnel list state; its list type decides what it
 // loads: the active rows, or (a list following another) the history of the entry selected there,
-// all its effective versions, or the versions effective at a date.
+// all its effective versions, or the versions effective at a date. It saves (a new version from
+// the valid-from date) and deletes the selected row, and searches an employee for a cell.
 using System.Drawing;
 using System.Windows.Forms;
 using BaseComponents;
 using BaseWrapper;
+using PForms;
 using VarCom10;
 
 namespace PersonnelGui
@@ -31,6 +33,8 @@ namespace PersonnelGui
     public bool IsValid(int row) => row >= 0 && row < mBos.Count;
     public virtual void UpdateActions() { }
     public virtual void CheckValues() { }
+    public virtual void NotSaved() { }
+    public virtual void TranslationStarted() { }
     public virtual void GetActiveBos() { }
     public virtual void GetHistoryBos() { }
     public virtual void GetALLEffectiveBos() { }
@@ -85,6 +89,63 @@ namespace PersonnelGui
       form.Controls.Add(new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(12, 58) });
       form.Controls.Add(new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Location = new Point(100, 58) });
       return form.ShowDialog() == DialogResult.OK ? field.GetVDate() : null;
+    }
+
+    public override bool SetSelected(int pos)
+    {
+      base.SetSelected(pos);
+      mDocumentController.UpdateActions();
+      return true;
+    }
+
+    public void SetSelectedBo(T bo) => mPos = mBos.IndexOf(bo);
+
+    public void EnableSave()
+    {
+      mChanged = true;
+      mDocumentController.UpdateActions();
+    }
+
+    public void FillAndSelectLast()
+    {
+      FillAndSelect();
+      if (mBos.Count > 0) mGrid.SelectRow(mBos.Count - 1);
+    }
+
+    /// <summary>Checks, takes over and stores the selected row, then shows it again; a failed save is NotSaved.</summary>
+    public override void Save()
+    {
+      CheckValues();
+      RetrieveData();
+      if (!IsValid() || !mChanged) return;
+      try
+      {
+        Store.Save(GetSelected());
+      }
+      catch (VException)
+      {
+        NotSaved();
+        throw;
+      }
+      mChanged = false;
+      FillData();
+    }
+
+    /// <summary>Deletes the selected row (from the store when it was stored) once the user confirms.</summary>
+    public override void Delete()
+    {
+      if (!IsValid() || TVMessageDialog.MessageDlg("Soll der Datensatz gelöscht werden?", MessageBoxIcon.Question, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
+      if (!GetSelected().IsNew()) Store.Delete(GetSelected());
+      mBos.RemoveAt(mPos);
+      FillAndSelect();
+      mChanged = false;
+    }
+
+    /// <summary>The controller's employee search shows the company's employees by number and surname (all when showAll).</summary>
+    public void SearchEmployee(bool showAll, string personnelNumber, string surname)
+    {
+      TVEmployeeSearchForm form = ((VPWfDocumentController)mDocumentController).GetEmployeeSearchForm();
+      form.Execute(form.Find(mDocumentController.GetCurrentCompany().ObjectID, showAll ? "" : personnelNumber, showAll ? "" : surname));
     }
 
     /// <summary>A new row at the end of the list, selected.</summary>
