@@ -20,7 +20,7 @@ namespace VEEEmploymentDBT
 		private TVEEEmploymentDBTCBListFrame mFrame;
 		private EEEmployment mViewed;
 
-		public EEEmploymentDBTCBListState(TVEEEmploymentDBTCBListFrame frame, EEEmploymentDBTController controller, VState previous) : base(controller, frame.Grid, previous)
+		public EEEmploymentDBTCBListState(TVEEEmploymentDBTCBListFrame frame, EEEmploymentDBTController controller, VState previous) : base(controller, frame.Grid, null, previous)
 		{
 			mFrame = frame;
 			mController = controller;

@@ -33,7 +33,7 @@ namespace PersonnelBosEEWrapper
       Store.Active<EEEmployment>(effective, valid).FirstOrDefault(e => e.Get("Employee") == oidEmployee) ?? throw new VException("EEEmployment", "Keine Beschäftigung des Mitarbeiters am " + valid + ".", 1);
 
     public static EEEmploymentCallback GetActiveEEEmploymentsCB(List<EEEmploymentFilter> filters, Sortierung sortierung, int maxHits) =>
-      new EEEmploymentCallback(Store.Active<EEEmployment>().Where(e => filters.All(f => f.Matches(e))).OrderBy(e => e.GetRoot().GetPersonnelNumber()).Take(maxHits));
+      new EEEmploymentCallback(Store.Active<EEEmployment>().Where(e => filters.All(f => f.Matches(e))).OrderBy(e => e.GetRoot().GetPersonnelNumber()), maxHits);
 
     public static EEEmploymentCallback GetEEEmploymentHistoryCB(string oid) => new EEEmploymentCallback(Store.History<EEEmployment>(oid));
 
@@ -82,7 +82,7 @@ namespace PersonnelBosEEWrapper
   /// <summary>The server's callback of employment records.</summary>
   public class EEEmploymentCallback : VCallback<EEEmployment>
   {
-    public EEEmploymentCallback(IEnumerable<EEEmployment> hits) : base(hits) { }
+    public EEEmploymentCallback(IEnumerable<EEEmployment> hits, int maxHits = int.MaxValue) : base(hits, maxHits) { }
   }
 
   /// <summary>A filter of the employment list: company, personnel number, surname.</summary>

@@ -57,6 +57,7 @@ namespace PersonnelGui
     protected virtual List<T> GetEmployeeCopyData(string oidEmployee, DateTime validFrom) => new List<T>();
     protected virtual string GetFurtherDataQuestion() => "";
     public void StopCallback() => mStop = true;
+    public bool IsLoading() => mLoading;
     public override bool IsReloadable() => !mLoading && base.IsReloadable();
 
     /// <summary>Reads the callback row by row (the user's events are served between rows), then Finished.</summary>
