@@ -35,6 +35,7 @@ namespace PersonnelGui
       Controls.Add(DateOfEntryFromVDateField);
     }
 
+    public string GetCompany() => mOidCompany;
     public void SetCompany(string oidCompany) => mOidCompany = oidCompany;
     public EmployeeExtendedFilter GetFilter() => new EmployeeExtendedFilter { OidCompany = mOidCompany, Sex = SexVComboBox.SelectedIndex - 1, EntryFrom = DateOfEntryFromVDateField.GetVDate() };
 
