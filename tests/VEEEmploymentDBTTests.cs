@@ -43,6 +43,12 @@ namespace Tests
       field.Parent.Controls.Cast<Control>().First(c => c != field && c.CanFocus).Focus();
     }
 
+    private void AnswerWith<T>(Action<T> fill, DialogResult result) where T : Form => mUi.Answer(f =>
+    {
+      fill((T)f);
+      return Ui.Close(f, result);
+    });
+
     private static EEEmployment Version(string oid, string validFrom) => Store.History<EEEmployment>(oid).Single(e => e.Get("ValidFrom") == validFrom);
 
     [Fact]
@@ -213,6 +219,97 @@ namespace Tests
       // No version covers 1990: the settings chosen before stay.
       c.GetCompanySetting(ref settings, new VDate(1990, 1, 1), new VDate(1990, 1, 1));
       Assert.True(settings.GetUseEmployeeCircle());
+    }
+
+    [Fact]
+    public void CorrectionOfEntrySavesTheDateOnOkOnly()
+    {
+      Open(0);
+      AnswerWith<TCorrectionOfEntryOkCancelDialogDBT>(d => d.DateOfEntryVDateField.Text = "01.02.2015", DialogResult.Cancel);
+      mForm.CorrectionOfEntryAction.DoExecute();
+      Assert.Equal("2015-04-01", Version("EM1", "2026-01-01").Get("DateOfEntry"));
+      AnswerWith<TCorrectionOfEntryOkCancelDialogDBT>(d => d.DateOfEntryVDateField.Text = "01.02.2015", DialogResult.OK);
+      mForm.CorrectionOfEntryAction.DoExecute();
+      Assert.Equal("2015-02-01", Version("EM1", "2026-01-01").Get("DateOfEntry"));
+      Assert.Equal(2, Store.History<EEEmployment>("EM1").Count);
+    }
+
+    [Fact]
+    public void ChangeOfPersonnelNumberSavesItAndResetsTheDifferentNumber()
+    {
+      Open(0);
+      AnswerWith<TChangePersonnelnumberOkCancelDialogDBT>(d => d.PersonnelnumberVNumberField.Text = "4711", DialogResult.OK);
+      mForm.ChangePersonnelnumberAction.DoExecute();
+      Assert.Equal(4711, Store.GetObjectFromObjectId<EmployeeShort>("E1", new VDate(), new VDate()).GetPersonnelNumber());
+      Assert.Equal(0, mForm.mEEEmploymentDBTDetailState.GetBo().GetDifferentPersonnelnumber());
+      Assert.Equal("", Version("EM1", "2026-01-01").Get("DifferentPersonnelnumber"));
+      AnswerWith<TChangePersonnelnumberOkCancelDialogDBT>(d => d.PersonnelnumberVNumberField.Text = "815", DialogResult.Cancel);
+      mForm.ChangePersonnelnumberAction.DoExecute();
+      Assert.Equal(0, mForm.mEEEmploymentDBTDetailState.GetBo().GetDifferentPersonnelnumber());
+      Assert.Equal(4711, Store.GetObjectFromObjectId<EmployeeShort>("E1", new VDate(), new VDate()).GetPersonnelNumber());
+    }
+
+    [Fact]
+    public void MigrationShowsMigratedEmploymentAndErrorsOnTheirTab()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(0);
+      f.PaymentGroupVEdit.Text = "E11";
+      mForm.MigrationAction.DoExecute();
+      Assert.Equal("E11", f.PaymentGroupVEdit.Text);
+      Assert.Same(f.ZuordnungenTntTabSheet, f.PageControl1.ActivePage);
+      Assert.DoesNotContain(f.ErrorTntTabSheet, f.PageControl1.TabPages.Cast<TabPage>());
+      Assert.False(f.EmploymentDBTLtdByVDateField.Enabled);
+      Assert.True(mForm.mEEEmploymentDBTDetailState.IsSaveable());
+
+      mUi.Run("BackAction");
+      mForm.VEEEmploymentDBTCBListFrame1.Grid.CurrentCell = mForm.VEEEmploymentDBTCBListFrame1.Grid[0, 2];
+      mUi.Run("DetailAction");
+      mForm.MigrationAction.DoExecute();
+      Assert.Same(f.ErrorTntTabSheet, f.PageControl1.ActivePage);
+      Assert.Equal(new[] { "OidDepartment", "OidScaleRule" }, Enumerable.Range(0, 2).Select(r => f.ErrorVStateGrid.GetCellValueAsString(0, r)).OrderBy(x => x));
+      Assert.Equal(new[] { "", "" }, new[] { f.DepartmentVEditPanel.Text, f.ScaleRuleVComboBox.Text });
+      Assert.Equal(new VDate().ToString(), f.DateOfApplicationVDateField.Text);
+    }
+
+    [Fact]
+    public void ReferenceCopiesTheOtherEmployeesEmploymentAndOnlyWithPersonnelNumber()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(0);
+      AnswerWith<PForms.TReferenceOkCancelDialog>(d => d.HitsListBox.SelectedIndex = 1, DialogResult.OK);
+      mForm.ReferenceAction.DoExecute();
+      Assert.Equal(new[] { "0002", "GW", "Arbeiter", "TVöD Tarifvertrag öffentlicher Dienst", "4712", "" },
+        new[] { f.PlantVEditPanel.Text, f.OidEmployeeGroupVEditPanel.Text, f.EmploymentDBTCategoryEnumVComboBox.Text, f.ScaleRuleVComboBox.Text, f.VEEEmplPartCostCenterDBTListFrame1.Grid.GetCellValueAsString(0, 0), f.PaymentGroupVEdit.Text });
+      mUi.Run("SaveAction");
+      EEEmployment saved = Version("EM1", "2026-01-01");
+      Assert.Equal(new[] { "PL2", "DEG1", "DSR1", "CC2:100", "", "PP1" }, new[] { saved.Get("OidPlant"), saved.Get("OidEmployeeGroup"), saved.Get("OidScaleRule"), saved.Get("PartCostCenters"), saved.Get("PartCostUnits"), saved.Get("OidPlantPlace") });
+
+      Store.Records.First(r => r.ObjectID == "E1").Set("PersonnelNumber", 0);
+      mUi.Run("BackAction");
+      mUi.Run("ReloadAction");
+      mUi.Run("DetailAction");
+      Assert.True(mForm.MigrationAction.Enabled);
+      Assert.False(mForm.ReferenceAction.Enabled);
+    }
+
+    [Fact]
+    public void PartCostListsShowEditAndSaveTheSplits()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(0);
+      VarCom10.VStateGrid centers = f.VEEEmplPartCostCenterDBTListFrame1.Grid, units = f.VEEEmplPartCostUnitDBTListFrame1.Grid;
+      Assert.Equal(new[] { "4711", "Verwaltung", "60", "4712", "40", "K100", "Strom", "100" }, new[] { centers.GetCellValueAsString(0, 0), centers.GetCellValueAsString(1, 0), centers.GetCellValueAsString(2, 0),
+        centers.GetCellValueAsString(0, 1), centers.GetCellValueAsString(2, 1), units.GetCellValueAsString(0, 0), units.GetCellValueAsString(1, 0), units.GetCellValueAsString(2, 0) });
+      Assert.False(centers.ReadOnly);
+      centers[2, 0].Value = "70";
+      centers[2, 1].Value = "30";
+      units[0, 0].Value = "K200";
+      mUi.Run("SaveAction");
+      EEEmployment saved = Version("EM1", "2026-01-01");
+      Assert.Equal(new[] { "CC1:70;CC2:30", "CU2:100" }, new[] { saved.Get("PartCostCenters"), saved.Get("PartCostUnits") });
+
+      mUi.Run("BackAction");
+      mForm.HistoryAction.DoExecute();
+      mUi.Run("DetailAction");
+      Assert.True(centers.ReadOnly && units.ReadOnly);
     }
   }
 }

@@ -56,7 +56,10 @@ namespace PersonnelBosEEWrapper
         employee.Set("PersonnelNumber", GetDifferentPersonnelnumber());
         Store.Save(employee);
       }
-      Store.Save(this);
+      EEEmployment stored = new EEEmployment(this);
+      stored.F.Remove("DifferentPersonnelnumber");
+      Store.Save(stored);
+      ObjectID = stored.ObjectID;
       Exc = false;
     }
 

@@ -14,7 +14,6 @@ namespace PersonnelGui
 
     public T GetBo() => mBo;
     public void SetBo(T bo) => mBo = bo;
-    public bool IsChanged() => mChanged;
     public bool IsCurrentState() => mDocumentController.GetState() == this;
     public override bool IsValid() => mBo != null;
     public override bool IsSaveable() => IsCurrentState() && IsValid() && mChanged;
