@@ -2,11 +2,9 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using BaseComponents;
-using BaseWrapper;
 using PersonnelBosEEWrapper;
 using PersonnelConsts;
 using ForwardSoftware.Windows.Forms.SharedImageLists.SharedImageListVarcom;
-using PForms;
 using VarCom10;
 using VEEWageFactorDBT;
 using Xunit;
@@ -26,7 +24,6 @@ namespace Tests
 
     private static string Cell(VStateGrid grid, int col, int row) => Convert.ToString(grid.GetCellValue(col, row));
     private static string[] Column(VStateGrid grid, int col) => Enumerable.Range(0, grid.RowCount).Select(r => Cell(grid, col, r)).ToArray();
-    private static int Row(VStateGrid grid, string pnr) => Array.IndexOf(Column(grid, 0), pnr);
 
     /// <summary>Picks the hit starting with the text in the open search form.</summary>
     private static Func<Form, bool> Pick(string text) => f =>
