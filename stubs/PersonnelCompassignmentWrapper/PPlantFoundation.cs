@@ -1,5 +1,6 @@
-// Stand-in for PersonnelCompassignmentWrapper.PPlantFoundation: a plant (Betriebsstaette) of a
-// company, with its key and description.
+// Stand-in for PersonnelCompassignmentWrapper.PPlantFoundation (a plant (Betriebsstaette) of a
+// company, with its key and description) and PlantPlace (a place of employment with its address);
+// root and history are the same version.
 using System.Collections.Generic;
 using System.Linq;
 using BaseComponents;
@@ -9,6 +10,11 @@ namespace PersonnelCompassignmentWrapper
 {
   public class PPlantFoundation : VRecord
   {
+    public PPlantFoundation() { }
+    public PPlantFoundation(PPlantFoundation other) : base(other) { }
+
+    public static PPlantFoundation GetObjectFromObjectId(string oid, VDate effective, VDate valid) => Store.GetObjectFromObjectId<PPlantFoundation>(oid, effective, valid);
+    public PPlantFoundation GetPlant() => this;
     public string GetOidPCompany() => Get("Company");
     public string GetPlantKey() => Get("PlantKey");
     public string GetLongDescription() => Get("LongDescription");
@@ -16,5 +22,19 @@ namespace PersonnelCompassignmentWrapper
     /// <summary>The plants of the company in force today, by key.</summary>
     public static List<PPlantFoundation> GetActivePlants(string oidCompany) =>
       Store.Active<PPlantFoundation>().Where(p => p.GetOidPCompany() == oidCompany).OrderBy(p => p.GetPlantKey()).ToList();
+  }
+
+  public class PlantPlace : VRecord
+  {
+    public PlantPlace() { }
+    public PlantPlace(PlantPlace other) : base(other) { }
+
+    public static PlantPlace GetObjectFromObjectId(string oid, VDate effective, VDate valid) => Store.GetObjectFromObjectId<PlantPlace>(oid, effective, valid);
+    public PlantPlace GetRoot() => this;
+    public PlantPlace GetHistory() => this;
+    public PlantPlace GetAddress() => this;
+    public string GetStandardCompanyNumber() => Get("StandardCompanyNumber");
+    public string GetStreet() => Get("Street");
+    public string GetCity() => Get("City");
   }
 }
