@@ -8,7 +8,6 @@ using BaseComponents;
 using BaseWrapper;
 using PersonnelGui;
 using PersonnelWrapper;
-using PForms;
 
 namespace PersonnelBosEEWrapper
 {
@@ -34,26 +33,14 @@ namespace PersonnelBosEEWrapper
     public WageFactor GetWageFactor() => mWageFactor ?? new WageFactor();
     public void SetWageFactor(WageFactor wageFactor) => mWageFactor = wageFactor;
 
-    /// <summary>Column 0 searches the employee (of the company), column 2 the wage factor.</summary>
-    public bool SearchDetail(int column, string text, string oidCompany)
+    /// <summary>Column 0 takes an employee, column 2 a wage factor.</summary>
+    public Type GetDetailType(int column) => column == 0 ? typeof(EmployeeShort) : column == 2 ? typeof(WageFactor) : null;
+    public void SetDetail(int column, VRecord picked)
     {
       EEWageFactorRoot root = GetRoot();
-      if (column == 0)
-      {
-        using TVEmployeeSearchForm form = new TVEmployeeSearchForm();
-        if (form.Execute(form.Find(oidCompany, text, "")) != System.Windows.Forms.DialogResult.OK || form.GetSelected() == null) return false;
-        root.SetEmployeeShort(form.GetSelected());
-      }
-      else if (column == 2)
-      {
-        using TVWageFactorSearchForm form = new TVWageFactorSearchForm();
-        WageFactor wageFactor = form.Search(text);
-        if (wageFactor == null) return false;
-        root.SetOidWageFactor(wageFactor.ObjectID);
-      }
-      else return false;
+      if (column == 0) root.SetEmployeeShort((EmployeeShort)picked);
+      else root.SetOidWageFactor(picked.ObjectID);
       SetRoot(root);
-      return true;
     }
 
     /// <summary>The entries in force today that every filter admits, by personnel number and code, then in the given order.</summary>

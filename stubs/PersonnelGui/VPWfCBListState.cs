@@ -7,6 +7,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BaseComponents;
 using BaseWrapper;
+using PersonnelBosEEWrapper;
+using PersonnelWrapper;
+using PForms;
 using VarCom10;
 
 namespace PersonnelGui
@@ -30,11 +33,12 @@ namespace PersonnelGui
     public void Dispose() { }
   }
 
-  /// <summary>A business object whose detail cells (searches) it takes over itself.</summary>
+  /// <summary>A business object whose detail cells take an object the user searches (an employee, a wage factor).</summary>
   public interface IPDetailBo
   {
-    /// <summary>Searches the object of the column and takes it; false when nothing was taken.</summary>
-    bool SearchDetail(int column, string text, string oidCompany);
+    /// <summary>The type of object the column's detail button searches; null when it has none.</summary>
+    Type GetDetailType(int column);
+    void SetDetail(int column, VRecord picked);
   }
 
   public abstract class VPWfCBListState<T, CB, F> : VPListState<T> where T : VRecord, new() where CB : VCallback<T>
@@ -116,10 +120,22 @@ namespace PersonnelGui
       mGrid.SelectRow(mBos.FindIndex(b => b.ObjectID == saved.ObjectID));
     }
 
-    /// <summary>The detail button of a cell: the row's business object searches the column's object.</summary>
+    /// <summary>
+    /// The detail button of a cell: the search of the object the row's business object takes in
+    /// that column (the company's employees by number, the wage factors by code or description).
+    /// </summary>
     public override void GridDetailInvoked(int col, int row, ref string s, bool mustShow)
     {
-      if (!(GetPos(row) is IPDetailBo bo) || !bo.SearchDetail(col, s, mDocumentController.GetCurrentCompany().ObjectID)) return;
+      if (!(GetPos(row) is IPDetailBo bo) || bo.GetDetailType(col) == null) return;
+      VRecord picked = null;
+      if (bo.GetDetailType(col) == typeof(EmployeeShort))
+        using (TVEmployeeSearchForm form = new TVEmployeeSearchForm())
+          picked = form.Execute(form.Find(mDocumentController.GetCurrentCompany().ObjectID, s, "")) == DialogResult.OK ? form.GetSelected() : null;
+      else if (bo.GetDetailType(col) == typeof(WageFactor))
+        using (TVWageFactorSearchForm form = new TVWageFactorSearchForm())
+          picked = form.Search(s);
+      if (picked == null) return;
+      bo.SetDetail(col, picked);
       mPos = row;
       FillData();
       mChanged = true;
