@@ -149,7 +149,7 @@ namespace VOevInformationsEmployee
             // 
             // TVOevInformationsEmployeeForm
             // 
-            this.ClientSize = new System.Drawing.Size(1020, 620);
+            this.ClientSize = new System.Drawing.Size(900, 560);
             this.Controls.Add(this.VPageControlWithoutTabs1);
             this.Controls.Add(this.ClientToolBar);
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

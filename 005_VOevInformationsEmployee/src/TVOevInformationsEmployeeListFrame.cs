@@ -93,6 +93,7 @@ namespace VOevInformationsEmployee
             // 
             this.PTopPanel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.PTopPanel1.Name = "PTopPanel1";
+            this.PTopPanel1.Size = new System.Drawing.Size(1000, 24);
             // 
             // ListToolBar
             // 

@@ -1,6 +1,6 @@
 // Stand-in for OevWrapper.OevInformationsEmployeeFilter: the criteria of the public-service
-// information list (company, personnel number, surname, withdrawal date, present or all
-// employees, extended employee filter); Matches applies every criterion set.
+// information list (company, personnel number, surname, withdrawal date, present, all or
+// withdrawn employees, extended employee filter); Matches applies every criterion set.
 using System;
 using BaseWrapper;
 using PersonnelBosEEWrapper;
@@ -26,7 +26,7 @@ namespace OevWrapper
     public void SetExtendedFilter(EmployeeExtendedFilter filter) => mExtendedFilter = filter;
     public void SetListDisplayOfEmployeeEnum(ListDisplayOfEmployeeEnum display) => mListDisplay = display;
 
-    /// <summary>The record's company and employee meet every criterion; present means not withdrawn before today.</summary>
+    /// <summary>The record's company and employee meet every criterion; withdrawn means withdrawn before today.</summary>
     public bool Matches(OevInformationsEmployeeWrapper record)
     {
       EmployeeShort e = record.GetRoot();
@@ -34,7 +34,7 @@ namespace OevWrapper
       return record.Get("Company") == mOidPCompany && (mPnr == null || e.GetPersonnelNumber() == mPnr)
         && e.GetSurname().StartsWith(mSurname, StringComparison.OrdinalIgnoreCase)
         && (mFixedDateOfWithDrawal.IsEmpty() || (!withdrawal.IsEmpty() && withdrawal.op_Equality(mFixedDateOfWithDrawal)))
-        && (mListDisplay == ListDisplayOfEmployeeEnum.LDoE_ALL || withdrawal.IsEmpty() || withdrawal.Value >= DateTime.Today)
+        && (mListDisplay == ListDisplayOfEmployeeEnum.LDoE_ALL || (mListDisplay == ListDisplayOfEmployeeEnum.LDoE_WITHDRAWN) == (!withdrawal.IsEmpty() && withdrawal.Value < DateTime.Today))
         && (mExtendedFilter == null || mExtendedFilter.Matches(e));
     }
 

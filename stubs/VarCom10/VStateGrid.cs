@@ -14,7 +14,7 @@ namespace VarCom10
   {
     private IGridState mState;
 
-    public object AdditionalExcelInfo { get; set; }
+    public XLSExporter.AdditionalExcelInfo AdditionalExcelInfo { get; set; }
     public bool AdvanceOnEnter { get; set; }
     public StringCollection ColumnHidden { get; set; }
     public StringCollection ColumnHide { get; set; }
