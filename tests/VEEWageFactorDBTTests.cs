@@ -2,11 +2,9 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using BaseComponents;
-using BaseWrapper;
 using PersonnelBosEEWrapper;
 using PersonnelConsts;
 using ForwardSoftware.Windows.Forms.SharedImageLists.SharedImageListVarcom;
-using PForms;
 using VarCom10;
 using VEEWageFactorDBT;
 using Xunit;
@@ -26,7 +24,6 @@ namespace Tests
 
     private static string Cell(VStateGrid grid, int col, int row) => Convert.ToString(grid.GetCellValue(col, row));
     private static string[] Column(VStateGrid grid, int col) => Enumerable.Range(0, grid.RowCount).Select(r => Cell(grid, col, r)).ToArray();
-    private static int Row(VStateGrid grid, string pnr) => Array.IndexOf(Column(grid, 0), pnr);
 
     /// <summary>Picks the hit starting with the text in the open search form.</summary>
     private static Func<Form, bool> Pick(string text) => f =>
@@ -240,7 +237,7 @@ namespace Tests
       frame.SurnameVEdit.Text = "Be";
       form.FirmaComboBox.SelectedIndex = 1;
       Assert.Equal(new[] { 0, 0 }, new[] { frame.Grid.RowCount, frame.SurnameVEdit.Text.Length });
-      Assert.Equal("C2", frame.TPEmployeeExtendedFilterPanel1.GetCompany());
+      Assert.Equal("C2", frame.TPEmployeeExtendedFilterPanel1.GetFilter().OidCompany);
       Assert.False(ui.Main.ActionList.Actions.First(a => a.ID == "DeleteAction").Enabled);
       ui.Run("ReloadAction");
       Assert.Equal(new[] { "2001" }, Column(frame.Grid, 0));

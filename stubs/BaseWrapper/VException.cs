@@ -12,6 +12,9 @@ namespace BaseWrapper
     public VException(string module, string message) : this(module, message, 0) { }
 
     public string What() => Message;
+    private string mReason = "";
+    public string Reason() => mReason;
+    public void SetReason(string reason) => mReason = reason;
   }
 
   /// <summary>An error already handled; it only ends the running action.</summary>

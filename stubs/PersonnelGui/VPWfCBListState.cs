@@ -18,7 +18,6 @@ namespace PersonnelGui
     private readonly int mMaxHits;
     private int mRead;
 
-    public VCallback(IEnumerable<T> hits) : this(hits, int.MaxValue) { }
     public VCallback(IEnumerable<T> hits, int maxHits) { mHits = new Queue<T>(hits); mMaxHits = maxHits; }
 
     public T PopFront()
@@ -44,7 +43,6 @@ namespace PersonnelGui
     protected bool mLoading;
     private bool mStop;
 
-    protected VPWfCBListState(VDocumentController controller, VStateGrid grid, VState previous) : this(controller, grid, null, previous) { }
     protected VPWfCBListState(VDocumentController controller, VStateGrid grid, TVCallbackListener listener, VState previous) : base(controller, grid, previous)
     {
       mCallbackListener = listener;
@@ -58,8 +56,8 @@ namespace PersonnelGui
     public virtual void CreateFromWorkflow() { }
     protected virtual List<T> GetEmployeeCopyData(string oidEmployee, DateTime validFrom) => new List<T>();
     protected virtual string GetFurtherDataQuestion() => "";
-    public bool IsLoading() => mLoading;
     public void StopCallback() => mStop = true;
+    public bool IsLoading() => mLoading;
     public override bool IsReloadable() => !mLoading && base.IsReloadable();
 
     /// <summary>Reads the callback row by row (the user's events are served between rows), then Finished.</summary>
@@ -68,6 +66,7 @@ namespace PersonnelGui
       ClearBos();
       mLoading = true;
       mStop = false;
+      mDocumentController.UpdateActions();
       VException error = null;
       using (CB callback = GetCallback())
       {
