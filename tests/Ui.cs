@@ -16,6 +16,7 @@ namespace Tests
   {
     public readonly MainForm Main = new MainForm();
     public readonly List<string> Messages = new List<string>();
+    private readonly List<BaseComponents.VRecord> mStored = BaseComponents.Store.Records.Select(r => new BaseComponents.VRecord { F = new Dictionary<string, string>(r.F) }).ToList();
     private readonly Timer mTimer = new Timer { Interval = 50 };
     private readonly Queue<Func<Form, bool>> mAnswers = new Queue<Func<Form, bool>>();
 
@@ -66,6 +67,8 @@ namespace Tests
       foreach (Form f in Main.MdiChildren) f.Close();
       Main.Close();
       Main.Dispose();
+      BaseComponents.Store.Records.Clear();
+      BaseComponents.Store.Records.AddRange(mStored);
     }
   }
 }

@@ -733,7 +733,7 @@ namespace VOevInformationsEmployee
         /// "A&lt;year&gt;-03-07&lt;oidRefEmp&gt;". Without the padding the ID would not have a
         /// fixed layout.
         /// </summary>
-        public List<OevInformationsEmployeeWrapper> GetEmployeeCopyData(string oidRefEmp, DateTime validfrom)
+        public override List<OevInformationsEmployeeWrapper> GetEmployeeCopyData(string oidRefEmp, DateTime validfrom)
         {
             string month;
             string day;

@@ -50,7 +50,9 @@ namespace PersonnelBosEEWrapper
     public static List<EEWageFactor> GetActiveEffectiveEEWageFactorHistory(string oid) => Store.History<EEWageFactor>(oid, new VDate());
     public static List<EEWageFactor> GetAllEEWageFactorHistory(string oid) => Store.History<EEWageFactor>(oid);
     public static List<EEWageFactor> GetEffectiveEEWageFactorHistory(string oid, VDate effective) => Store.History<EEWageFactor>(oid, effective);
-    public static List<EEWageFactor> GetWageFactorsForEmployeeCopy(string oidEmployee, DateTime validFrom) => Store.Active<EEWageFactor>(null, new VDate(validFrom)).Where(w => w.Get("Employee") == oidEmployee).ToList();
+    /// <summary>The employee's wage factors in force at the date, as new records for the copy.</summary>
+    public static List<EEWageFactor> GetWageFactorsForEmployeeCopy(string oidEmployee, DateTime validFrom) =>
+      Store.Active<EEWageFactor>(null, new VDate(validFrom)).Where(w => w.Get("Employee") == oidEmployee).Select(w => { w.ObjectID = ""; w.F.Remove("ValidUntil"); return w; }).ToList();
   }
 
   public class EEWageFactorRoot : VRecord

@@ -2,6 +2,8 @@
 // loads: the active rows, or (a list following another) the history of the entry selected there,
 // all its effective versions, or the versions effective at a date. It saves (a new version from
 // the valid-from date) and deletes the selected row, and searches an employee for a cell.
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using BaseComponents;
@@ -11,6 +13,12 @@ using VarCom10;
 
 namespace PersonnelGui
 {
+  /// <summary>A business object that belongs to an employee.</summary>
+  public interface IPEmployeeBo
+  {
+    void SetRoot(PersonnelBosEEWrapper.EmployeeShort employee);
+  }
+
   public abstract class VPListState<T> : VListState<T, EmptyData> where T : VRecord, new()
   {
     protected StateType mListType = StateType.CreateUpdate;
@@ -32,7 +40,6 @@ namespace PersonnelGui
     public StateType GetListType() => mListType;
     public bool IsValid(int row) => row >= 0 && row < mBos.Count;
     public virtual void UpdateActions() { }
-    public virtual void CheckValues() { }
     public virtual void NotSaved() { }
     public virtual void TranslationStarted() { }
     public virtual void GetActiveBos() { }
@@ -148,10 +155,32 @@ namespace PersonnelGui
       form.Execute(form.Find(mDocumentController.GetCurrentCompany().ObjectID, showAll ? "" : personnelNumber, showAll ? "" : surname));
     }
 
-    /// <summary>A new row at the end of the list, selected.</summary>
+    /// <summary>The records of the reference employee of an employee copy.</summary>
+    public virtual List<T> GetEmployeeCopyData(string oidEmployee, DateTime validFrom) => new List<T>();
+
+    public override void StartWorkflow()
+    {
+      VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
+      if (!controller.IsEmployeeCopy)
+      {
+        Create();
+        return;
+      }
+      mBos = GetEmployeeCopyData(controller.Workflow.ReferenceEmployee, controller.Workflow.ReferenceDate);
+      FillAndSelect();
+      EnableSave();
+    }
+
+    /// <summary>A new row at the end of the list, selected; in an entry workflow it is the workflow employee's from his valid-from date.</summary>
     public override void Create()
     {
-      mBos.Add(new T());
+      T bo = new T();
+      if (mDocumentController is VPWfDocumentController wf && wf.IsFromEntry && bo is IPEmployeeBo employeeBo)
+      {
+        employeeBo.SetRoot(wf.WfEmployment.GetRoot());
+        bo.SetValidFrom(wf.WfEmployment.GetValidFrom());
+      }
+      mBos.Add(bo);
       FillAndSelect();
       mGrid.SelectRow(mBos.Count - 1);
       mChanged = true;

@@ -57,8 +57,29 @@ namespace PersonnelGui
     public virtual void SetGridFormat() { }
     public virtual void SetmPos() { }
     public virtual void LoadPnr(int pnr) { }
-    public virtual void CreateFromWorkflow() { }
-    protected virtual List<T> GetEmployeeCopyData(string oidEmployee, DateTime validFrom) => new List<T>();
+    protected new virtual List<T> GetEmployeeCopyData(string oidEmployee, DateTime validFrom) => new List<T>();
+
+    /// <summary>The workflow's record: a list of the workflow employment's own type shows it in the following (detail) state.</summary>
+    public virtual void CreateFromWorkflow()
+    {
+      if (!(((VPWfDocumentController)mDocumentController).WfEmployment is T bo)) return;
+      mBos.Add(bo);
+      FillAndSelect();
+      NextState(StateNavigation.NEXT_STATE);
+    }
+
+    public override void StartWorkflow()
+    {
+      VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
+      if (!controller.IsEmployeeCopy)
+      {
+        CreateFromWorkflow();
+        return;
+      }
+      mBos = GetEmployeeCopyData(controller.Workflow.ReferenceEmployee, controller.Workflow.ReferenceDate);
+      FillAndSelect();
+      EnableSave();
+    }
     protected virtual string GetFurtherDataQuestion() => "";
     public void StopCallback() => mStop = true;
     public bool IsLoading() => mLoading;
@@ -118,6 +139,10 @@ namespace PersonnelGui
         FillAndSelect();
       }
       mGrid.SelectRow(mBos.FindIndex(b => b.ObjectID == saved.ObjectID));
+      VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
+      if (!controller.IsFromEntry) return;
+      if (TVMessageDialog.MessageDlg(GetFurtherDataQuestion(), MessageBoxIcon.Question, MessageBoxButtons.YesNo) == DialogResult.Yes) CreateFromWorkflow();
+      else controller.Workflow.AskNext(controller, false);
     }
 
     /// <summary>

@@ -47,7 +47,7 @@ namespace PersonnelGui
     /// <summary>Takes the assignments of a copied employee (workflow of issue 9).</summary>
     protected virtual void EmployeeCopyAssignments() { }
 
-    /// <summary>Offers the workflow's next dialog (workflow of issue 9).</summary>
-    protected virtual void AskNextDialog(bool cancel) { }
+    /// <summary>Offers the workflow's next step, or ends the workflow.</summary>
+    protected virtual void AskNextDialog(bool fromFormCloseQuery) => ((VPWfDocumentController)mDocumentController).Workflow.AskNext((VPWfDocumentController)mDocumentController, fromFormCloseQuery);
   }
 }

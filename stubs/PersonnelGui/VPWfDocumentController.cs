@@ -18,6 +18,19 @@ namespace PersonnelGui
 
     public virtual PForms.TVEmployeeSearchForm GetEmployeeSearchForm() => null;
 
+    /// <summary>A workflow sent to the form: the controller runs inside it, and the state creates its record.</summary>
+    public override void ReceiveMessage(int messageId, object obj)
+    {
+      if (messageId != PersonnelConsts.ObjectDetailsMsg.ODMSG_USER + 1 || !(obj is PWorkflow workflow)) return;
+      Workflow = workflow;
+      IsFromEntry = workflow.IsEntry();
+      IsEmployeeCopy = !workflow.IsEntry();
+      IsWorkflowEnd = false;
+      WfEmployment = workflow.WfEmployment;
+      mState?.StartWorkflow();
+      UpdateActions();
+    }
+
     /// <summary>Warns when the valid-from date lies in an already journalized period.</summary>
     public void GetWarning(VDate validFrom, VDate journalizedUntil)
     {

@@ -11,13 +11,20 @@ namespace VarCom10
     public string ID { get; set; }
 
     public virtual VDocumentController GetDocumentController() => null;
+
+    /// <summary>Mono still routes the pointer's messages to a closed document under it; they are dropped.</summary>
+    protected override void WndProc(ref Message m)
+    {
+      if (!IsDisposed) base.WndProc(ref m);
+    }
     public virtual void Initialize() { }
     public virtual void UpdateVActions() { }
     public virtual void SetActivePageIndex(int index) { }
 
-    /// <summary>Hands a message from another package to this form's object-details components.</summary>
+    /// <summary>Hands a message from another package to this form's controller and object-details components.</summary>
     public virtual void ReceiveMessage(int messageId, object obj)
     {
+      GetDocumentController()?.ReceiveMessage(messageId, obj);
       foreach (TVObjectDetails details in FindAll(this).ToList()) details.Receive(messageId, obj);
     }
 

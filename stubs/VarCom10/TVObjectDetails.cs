@@ -30,7 +30,7 @@ namespace VarCom10
     public TVDocument ShowObjectDetails()
     {
       string typeName = PackageName + "." + FormClassName;
-      TVDocument doc = Application.OpenForms.OfType<TVDocument>().FirstOrDefault(f => f.GetType().FullName == typeName || f.ID == typeName);
+      TVDocument doc = Application.OpenForms.Cast<Form>().SelectMany(f => f.MdiChildren.Append(f)).OfType<TVDocument>().FirstOrDefault(f => !f.IsDisposed && (f.GetType().FullName == typeName || f.ID == typeName));
       string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PackageName + ".dll");
       if (doc == null && !File.Exists(file))
       {

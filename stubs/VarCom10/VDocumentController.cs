@@ -87,6 +87,7 @@ namespace VarCom10
     public void Next() => mState?.Next();
     public void Last() => mState?.Last();
     public virtual bool OnClose() => true;
+    public virtual void ReceiveMessage(int messageId, object obj) { }
 
     public virtual bool IsCompanySelectionEnabled() => true;
     public virtual bool IsCompanySelectable() => mState != null && mState.IsCompanySelectable();

@@ -36,6 +36,8 @@ namespace VarCom10
     public virtual void Save() { }
     public virtual void PerformOnExit() { }
     public virtual void CheckValues() { }
+    /// <summary>Creates the record of a workflow that reached the document, or loads an employee copy's records.</summary>
+    public virtual void StartWorkflow() { }
     public virtual void Create() { }
     public virtual void Delete() { }
     public virtual void Print() { }
