@@ -489,6 +489,7 @@ namespace VF15z
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Control;
+            this.ClientSize = new System.Drawing.Size(850, 400);
             this.Controls.Add(this.VPageControlWithoutTabs1);
             this.Controls.Add(this.BoStatusBar);
             this.Controls.Add(this.ActionList1);

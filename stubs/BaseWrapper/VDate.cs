@@ -24,7 +24,6 @@ namespace BaseWrapper
 
     public int GetYear() => Value.Year;
     public int GetMonth() => Value.Month;
-    public int GetDay() => Value.Day;
     public bool IsEmpty() => Empty;
     public VDate GetFirstDayOfMonth() => new VDate(Value.Year, Value.Month, 1);
     public VDate GetLastDayOfMonth() => new VDate(Value.Year, Value.Month, DateTime.DaysInMonth(Value.Year, Value.Month));

@@ -13,10 +13,7 @@ namespace VarCom10
     public virtual VDocumentController GetDocumentController() => null;
 
     /// <summary>Mono still routes the pointer's messages to a closed document under it; they are dropped.</summary>
-    protected override void WndProc(ref Message m)
-    {
-      if (!IsDisposed) base.WndProc(ref m);
-    }
+    protected override void WndProc(ref Message m) { if (!IsDisposed) base.WndProc(ref m); }
     public virtual void Initialize() { }
     public virtual void UpdateVActions() { }
     public virtual void SetActivePageIndex(int index) { }

@@ -24,7 +24,6 @@ namespace VarCom10
     public VState GetState() => mState;
     public void AddState(VState state) => mStates.Add(state);
     public void SetBoInterface(object bo) => mBoInterface = bo;
-    public object GetBoInterface() => mBoInterface;
     public bool IsInUpdate() => mUpdateCount > 0;
 
     public virtual void SetState(VState state)
@@ -54,32 +53,11 @@ namespace VarCom10
     public virtual void UpdateActions() => mDocument.UpdateVActions();
     public virtual void ShowException(Exception e) => TVMessageForm.ShowException(e);
 
-    public virtual void Print()
-    {
-      try
-      {
-        mState?.Print();
-      }
-      catch (VException e)
-      {
-        ShowException(e);
-      }
-    }
+    public virtual void Print() { try { mState?.Print(); } catch (VException e) { ShowException(e); } }
     public virtual void Delete() { mState?.Delete(); UpdateActions(); }
     public virtual void Create() { mState?.Create(); UpdateActions(); }
     public virtual void Reload() { mState?.Reload(); UpdateActions(); }
-    public virtual void Save()
-    {
-      try
-      {
-        mState?.Save();
-      }
-      catch (VException e)
-      {
-        ShowException(e);
-      }
-      UpdateActions();
-    }
+    public virtual void Save() { try { mState?.Save(); } catch (VException e) { ShowException(e); } UpdateActions(); }
     public virtual void NextPage() => mState?.NextState(StateNavigation.NEXT_STATE);
     public virtual void PreviousPage() => mState?.NextState(StateNavigation.PREVIOUS_STATE);
     public void First() => mState?.First();

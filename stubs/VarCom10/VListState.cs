@@ -18,7 +18,6 @@ namespace VarCom10
       mGrid = grid;
     }
 
-    public List<T> GetBos() => mBos;
     public T GetPos(int pos) => pos >= 0 && pos < mBos.Count ? mBos[pos] : null;
     public T GetSelected() => GetPos(mPos);
     public override bool IsValid() => mPos >= 0 && mPos < mBos.Count;
