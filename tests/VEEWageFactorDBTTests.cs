@@ -11,17 +11,8 @@ using Xunit;
 
 namespace Tests
 {
-  public class VEEWageFactorDBTTests : IDisposable
+  public class VEEWageFactorDBTTests
   {
-    private readonly VRecord[] mStored = Store.Records.Select(r => new VRecord { F = new System.Collections.Generic.Dictionary<string, string>(r.F) }).ToArray();
-
-    /// <summary>Each test leaves the store as it found it.</summary>
-    public void Dispose()
-    {
-      Store.Records.Clear();
-      Store.Records.AddRange(mStored);
-    }
-
     private static string Cell(VStateGrid grid, int col, int row) => Convert.ToString(grid.GetCellValue(col, row));
     private static string[] Column(VStateGrid grid, int col) => Enumerable.Range(0, grid.RowCount).Select(r => Cell(grid, col, r)).ToArray();
 

@@ -174,7 +174,7 @@ namespace Tests
       Assert.NotEmpty(Pnrs(f));
       form.FirmaComboBox.SelectedIndex = 1;
       Assert.Empty(Pnrs(f));
-      Assert.Equal("C2", ext.GetCompany());
+      Assert.Equal("C2", ext.GetFilter().OidCompany);
     }
 
     [Fact]

@@ -9,7 +9,7 @@ using PersonnelStringLists;
 
 namespace OevWrapper
 {
-  public class OevInformationsEmployeeFilter : IDisposable
+  public class OevInformationsEmployeeFilter
   {
     private string mOidPCompany = "";
     private int? mPnr;
@@ -37,7 +37,5 @@ namespace OevWrapper
         && (mListDisplay == ListDisplayOfEmployeeEnum.LDoE_ALL || (mListDisplay == ListDisplayOfEmployeeEnum.LDoE_WITHDRAWN) == (!withdrawal.IsEmpty() && withdrawal.Value < DateTime.Today))
         && (mExtendedFilter == null || mExtendedFilter.Matches(e));
     }
-
-    public void Dispose() { }
   }
 }

@@ -1,6 +1,5 @@
 // Stand-in for PersonnelGui.TPEmployeeExtendedFilterPanel: the extended employee filter of a
 // list's filter page (sex, entry from a date), for the company set, and the filter it makes.
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BaseWrapper;
@@ -35,7 +34,6 @@ namespace PersonnelGui
       Controls.Add(DateOfEntryFromVDateField);
     }
 
-    public string GetCompany() => mOidCompany;
     public void SetCompany(string oidCompany) => mOidCompany = oidCompany;
     public EmployeeExtendedFilter GetFilter() => new EmployeeExtendedFilter { OidCompany = mOidCompany, Sex = SexVComboBox.SelectedIndex - 1, EntryFrom = DateOfEntryFromVDateField.GetVDate() };
 

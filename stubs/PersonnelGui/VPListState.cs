@@ -37,7 +37,6 @@ namespace PersonnelGui
     }
 
     public override string GetId() => GetType().Name + (int)mListType;
-    public StateType GetListType() => mListType;
     public bool IsValid(int row) => row >= 0 && row < mBos.Count;
     public virtual void UpdateActions() { }
     public virtual void NotSaved() { }

@@ -44,7 +44,7 @@ namespace PersonnelGui
   public abstract class VPWfCBListState<T, CB, F> : VPListState<T> where T : VRecord, new() where CB : VCallback<T>
   {
     private readonly TVCallbackListener mCallbackListener;
-    protected bool mLoading;
+    private bool mLoading;
     private bool mStop;
 
     protected VPWfCBListState(VDocumentController controller, VStateGrid grid, TVCallbackListener listener, VState previous) : base(controller, grid, previous)
