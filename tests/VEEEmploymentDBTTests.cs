@@ -13,16 +13,10 @@ namespace Tests
   public class VEEEmploymentDBTTests : IDisposable
   {
     // Rows of company 1000's list: 0 Becker (female, DBT), 1 Albers (male), 2 Clausen (failing lookups).
-    private readonly VRecord[] mStored = Store.Records.Select(r => new VRecord { F = new System.Collections.Generic.Dictionary<string, string>(r.F) }).ToArray();
     private readonly Ui mUi = new Ui();
     private TVEEEmploymentDBTForm mForm;
 
-    public void Dispose()
-    {
-      mUi.Dispose();
-      Store.Records.Clear();
-      Store.Records.AddRange(mStored);
-    }
+    public void Dispose() => mUi.Dispose();
 
     private TVEEEmploymentDBTDetailFrame Open(int row, int company = 0)
     {

@@ -1,88 +1,41 @@
 using System.Collections.Generic;
 using BaseWrapper;
 using PersonnelBosEEWrapper;
-using PersonnelGui;
 using PersonnelWrapper;
-using VarCom10;
 
 namespace VEEEmploymentDBT
 {
 	/// <summary>
-	/// List state of the employment's part cost centers: fills the grid from the business object
-	/// and reads the edited rows back for the save.
+	/// List state of the employment's part cost centers.
 	/// </summary>
-	public class EEEmplPartCostCenterDBTListState : VListState<PartCostCenter, EmptyData>
+	public class EEEmplPartCostCenterDBTListState : EEEmplPartCostDBTListState<PartCostCenter>
 	{
-		public static string STATE_ID = "EEEmplPartCostCenterDBTListState";
-
-		internal EEEmploymentDBTController mController;
-		private EEEmployment mBo;
-
-		public EEEmplPartCostCenterDBTListState(TVEEEmplPartCostCenterDBTListFrame frame, EEEmploymentDBTController controller) : base(controller, frame.Grid, null)
+		public EEEmplPartCostCenterDBTListState(TVEEEmplPartCostDBTListFrame frame, EEEmploymentDBTController controller) : base(frame, controller)
 		{
-			mController = controller;
 		}
 
-		public override string GetId()
+		protected override List<PartCostCenter> GetParts(Employment employment)
 		{
-			return STATE_ID;
+			return employment.GetPartCostCenters();
 		}
 
-		public void SetBo(EEEmployment bo)
+		protected override string[] GetCostObject(PartCostCenter part, VDate effectiveDate, VDate issueDate)
 		{
-			mBo = bo;
+			CostCenter costCenter = CostCenter.GetObjectFromObjectId(part.GetOidCostCenter(), effectiveDate, issueDate);
+			return new[] { costCenter.GetCostCenter(), costCenter.GetLongDescription() };
 		}
 
-		public override void Initialize()
+		protected override double GetShare(PartCostCenter part)
 		{
-			using (new Guard(mController))
-			{
-				mBos = mBo.GetEmployment().GetPartCostCenters();
-				FillAndSelect();
-			}
+			return part.GetShare();
 		}
 
-		public override void FillData()
+		protected override PartCostCenter NewPart(string key, double share, VDate effectiveDate, VDate issueDate)
 		{
-			VDate issueDate = null;
-			VDate effectiveDate = null;
-			mController.GetSearchValidTimePoint(ref issueDate);
-			mController.GetSearchEffectiveTimePoint(ref effectiveDate);
-			try
-			{
-				CostCenter costCenter = CostCenter.GetObjectFromObjectId(GetSelected().GetOidCostCenter(), effectiveDate, issueDate);
-				mGrid.SetCellValue(0, mPos, costCenter.GetCostCenter());
-				mGrid.SetCellValue(1, mPos, costCenter.GetLongDescription());
-			}
-			catch (VException e)
-			{
-				mGrid.SetCellValue(1, mPos, e.What());
-			}
-			mGrid.SetCellValue(2, mPos, GetSelected().GetShare());
-		}
-
-		/// <summary>
-		/// The rows of the grid; a cost center is found by its key at the search dates.
-		/// </summary>
-		public List<PartCostCenter> GetmBos()
-		{
-			VDate issueDate = null;
-			VDate effectiveDate = null;
-			mController.GetSearchValidTimePoint(ref issueDate);
-			mController.GetSearchEffectiveTimePoint(ref effectiveDate);
-			List<PartCostCenter> parts = new List<PartCostCenter>();
-			for (int row = 0; row < mGrid.RowCount; row++)
-			{
-				string key = mGrid.GetCellValueAsString(0, row).Trim();
-				if (key.Length == 0)
-					continue;
-				PartCostCenter part = new PartCostCenter();
-				part.SetOidCostCenter(CostCenter.GetObjectFromKey(key, effectiveDate, issueDate).ObjectID);
-				part.SetShare(mGrid.GetCellValueAsFixed(2, row));
-				parts.Add(part);
-			}
-			mBos = parts;
-			return parts;
+			PartCostCenter part = new PartCostCenter();
+			part.SetOidCostCenter(CostCenter.GetObjectFromKey(key, effectiveDate, issueDate).ObjectID);
+			part.SetShare(share);
+			return part;
 		}
 	}
 }

@@ -112,7 +112,7 @@ namespace VEEEmploymentDBT
 			if (mListType == StateType.Effective)
 			{
 				VDate date = mFrame.ForDateVDateField.GetVDate();
-				return EEEmployment.GetEffectiveEEEmploymentsCB(mViewed.Get("Employee"), date.IsEmpty() ? new VDate() : date);
+				return EEEmployment.GetEffectiveEEEmploymentsCB(mViewed.GetRoot().GetObjectID(), date.IsEmpty() ? new VDate() : date);
 			}
 			Sortierung sortierung = null;
 			EEEmploymentDBTController.GetSortierung(ref sortierung);

@@ -117,8 +117,8 @@ namespace VEEEmploymentDBT
 		public VarCom10.TVDateField AllowanceLtdByVDateField;
 		public System.Windows.Forms.TabPage KostenTabSheet;
 		public System.Windows.Forms.TabPage ErrorTntTabSheet;
-		public TVEEEmplPartCostCenterDBTListFrame VEEEmplPartCostCenterDBTListFrame1;
-		public TVEEEmplPartCostUnitDBTListFrame VEEEmplPartCostUnitDBTListFrame1;
+		public TVEEEmplPartCostDBTListFrame VEEEmplPartCostCenterDBTListFrame1;
+		public TVEEEmplPartCostDBTListFrame VEEEmplPartCostUnitDBTListFrame1;
 		public VarCom10.VStateGrid ErrorVStateGrid;
 
 		public TVEEEmploymentDBTDetailFrame()
@@ -271,8 +271,8 @@ namespace VEEEmploymentDBT
 			this.AllowanceLtdByVDateField = new VarCom10.TVDateField();
 			this.KostenTabSheet = new System.Windows.Forms.TabPage();
 			this.ErrorTntTabSheet = new System.Windows.Forms.TabPage();
-			this.VEEEmplPartCostCenterDBTListFrame1 = new TVEEEmplPartCostCenterDBTListFrame();
-			this.VEEEmplPartCostUnitDBTListFrame1 = new TVEEEmplPartCostUnitDBTListFrame();
+			this.VEEEmplPartCostCenterDBTListFrame1 = new TVEEEmplPartCostDBTListFrame();
+			this.VEEEmplPartCostUnitDBTListFrame1 = new TVEEEmplPartCostDBTListFrame();
 			this.ErrorVStateGrid = new VarCom10.VStateGrid();
 			this.SuspendLayout();
 			// 
@@ -427,6 +427,10 @@ namespace VEEEmploymentDBT
 			// 
 			// VEEEmplPartCostCenterDBTListFrame1, VEEEmplPartCostUnitDBTListFrame1
 			// 
+			this.VEEEmplPartCostCenterDBTListFrame1.TitleLabel.Text = "Kostenstellenaufteilung";
+			this.VEEEmplPartCostCenterDBTListFrame1.Grid.Columns[0].HeaderText = "Kostenstelle";
+			this.VEEEmplPartCostUnitDBTListFrame1.TitleLabel.Text = "Kostenträgeraufteilung";
+			this.VEEEmplPartCostUnitDBTListFrame1.Grid.Columns[0].HeaderText = "Kostenträger";
 			this.VEEEmplPartCostCenterDBTListFrame1.Location = new System.Drawing.Point(8, 8);
 			this.VEEEmplPartCostCenterDBTListFrame1.Size = new System.Drawing.Size(440, 300);
 			this.VEEEmplPartCostUnitDBTListFrame1.Location = new System.Drawing.Point(470, 8);

@@ -23,6 +23,5 @@ namespace PersonnelBosEEWrapper
     public VDate GetDateOfEntry() => GetDate("DateOfEntry");
     public VDate GetDateOfWithDrawal() => GetDate("DateOfWithDrawal");
     public VDate GetJournalizedUntil() => GetDate("JournalizedUntil");
-    public bool IsDbt() => GetBool("Dbt");
   }
 }

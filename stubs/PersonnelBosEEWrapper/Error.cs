@@ -1,5 +1,5 @@
-// Stand-in for PersonnelBosEEWrapper.Error: an error the server reports on a business object
-// (field and text).
+// Stand-in for PersonnelBosEEWrapper.Error (an error the server reports on a business object:
+// field and text) and PartEmployeeGroup (a group of an employee's parts).
 using BaseComponents;
 
 namespace PersonnelBosEEWrapper

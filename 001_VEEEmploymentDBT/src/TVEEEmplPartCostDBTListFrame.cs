@@ -3,14 +3,15 @@ using System.Windows.Forms;
 namespace VEEEmploymentDBT
 {
 	/// <summary>
-	/// Frame of the employment's part Kostenstellen: Kostenstelle, description and share in percent.
+	/// Frame of the employment's parts of a cost object (cost center or cost unit): cost object,
+	/// description and share in percent. Its owner sets the title and the first column's header.
 	/// </summary>
-	public class TVEEEmplPartCostCenterDBTListFrame : UserControl
+	public class TVEEEmplPartCostDBTListFrame : UserControl
 	{
 		public System.Windows.Forms.Label TitleLabel;
 		public VarCom10.VStateGrid Grid;
 
-		public TVEEEmplPartCostCenterDBTListFrame()
+		public TVEEEmplPartCostDBTListFrame()
 		{
 			InitializeComponent();
 		}
@@ -32,22 +33,20 @@ namespace VEEEmploymentDBT
 			// TitleLabel
 			// 
 			this.TitleLabel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.TitleLabel.Text = "Kostenstellenaufteilung";
 			// 
 			// Grid
 			// 
 			this.Grid.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.Grid.ColumnCount = 3;
-			this.Grid.Columns[0].HeaderText = "Kostenstelle";
 			this.Grid.Columns[1].HeaderText = "Bezeichnung";
 			this.Grid.Columns[1].Width = 180;
 			this.Grid.Columns[2].HeaderText = "Anteil %";
 			// 
-			// TVEEEmplPartCostCenterDBTListFrame
+			// TVEEEmplPartCostDBTListFrame
 			// 
 			this.Controls.Add(this.Grid);
 			this.Controls.Add(this.TitleLabel);
-			this.Name = "TVEEEmplPartCostCenterDBTListFrame";
+			this.Name = "TVEEEmplPartCostDBTListFrame";
 			this.Size = new System.Drawing.Size(440, 300);
 			this.ResumeLayout(false);
 		}
