@@ -299,7 +299,6 @@ namespace VEEWageFactorDBT {
           mFrame.DetailAction.Enabled = false;
           mFrame.DeleteAction.Enabled = IsDeleteable();
           mFrame.NewAction.Enabled = IsCreateable();
-          mFrame.SuspendLayout();
 
         }
 

@@ -58,7 +58,7 @@ namespace VEEWageFactorDBT
 			// 
 			// PTopPanel1
 			// 
-			this.PTopPanel1.Location = new System.Drawing.Point(0, 0);
+			this.PTopPanel1.Dock = System.Windows.Forms.DockStyle.Top;
 			this.PTopPanel1.Name = "PTopPanel1";
 			this.PTopPanel1.Size = new System.Drawing.Size(900, 28);
 			this.PTopPanel1.TabIndex = 0;
@@ -78,9 +78,8 @@ namespace VEEWageFactorDBT
 			this.Grid.Columns.Add("Tag", "Kennzeichen");
 			this.Grid.Columns.Add(new System.Windows.Forms.DataGridViewCheckBoxColumn() { Name = "NoAutomaticIncrease", HeaderText = "Keine autom. Erhöhung" });
 			this.Grid.Columns.Add("SalaryGroup", "Gehaltsgruppe");
-			this.Grid.Location = new System.Drawing.Point(0, 28);
+			this.Grid.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.Grid.Name = "Grid";
-			this.Grid.Size = new System.Drawing.Size(900, 530);
 			this.Grid.TabIndex = 1;
 			// 
 			// ActionList1
