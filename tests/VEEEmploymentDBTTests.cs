@@ -18,10 +18,9 @@ namespace Tests
 
     public void Dispose() => mUi.Dispose();
 
-    private TVEEEmploymentDBTDetailFrame Open(int row, int company = 0)
+    private TVEEEmploymentDBTDetailFrame Open(int row)
     {
       mForm = mUi.Open<TVEEEmploymentDBTForm>("VEEEmploymentDBT");
-      mForm.FirmaComboBox.SelectedIndex = company;
       mUi.Run("ReloadAction");
       VarCom10.VStateGrid grid = mForm.VEEEmploymentDBTCBListFrame1.Grid;
       grid.CurrentCell = grid[0, row];
@@ -195,16 +194,10 @@ namespace Tests
     }
 
     [Fact]
-    public void CompanySettingsVersionCoveringBothDatesAndUnreadableSettings()
+    public void CompanySettingsVersionCoveringBothDatesAndUnreadableSettingsOfAnotherCompany()
     {
-      Open(0, 1);
-      Assert.Contains(mUi.Messages, m => m.Contains("keine Firmeneinstellungen"));
-      TVEEEmploymentDBTDetailFrame f = mForm.VEEEmploymentDBTDetailFrame1;
-      Assert.False(f.PlantVEditPanel.Enabled || f.PlantVEditPanel.Required || f.AutomaticPiC1CheckBox.Enabled);
-
+      TVEEEmploymentDBTDetailFrame f = Open(0);
       EEEmploymentDBTController c = Controller;
-      mForm.FirmaComboBox.SelectedIndex = 0;
-      c.SetCompanySettingsHistory();
       CompanySettings settings = null;
       c.GetCompanySetting(ref settings, new VDate(2025, 12, 31), new VDate(2025, 12, 31));
       Assert.False(settings.GetUseEmployeeCircle());
@@ -213,6 +206,13 @@ namespace Tests
       // No version covers 1990: the settings chosen before stay.
       c.GetCompanySetting(ref settings, new VDate(1990, 1, 1), new VDate(1990, 1, 1));
       Assert.True(settings.GetUseEmployeeCircle());
+
+      mUi.Run("BackAction");
+      mForm.FirmaComboBox.SelectedIndex = 1;
+      mUi.Run("ReloadAction");
+      mUi.Run("DetailAction");
+      Assert.Contains(mUi.Messages, m => m.Contains("keine Firmeneinstellungen"));
+      Assert.False(f.PlantVEditPanel.Enabled || f.PlantVEditPanel.Required || f.AutomaticPiC1CheckBox.Enabled);
     }
 
     [Fact]

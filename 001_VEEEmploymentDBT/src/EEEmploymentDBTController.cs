@@ -440,6 +440,15 @@ namespace VEEEmploymentDBT
       this.mCCompanySettingsHistory = PersonnelCompassignmentWrapper.CCompanySettings.GetActiveEffectiveCompanySettingsHistory(this.GetCurrentCompany().ObjectID);
     }
 
+    /// <summary>
+    /// The new company's settings history is loaded at its next use.
+    /// </summary>
+    public override void CompanySelectionChanged(int index)
+    {
+      this.mCCompanySettingsHistory = null;
+      base.CompanySelectionChanged(index);
+    }
+
     [return: MarshalAs(UnmanagedType.U1)]
     public bool IsViewLinkedHistory()
     {
