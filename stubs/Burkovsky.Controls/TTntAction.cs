@@ -1,5 +1,5 @@
-// Stand-in for Burkovsky.Controls.TTntAction: a named command that the items bound to it run
-// and follow (enabled, visible, text).
+// Stand-in for Burkovsky.Controls.TTntAction: a named command that the items bound to it run;
+// they follow its Enabled.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -9,7 +9,6 @@ namespace Burkovsky.Controls
   public class TTntAction : Component
   {
     private bool mEnabled = true;
-    private bool mVisible = true;
 
     public string ID { get; set; } = "";
     public string Category { get; set; }
@@ -23,7 +22,7 @@ namespace Burkovsky.Controls
     public event EventHandler Changed;
 
     public bool Enabled { get => mEnabled; set { mEnabled = value; Changed?.Invoke(this, EventArgs.Empty); } }
-    public bool Visible { get => mVisible; set { mVisible = value; Changed?.Invoke(this, EventArgs.Empty); } }
+    public bool Visible { get; set; }
 
     /// <summary>Runs the action's handler when it is enabled, as a click on a bound item does.</summary>
     public void DoExecute()

@@ -1,5 +1,5 @@
 // Stand-in for VarCom10.TTntActionList: holds actions and binds toolbar, menu and control items
-// to them (a click runs the action, the item follows its Enabled/Visible).
+// to them (a click runs the action, the item follows its Enabled).
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
