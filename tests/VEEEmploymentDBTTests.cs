@@ -218,7 +218,7 @@ namespace Tests
     [Fact]
     public void CorrectionOfEntrySavesTheDateOnOkOnly()
     {
-      Open(0);
+      TVEEEmploymentDBTDetailFrame f = Open(0);
       AnswerWith<TCorrectionOfEntryOkCancelDialogDBT>(d => d.DateOfEntryVDateField.Text = "01.02.2015", DialogResult.Cancel);
       mForm.CorrectionOfEntryAction.DoExecute();
       Assert.Equal("2015-04-01", Version("EM1", "2026-01-01").Get("DateOfEntry"));
@@ -226,6 +226,10 @@ namespace Tests
       mForm.CorrectionOfEntryAction.DoExecute();
       Assert.Equal("2015-02-01", Version("EM1", "2026-01-01").Get("DateOfEntry"));
       Assert.Equal(2, Store.History<EEEmployment>("EM1").Count);
+      // A later ordinary save takes the date of the field again.
+      f.DateOfEntryVDateField.Text = "01.03.2015";
+      mUi.Run("SaveAction");
+      Assert.Equal("2015-03-01", Version("EM1", "2026-01-01").Get("DateOfEntry"));
     }
 
     [Fact]

@@ -138,6 +138,8 @@ namespace VEEEmploymentDBT
 		private void CorrectionOfEntryActionExecute(object sender, EventArgs e)
 		{
 			mEEEmploymentDBTDetailState.CorrectionOfEntryExecuted();
+			// Only the correction's own save takes the entry date of the dialog.
+			mEEEmploymentDBTController.SetSaveWithEntryDate(false);
 			UpdateVActions();
 		}
 

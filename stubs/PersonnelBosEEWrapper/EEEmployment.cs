@@ -1,5 +1,6 @@
 // Stand-in for PersonnelBosEEWrapper.EEEmployment: an employee's employment record, its root the
 // employee; it holds the employment part, the server's errors and the save's failure flag (Exc).
+// With the server's callback of employment records and the list's filter.
 using System.Collections.Generic;
 using System.Linq;
 using BaseComponents;
