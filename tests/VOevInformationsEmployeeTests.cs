@@ -52,10 +52,12 @@ namespace Tests
       f.SurnameVEdit.Text = "al";
       ui.Run("ReloadAction");
       Assert.Equal(new[] { "1002" }, Pnrs(f));
+      // At the key date of withdrawal 30.06.2025 the withdrawn employee was still present.
       f.SurnameVEdit.Text = "";
+      f.ListDisplayForFilterVComboBox.SelectedIndex = 0;
       f.FixedDateOfWithDrawalVDateField.Text = "30.06.2025";
       ui.Run("ReloadAction");
-      Assert.Equal(new[] { "1004" }, Pnrs(f));
+      Assert.Equal(new[] { "1001", "1002", "1004" }, Pnrs(f));
       State(ui).ClearFilterFields();
       f.MoreFilterVCheckBox.Checked = true;
       f.TPEmployeeExtendedFilterPanel1.SexVComboBox.SelectedIndex = 1;

@@ -136,9 +136,9 @@ namespace VOevInformationsEmployee
             this.SurnameVEdit.Name = "SurnameVEdit";
             this.SurnameVEdit.Size = new System.Drawing.Size(150, 20);
             this.FixedDateOfWithDrawalVLabel.Location = new System.Drawing.Point(420, 11);
-            this.FixedDateOfWithDrawalVLabel.Size = new System.Drawing.Size(70, 16);
-            this.FixedDateOfWithDrawalVLabel.Text = "Austritt am";
-            this.FixedDateOfWithDrawalVDateField.Location = new System.Drawing.Point(490, 8);
+            this.FixedDateOfWithDrawalVLabel.Size = new System.Drawing.Size(100, 16);
+            this.FixedDateOfWithDrawalVLabel.Text = "Stichtag Austritt";
+            this.FixedDateOfWithDrawalVDateField.Location = new System.Drawing.Point(520, 8);
             this.FixedDateOfWithDrawalVDateField.Name = "FixedDateOfWithDrawalVDateField";
             this.FixedDateOfWithDrawalVDateField.Size = new System.Drawing.Size(90, 20);
             this.ListDisplayForFilterVLabel.Location = new System.Drawing.Point(8, 39);
