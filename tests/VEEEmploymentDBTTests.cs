@@ -70,6 +70,17 @@ namespace Tests
       mUi.Run("DetailAction");
       Assert.Equal(new[] { "31.03.2030", "15.03.2015", "Elektronikerin", "Elektrotechnikerinnen" }, new[] { f.VirtualWithdrawalVDateField.Text, f.DateOfApplicationVDateField.Text, f.OidOccupationPriorERVEditPanel.Text, f.OidOccupationGroupPriorERVEditPanel.Text });
       Assert.True(f.EmployeeCircleVEditPanel.Required && f.CostUnitVEditPanel.Required && f.PersonInChargeVEditPanel1.Required);
+
+      // The list's filter: personnel number and the surname's beginning, both applied.
+      mUi.Run("BackAction");
+      TVEEEmploymentDBTCBListFrame list = mForm.VEEEmploymentDBTCBListFrame1;
+      list.PersNumberVNumberField.Text = "1003";
+      list.SurnameVEdit.Text = "cl";
+      mUi.Run("ReloadAction");
+      Assert.Equal("1 Clausen, Maria", list.Grid.RowCount + " " + list.Grid.GetCellValueAsString(1, 0));
+      list.SurnameVEdit.Text = "Be";
+      mUi.Run("ReloadAction");
+      Assert.Equal(0, list.Grid.RowCount);
     }
 
     [Fact]
