@@ -70,6 +70,17 @@ namespace Tests
       mUi.Run("DetailAction");
       Assert.Equal(new[] { "31.03.2030", "15.03.2015", "Elektronikerin", "Elektrotechnikerinnen" }, new[] { f.VirtualWithdrawalVDateField.Text, f.DateOfApplicationVDateField.Text, f.OidOccupationPriorERVEditPanel.Text, f.OidOccupationGroupPriorERVEditPanel.Text });
       Assert.True(f.EmployeeCircleVEditPanel.Required && f.CostUnitVEditPanel.Required && f.PersonInChargeVEditPanel1.Required);
+
+      // The list's filter: personnel number and the surname's beginning, both applied.
+      mUi.Run("BackAction");
+      TVEEEmploymentDBTCBListFrame list = mForm.VEEEmploymentDBTCBListFrame1;
+      list.PersNumberVNumberField.Text = "1003";
+      list.SurnameVEdit.Text = "cl";
+      mUi.Run("ReloadAction");
+      Assert.Equal("1 Clausen, Maria", list.Grid.RowCount + " " + list.Grid.GetCellValueAsString(1, 0));
+      list.SurnameVEdit.Text = "Be";
+      mUi.Run("ReloadAction");
+      Assert.Equal(0, list.Grid.RowCount);
     }
 
     [Fact]
@@ -218,7 +229,7 @@ namespace Tests
     [Fact]
     public void CorrectionOfEntrySavesTheDateOnOkOnly()
     {
-      Open(0);
+      TVEEEmploymentDBTDetailFrame f = Open(0);
       AnswerWith<TCorrectionOfEntryOkCancelDialogDBT>(d => d.DateOfEntryVDateField.Text = "01.02.2015", DialogResult.Cancel);
       mForm.CorrectionOfEntryAction.DoExecute();
       Assert.Equal("2015-04-01", Version("EM1", "2026-01-01").Get("DateOfEntry"));
@@ -226,6 +237,10 @@ namespace Tests
       mForm.CorrectionOfEntryAction.DoExecute();
       Assert.Equal("2015-02-01", Version("EM1", "2026-01-01").Get("DateOfEntry"));
       Assert.Equal(2, Store.History<EEEmployment>("EM1").Count);
+      // A later ordinary save takes the date of the field again.
+      f.DateOfEntryVDateField.Text = "01.03.2015";
+      mUi.Run("SaveAction");
+      Assert.Equal("2015-03-01", Version("EM1", "2026-01-01").Get("DateOfEntry"));
     }
 
     [Fact]
