@@ -137,6 +137,7 @@ namespace VOevInformationsEmployee
             this.ListTabSheet.Text = "Liste";
             this.VOevInformationsEmployeeListFrame1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.VOevInformationsEmployeeListFrame1.Name = "VOevInformationsEmployeeListFrame1";
+            this.VOevInformationsEmployeeListFrame1.PTopPanel1.Visible = false;
             // 
             // HistoryTabSheet: the history list has no filter
             // 

@@ -1,7 +1,8 @@
 // Stand-in for PersonnelGui.VPListState: a personnel list state; its list type decides what it
 // loads: the active rows, or (a list following another) the history of the entry selected there,
 // all its effective versions, or the versions effective at a date. It saves (a new version from
-// the valid-from date) and deletes the selected row, and searches an employee for a cell.
+// the valid-from date) and deletes the selected row, and searches an employee for a cell. A
+// workflow reaching its document adds the workflow employee's row or shows an employee copy's rows.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
