@@ -40,8 +40,7 @@ namespace VarCom10
 
   public static class TVMessageDialog
   {
-    public static DialogResult MessageDlg(string message, MessageBoxIcon icon, MessageBoxButtons buttons) => TVMessageForm.Show(message, buttons);
-    public static DialogResult MessageDlg(string message, MessageBoxIcon icon, MessageBoxButtons buttons, int helpContext) => TVMessageForm.Show(message, buttons);
+    public static DialogResult MessageDlg(string message, MessageBoxIcon icon, MessageBoxButtons buttons, int helpContext = 0) => TVMessageForm.Show(message, buttons);
     public static void ShowMessage(string message) => TVMessageForm.Show(message, MessageBoxButtons.OK);
   }
 }

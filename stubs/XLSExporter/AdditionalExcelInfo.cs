@@ -1,10 +1,6 @@
-// Stand-in for XLSExporter: the additional lines a grid's Excel export writes above its rows.
-using System.Collections.Generic;
-
+// Stand-in for XLSExporter.AdditionalExcelInfo: what a grid's Excel export writes above its rows;
+// the grids' designers set none, so it holds nothing.
 namespace XLSExporter
 {
-  public class AdditionalExcelInfo
-  {
-    public List<string> Lines = new List<string>();
-  }
+  public class AdditionalExcelInfo { }
 }
