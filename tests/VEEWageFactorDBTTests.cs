@@ -17,7 +17,7 @@ namespace Tests
     private static string[] Column(VStateGrid grid, int col) => Enumerable.Range(0, grid.RowCount).Select(r => Cell(grid, col, r)).ToArray();
 
     /// <summary>Picks the hit starting with the text in the open search form.</summary>
-    private static Func<Form, bool> Pick(string text) => f =>
+    internal static Func<Form, bool> Pick(string text) => f =>
     {
       ListBox hits = f.Controls.OfType<ListBox>().First();
       hits.SelectedIndex = hits.Items.Cast<string>().ToList().FindIndex(h => h.StartsWith(text));

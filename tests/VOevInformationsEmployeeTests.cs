@@ -195,18 +195,16 @@ namespace Tests
     }
 
     [Fact]
-    public void ValidityWarningOnlyOutsideEntry()
+    public void SaveWarnsOfAValidFromInTheJournalizedPeriod()
     {
+      // During an entry the warning is skipped (WorkflowTests: the entry's save shows only the end message).
       using Ui ui = new Ui();
       var form = ui.Open<TVOevInformationsEmployeeForm>("VOevInformationsEmployee");
       ui.Run("ReloadAction");
       var f = form.VOevInformationsEmployeeListFrame1;
       Type(f, C.LDGVALIDFROM, Row(f, "1001"), "01.10.2026");
-      form.mOevInformationsEmployeeListState.CheckValues();
+      ui.Run("SaveAction");
       Assert.Contains("abgerechnet bis 31.10.2026", Assert.Single(ui.Messages));
-      ((OevInformationsEmployeeController)form.GetDocumentController()).IsFromEntry = true;
-      form.mOevInformationsEmployeeListState.CheckValues();
-      Assert.Single(ui.Messages);
     }
   }
 }

@@ -55,7 +55,7 @@ namespace Tests
       EEWageFactorDBTCBListState state = form.mCBListState;
       Assert.Equal(("1003", "01.07.2021", 2), (Convert.ToString(grid[0, 0].Value), Convert.ToString(grid[7, 0].FormattedValue), grid.CurrentCell.ColumnIndex));
       Assert.Equal((false, true), (state.GridIsCellEditable(0, 0), state.GridIsCellEditable(2, 0)));
-      ui.Answer(f => { ListBox hits = f.Controls.OfType<ListBox>().First(); hits.SelectedIndex = hits.Items.Cast<string>().ToList().FindIndex(h => h.StartsWith("L200")); return Ui.Close(f, DialogResult.OK); });
+      ui.Answer(VEEWageFactorDBTTests.Pick("L200"));
       grid.InvokeDetail();
       ui.Answer(DialogResult.No);
       ui.Run("SaveAction");
