@@ -36,7 +36,6 @@ namespace BaseWrapper
     public bool op_Inequality(VDate other) => Value != other.Value;
     public bool op_GreaterThan(VDate other) => Value > other.Value;
     public bool op_LessThan(VDate other) => Value < other.Value;
-    public bool op_Equality(VDate other) => Value == other.Value;
     public void op_Assign(VDate other) { Value = other.Value; Empty = other.Empty; }
     public string ToIso() => Empty ? "" : Value.ToString(DateFormats.Iso, CultureInfo.InvariantCulture);
     public override string ToString() => Empty ? "" : Value.ToString(DateFormats.View, CultureInfo.InvariantCulture);
