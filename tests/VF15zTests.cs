@@ -35,7 +35,7 @@ namespace Tests
     /// <summary>Types valid input for November 2026 into the frame; returns the new transfer file's path.</summary>
     private static string Fill(TVF15zListFrame f, string settlement = "05.11.2026")
     {
-      string file = Path.GetTempFileName();
+      string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "F15Z.txt");
       File.Delete(file);
       f.ForValidDateVDateField.Text = "01.11.2026";
       f.FilePathVEdit.Text = file;
