@@ -81,6 +81,9 @@ namespace Tests
       Assert.Equal("31.03.2026", mFrame.ValidUntilVDateField.Text);
       Type(mFrame.ValidUntilVDateField, "20.04.2026");
       Assert.Equal("20.04.2026", mFrame.ValidUntilVDateField.Text);
+      Type(mFrame.ValidFromVDateField, "32.03.2026");
+      mFrame.ValidUntilVDateField.Text = "x";
+      Assert.Equal(("", 5), (mFrame.ValidFromVDateField.Text, Reload().Length));
     }
 
     [Fact]

@@ -15,12 +15,16 @@ namespace BaseWrapper
     public VDate(DateTime value) { Value = value.Date; }
     public VDate(int year, int month, int day) { Value = new DateTime(year, month, day); }
 
+    private static readonly string[] Formats = { DateFormats.Iso, DateFormats.View, "d.M.yyyy", "dd.MM.yy", "ddMMyyyy" };
+
     public static VDate Parse(string text)
     {
       if (string.IsNullOrWhiteSpace(text)) return new VDate { Empty = true, Value = DateTime.MinValue };
-      string[] formats = { DateFormats.Iso, DateFormats.View, "d.M.yyyy", "dd.MM.yy", "ddMMyyyy" };
-      return new VDate(DateTime.ParseExact(text.Trim(), formats, CultureInfo.InvariantCulture, DateTimeStyles.None));
+      return new VDate(DateTime.ParseExact(text.Trim(), Formats, CultureInfo.InvariantCulture, DateTimeStyles.None));
     }
+
+    /// <summary>A date a user typed: text that is no date reads as no date.</summary>
+    public static VDate ParseTyped(string text) => DateTime.TryParseExact(text?.Trim(), Formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d) ? new VDate(d) : Parse("");
 
     public int GetYear() => Value.Year;
     public int GetMonth() => Value.Month;

@@ -67,10 +67,11 @@ namespace VarCom10
     protected override void OnLeave(EventArgs e) { base.OnLeave(e); OnPanelExit?.Invoke(this); }
   }
 
-  /// <summary>A date entered as dd.mm.yyyy; GetVDate parses it.</summary>
+  /// <summary>A date entered as dd.mm.yyyy; GetVDate parses it (text that is no date reads as none); leaving the field shows the date taken.</summary>
   public class TVDateField : TVEdit
   {
-    public VDate GetVDate() => VDate.Parse(Text);
+    public VDate GetVDate() => VDate.ParseTyped(Text);
+    protected override void OnLeave(EventArgs e) { Text = GetVDate().ToString(); base.OnLeave(e); }
     public void SetDate(string date) => Text = VDate.Parse(date).ToString();
     public void SetDate(VDate date) => SetVDate(date);
     public bool VEmptyDateAllowed { get; set; }

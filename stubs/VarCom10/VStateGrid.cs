@@ -107,6 +107,6 @@ namespace VarCom10
     public bool GetCellValueAsBool(int col, int row) => GetCellValue(col, row) is bool b ? b : GetCellValueAsString(col, row) == "True";
     public int GetCellValueAsInt(int col, int row) => int.TryParse(GetCellValueAsString(col, row), out int v) ? v : 0;
     public double GetCellValueAsFixed(int col, int row) => double.TryParse(GetCellValueAsString(col, row), out double v) ? v : 0;
-    public VDate GetCellValueAsVDate(int col, int row) => GetCellValue(col, row) is VDate d ? new VDate(d) : VDate.Parse(GetCellValueAsString(col, row));
+    public VDate GetCellValueAsVDate(int col, int row) => GetCellValue(col, row) is VDate d ? new VDate(d) : VDate.ParseTyped(GetCellValueAsString(col, row));
   }
 }
