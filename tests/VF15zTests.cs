@@ -119,6 +119,9 @@ namespace Tests
       Assert.False(File.Exists(file));
       ui.Run("PrintAction");
       Assert.True(File.Exists(file));
+      f.FilePathVEdit.Text = Path.Combine(file, "x");
+      ui.Run("PrintAction");
+      Assert.StartsWith("Die F15Z-Datei", ui.Messages.Last());
       f.ForValidDateVDateField.Text = "01.01.2020";
       f.SettlementdateVDateField.Text = "05.01.2020";
       ui.Run("PrintAction");
@@ -128,7 +131,7 @@ namespace Tests
       f.FilePathVEdit.Text = f.DepartmentnameVEdit.Text = f.SettlementdateVDateField.Text = f.DocumentnumberVNumberField.Text = "";
       File.Delete(Report("2026-12"));
       ui.Run("PrintAction");
-      Assert.Equal(3, ui.Messages.Count);
+      Assert.Equal(5, ui.Messages.Count);
       Assert.Contains("Clausen, Maria", File.ReadAllText(Report("2026-12")));
     }
 

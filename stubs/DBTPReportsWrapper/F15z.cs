@@ -41,7 +41,8 @@ namespace DBTPReportsWrapper
           string.Join(";", "F15Z", department, documentNumber, settlementDate.ToIso(), reason, bookingNote, storno ? "S" : "U"),
         };
         file.AddRange(sorted.Select(p => string.Format(CultureInfo.InvariantCulture, "{0};{1};{2:0.00};{3}", p.GetPersonnelNumber(), p.GetName(), p.GetAmount(), p.GetBookingText())));
-        File.WriteAllLines(filePath, file);
+        try { File.WriteAllLines(filePath, file); }
+        catch (System.SystemException e) { throw new VException("F15z", "Die F15Z-Datei " + filePath + " kann nicht geschrieben werden: " + e.Message, 3); }
       }
       return report;
     }
