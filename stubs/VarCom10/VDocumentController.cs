@@ -53,11 +53,13 @@ namespace VarCom10
     public virtual void UpdateActions() => mDocument.UpdateVActions();
     public virtual void ShowException(Exception e) => TVMessageForm.ShowException(e);
 
-    public virtual void Print() { try { mState?.Print(); } catch (VException e) { ShowException(e); } }
-    public virtual void Delete() { mState?.Delete(); UpdateActions(); }
-    public virtual void Create() { mState?.Create(); UpdateActions(); }
-    public virtual void Reload() { mState?.Reload(); UpdateActions(); }
-    public virtual void Save() { try { mState?.Save(); } catch (VException e) { ShowException(e); } UpdateActions(); }
+    /// <summary>Runs an action on the state; the server's error is shown, then the actions follow the state.</summary>
+    private void Run(Action action) { try { action(); } catch (VException e) { ShowException(e); } UpdateActions(); }
+    public virtual void Print() => Run(() => mState?.Print());
+    public virtual void Delete() => Run(() => mState?.Delete());
+    public virtual void Create() => Run(() => mState?.Create());
+    public virtual void Reload() => Run(() => mState?.Reload());
+    public virtual void Save() => Run(() => mState?.Save());
     public virtual void NextPage() => mState?.NextState(StateNavigation.NEXT_STATE);
     public virtual void PreviousPage() => mState?.NextState(StateNavigation.PREVIOUS_STATE);
     public void First() => mState?.First();
