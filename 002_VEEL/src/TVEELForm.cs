@@ -162,7 +162,7 @@ namespace VEEL
 		}
 
 		/// <summary>
-		/// Closing is cancelled when the controller's OnClose returns false; a disposed form closes.
+		/// Closing is cancelled when the controller's OnClose returns false; a form not yet initialized closes.
 		/// </summary>
 		private void FormCloseQuery(object Sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
