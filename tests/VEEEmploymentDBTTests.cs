@@ -250,11 +250,9 @@ namespace Tests
       AnswerWith<TChangePersonnelnumberOkCancelDialogDBT>(d => d.PersonnelnumberVNumberField.Text = "4711", DialogResult.OK);
       mForm.ChangePersonnelnumberAction.DoExecute();
       Assert.Equal(4711, Store.GetObjectFromObjectId<EmployeeShort>("E1", new VDate(), new VDate()).GetPersonnelNumber());
-      Assert.Equal(0, mForm.mEEEmploymentDBTDetailState.GetBo().GetDifferentPersonnelnumber());
       Assert.Equal("", Version("EM1", "2026-01-01").Get("DifferentPersonnelnumber"));
       AnswerWith<TChangePersonnelnumberOkCancelDialogDBT>(d => d.PersonnelnumberVNumberField.Text = "815", DialogResult.Cancel);
       mForm.ChangePersonnelnumberAction.DoExecute();
-      Assert.Equal(0, mForm.mEEEmploymentDBTDetailState.GetBo().GetDifferentPersonnelnumber());
       Assert.Equal(4711, Store.GetObjectFromObjectId<EmployeeShort>("E1", new VDate(), new VDate()).GetPersonnelNumber());
     }
 

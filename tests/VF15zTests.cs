@@ -78,6 +78,20 @@ namespace Tests
     }
 
     [Fact]
+    public void HeaderQuotesAFieldWithTheSeparatorAndFileOnlyPutsOutNoList()
+    {
+      using Ui ui = new Ui();
+      TVF15zListFrame f = ui.Open<TVF15zForm>("VF15z").VF15zListFrame1;
+      string file = Fill(f);
+      f.ReasonVEdit.Text = "Erstattung;Zuschuss";
+      Ui.Pick(f.F15zListTypeVComboBox, 1);
+      File.Delete(Report("2026-11"));
+      ui.Run("PrintAction");
+      Assert.Equal("F15Z;Amt 10;42;2026-11-05;\"Erstattung;Zuschuss\";Text;U", File.ReadLines(file).First());
+      Assert.False(File.Exists(Report("2026-11")));
+    }
+
+    [Fact]
     public void PrintChecksRunInOrderShowTheirMessageAndFocusTheirField()
     {
       using Ui ui = new Ui();

@@ -104,7 +104,9 @@ namespace Tests
       ui.Run("ReloadAction");
       int row = Row(f, "1002");
       Type(f, C.LDGVALIDFROM, row, "01.12.2026");
-      Type(f, C.EF6, row, "Gehobener Dienst");
+      Select(f, C.EF6, row);
+      f.Grid.BeginEdit(true);
+      Ui.Pick((ComboBox)f.Grid.EditingControl, 3);
       ui.Run("SaveAction");
       Assert.Equal(new[] { "2019-01-01 2026-11-30 PS_EF6_4", "2026-12-01  PS_EF6_3" },
         Store.History<OevInformationsEmployeeWrapper>("OEV2").Select(v => v.Get("ValidFrom") + " " + v.Get("ValidUntil") + " " + v.Get("EF6")));

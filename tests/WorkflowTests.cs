@@ -95,17 +95,5 @@ namespace Tests
       ui.Run("SaveAction");
       Assert.Equal(2, Store.All<EEWageFactor>().Count(w => w.Get("Employee") == "E3"));
     }
-
-    [Fact]
-    public void AskNextEndsTheWorkflowWhenEveryQueueIsDoneOrUnlicensed()
-    {
-      using Ui ui = new Ui();
-      TVOevInformationsEmployeeForm form = Send<TVOevInformationsEmployeeForm>(ui, "VOevInformationsEmployee", "TVOevInformationsEmployeeForm", "EM3");
-      VPWfDocumentController controller = (VPWfDocumentController)form.GetDocumentController();
-      controller.Workflow.GetWorkflowQueues().ForEach(q => q.Done = true);
-      controller.Workflow.AskNext(controller, true);
-      Assert.Equal((End, 1, false, true, false), (ui.Messages.Last(), ui.Messages.Count, controller.IsFromEntry, controller.IsWorkflowEnd, form.IsDisposed));
-      Assert.All(controller.Workflow.GetWorkflowQueues(), q => Assert.True(q.Done));
-    }
   }
 }

@@ -169,11 +169,11 @@ namespace VOevInformationsEmployee
                 new DataGridViewTextBoxColumn { HeaderText = "Pers.-Nr." }, new DataGridViewTextBoxColumn { HeaderText = "Name", Width = 140 },
                 new DataGridViewTextBoxColumn { HeaderText = "Gültig ab" }, new DataGridViewTextBoxColumn { HeaderText = "Gültig bis" },
                 new DataGridViewTextBoxColumn { HeaderText = "Wirksam ab" }, new DataGridViewTextBoxColumn { HeaderText = "Wirksam bis" },
-                new DataGridViewTextBoxColumn { HeaderText = "EF6" }, new DataGridViewTextBoxColumn { HeaderText = "EF10" },
-                new DataGridViewTextBoxColumn { HeaderText = "EF11" }, new DataGridViewTextBoxColumn { HeaderText = "EF12" },
+                PickList("EF6", new OevWrapper.PS_EF6_ENUMStringList()), PickList("EF10", new OevWrapper.PS_EF10_ENUMStringList()),
+                PickList("EF11", new OevWrapper.PS_EF11_ENUMStringList()), PickList("EF12", new OevWrapper.PS_EF12_ENUMStringList()),
                 new DataGridViewTextBoxColumn { HeaderText = "EF13" }, new DataGridViewTextBoxColumn { HeaderText = "EF17" },
-                new DataGridViewTextBoxColumn { HeaderText = "EF18" }, new DataGridViewTextBoxColumn { HeaderText = "EF42" },
-                new DataGridViewTextBoxColumn { HeaderText = "EF43" }, new DataGridViewTextBoxColumn { HeaderText = "EF47" },
+                PickList("EF18", new OevWrapper.PS_EF18_ENUMStringList()), new DataGridViewTextBoxColumn { HeaderText = "EF42" },
+                PickList("EF43", new OevWrapper.PS_EF43_ENUMStringList()), new DataGridViewTextBoxColumn { HeaderText = "EF47" },
                 new DataGridViewTextBoxColumn { HeaderText = "Eintritt" }, new DataGridViewTextBoxColumn { HeaderText = "Austritt" } });
             this.Grid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Grid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnKeystrokeOrF2;
@@ -228,6 +228,16 @@ namespace VOevInformationsEmployee
             ((System.ComponentModel.ISupportInitialize)(this.Grid)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
+        }
+
+        /// <summary>
+        /// A column whose cells pick one of the string list's texts.
+        /// </summary>
+        private static DataGridViewComboBoxColumn PickList(string header, TTntStringList list)
+        {
+            DataGridViewComboBoxColumn column = new DataGridViewComboBoxColumn { HeaderText = header };
+            column.Items.AddRange(list.Strings.ToArray());
+            return column;
         }
 
         private void ClearFilterButtonClick(object sender, EventArgs e)

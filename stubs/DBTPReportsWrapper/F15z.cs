@@ -1,6 +1,7 @@
 // Stand-in for DBTPReportsWrapper.F15z, the report engine's F15z: lists the company's payments
 // of the month and writes the F15z transfer file. The payments message's payment object ids come
 // as paymentOids (the caller keeps them in its mPaymentSessionOids), its session ids after them.
+// The list type decides whether the file is written and whether the list is put out.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -38,13 +39,20 @@ namespace DBTPReportsWrapper
       {
         List<string> file = new List<string>
         {
-          string.Join(";", "F15Z", department, documentNumber, settlementDate.ToIso(), reason, bookingNote, storno ? "S" : "U"),
+          string.Join(";", new object[] { "F15Z", department, documentNumber, settlementDate.ToIso(), reason, bookingNote, storno ? "S" : "U" }.Select(Field)),
         };
         file.AddRange(sorted.Select(p => string.Format(CultureInfo.InvariantCulture, "{0};{1};{2:0.00};{3}", p.GetPersonnelNumber(), p.GetName(), p.GetAmount(), p.GetBookingText())));
         try { File.WriteAllLines(filePath, file); }
         catch (System.SystemException e) { throw new VException("F15z", "Die F15Z-Datei " + filePath + " kann nicht geschrieben werden: " + e.Message, 3); }
       }
-      return report;
+      return listType == F15zListTypeEnum.File ? null : report;
+    }
+
+    /// <summary>A field of the file's header; one that holds the separator or a quote is quoted.</summary>
+    private static string Field(object value)
+    {
+      string text = System.Convert.ToString(value, CultureInfo.InvariantCulture);
+      return text.IndexOfAny(new[] { ';', '"' }) < 0 ? text : "\"" + text.Replace("\"", "\"\"") + "\"";
     }
   }
 }

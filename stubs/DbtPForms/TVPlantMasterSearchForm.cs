@@ -1,11 +1,8 @@
-// Stand-in for DbtPForms.TVPlantMasterSearchForm: the modal list of the DBT plant master data.
-using PersonnelCompassignmentWrapper;
-using PForms;
+// Stand-in for DbtPForms.TVPlantMasterSearchForm, the search of the DBT plant master data: the
+// employment's controller only declares and disposes it.
+using System.Windows.Forms;
 
 namespace DbtPForms
 {
-  public class TVPlantMasterSearchForm : TVSearchForm<PPlantFoundation>
-  {
-    public TVPlantMasterSearchForm() : base("Betriebsstammdaten") { }
-  }
+  public class TVPlantMasterSearchForm : Form { }
 }

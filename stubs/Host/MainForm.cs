@@ -31,21 +31,19 @@ namespace Host
       ToolStripMenuItem modules = new ToolStripMenuItem("Module");
       foreach (string[] p in Packages)
         modules.DropDownItems.Add(p[0], null, (s, e) => Open(p[0]));
-      ToolStripMenuItem edit = new ToolStripMenuItem("Bearbeiten");
       ToolStrip bar = new ToolStrip();
-      AddAction("PrintAction", "Drucken", c => c.Print(), edit, bar);
-      AddAction("FirstAction", "Erster", c => c.First(), edit, bar);
-      AddAction("PreviousAction", "Voriger", c => c.Previous(), edit, bar);
-      AddAction("NextAction", "Nächster", c => c.Next(), edit, bar);
-      AddAction("LastAction", "Letzter", c => c.Last(), edit, bar);
-      AddAction("ReloadAction", "Laden", c => c.Reload(), edit, bar);
-      AddAction("SaveAction", "Speichern", c => c.Save(), edit, bar);
-      AddAction("NewAction", "Neu", c => c.Create(), edit, bar);
-      AddAction("DeleteAction", "Löschen", c => c.Delete(), edit, bar);
-      AddAction("DetailAction", "Detail", c => c.NextPage(), edit, bar);
-      AddAction("BackAction", "Zurück", c => c.PreviousPage(), edit, bar);
+      AddAction("PrintAction", "Drucken", c => c.Print(), bar);
+      AddAction("FirstAction", "Erster", c => c.First(), bar);
+      AddAction("PreviousAction", "Voriger", c => c.Previous(), bar);
+      AddAction("NextAction", "Nächster", c => c.Next(), bar);
+      AddAction("LastAction", "Letzter", c => c.Last(), bar);
+      AddAction("ReloadAction", "Laden", c => c.Reload(), bar);
+      AddAction("SaveAction", "Speichern", c => c.Save(), bar);
+      AddAction("NewAction", "Neu", c => c.Create(), bar);
+      AddAction("DeleteAction", "Löschen", c => c.Delete(), bar);
+      AddAction("DetailAction", "Detail", c => c.NextPage(), bar);
+      AddAction("BackAction", "Zurück", c => c.PreviousPage(), bar);
       menu.Items.Add(modules);
-      menu.Items.Add(edit);
       Controls.Add(ActionList);
       Controls.Add(bar);
       Controls.Add(menu);
@@ -53,7 +51,7 @@ namespace Host
       MdiChildActivate += (s, e) => (ActiveMdiChild as TVDocument)?.UpdateVActions();
     }
 
-    private void AddAction(string id, string text, Action<VDocumentController> run, ToolStripMenuItem menu, ToolStrip bar)
+    private void AddAction(string id, string text, Action<VDocumentController> run, ToolStrip bar)
     {
       TTntAction action = new TTntAction { ID = id, Text = text };
       action.Execute += (s, e) =>
@@ -62,9 +60,6 @@ namespace Host
         if (controller != null) run(controller);
       };
       ActionList.Actions.Add(action);
-      ToolStripMenuItem item = new ToolStripMenuItem(text);
-      menu.DropDownItems.Add(item);
-      ActionList.SetAction(item, action);
       ToolStripButton button = new ToolStripButton(text);
       bar.Items.Add(button);
       ActionList.SetAction(button, action);

@@ -12,7 +12,6 @@ namespace PersonnelGui
 
     protected VPWfDetailState(VDocumentController controller, VState previous) : base(controller, previous) { }
 
-    public T GetBo() => mBo;
     public void SetBo(T bo) => mBo = bo;
     public bool IsCurrentState() => mDocumentController.GetState() == this;
     public override bool IsValid() => mBo != null;
@@ -44,7 +43,7 @@ namespace PersonnelGui
       mChanged = false;
     }
 
-    /// <summary>Takes the assignments of a copied employee (workflow of issue 9).</summary>
+    /// <summary>Takes the assignments of a copied employee.</summary>
     protected virtual void EmployeeCopyAssignments() { }
 
     /// <summary>Offers the workflow's next step, or ends the workflow.</summary>

@@ -124,9 +124,14 @@ namespace VarCom10
 
   public class VDataGridEditColumn : DataGridViewTextBoxColumn { }
 
+  /// <summary>A toolbar whose licensed buttons need a licence; every licence is refused, so they stay disabled.</summary>
   public class TVToolBar : ToolStrip
   {
-    public List<string> LicensedButtons { get; set; }
+    private List<string> mLicensedButtons;
+    public List<string> LicensedButtons { get => mLicensedButtons; set { mLicensedButtons = value; PerformLayout(); } }
+    protected override void OnItemAdded(ToolStripItemEventArgs e) { base.OnItemAdded(e); e.Item.EnabledChanged += (s, a) => Refuse(e.Item); }
+    protected override void OnLayout(LayoutEventArgs e) { foreach (ToolStripItem item in Items) Refuse(item); base.OnLayout(e); }
+    private void Refuse(ToolStripItem item) { if (item.Enabled && mLicensedButtons != null && mLicensedButtons.Contains(item.Name)) item.Enabled = false; }
   }
 
   public class TVPageControlWithoutTabs : TabControl
