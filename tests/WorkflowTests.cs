@@ -21,9 +21,9 @@ namespace Tests
     private const string End = "Die Erfassung des Mitarbeiters ist abgeschlossen.";
 
     /// <summary>Opens the package and sends it a workflow of the employment's employee whose next step is unlicensed.</summary>
-    private static T Send<T>(Ui ui, string package, string form, string employment, bool entry = true) where T : TVDocument
+    private static T Send<T>(Ui ui, string package, string form, string employment, bool entry = true, EEEmployment wfEmployment = null) where T : TVDocument
     {
-      PWorkflow workflow = new PWorkflow { Entry = entry, WfEmployment = Store.History<EEEmployment>(employment).Last(), ReferenceEmployee = "E2", ReferenceDate = new DateTime(2026, 3, 1) };
+      PWorkflow workflow = new PWorkflow { Entry = entry, WfEmployment = wfEmployment ?? Store.History<EEEmployment>(employment).Last(), ReferenceEmployee = "E2", ReferenceDate = new DateTime(2026, 3, 1) };
       workflow.SetWorkflowQueues(new List<WorkflowQueue> { new WorkflowQueue { PackageName = package }, new WorkflowQueue { PackageName = "VEEL", FormClassName = "TVEELForm", Question = "EEL erfassen?" } });
       T doc = ui.Open<T>(package);
       new TVObjectDetails { PackageName = package, FormClassName = form }.SendMsg(ObjectDetailsMsg.ODMSG_USER + 1, workflow);
@@ -68,7 +68,11 @@ namespace Tests
     public void EntryOfEmploymentSavesThroughTheEntryPathAndHandsTheEmploymentToTheWorkflow()
     {
       using Ui ui = new Ui();
+      ui.Open<TVEEEmploymentDBTForm>("VEEEmploymentDBT");
+      ui.Run("ReloadAction");
+      ui.Run("DetailAction");
       TVEEEmploymentDBTForm form = Send<TVEEEmploymentDBTForm>(ui, "VEEEmploymentDBT", "TVEEEmploymentDBTForm", "EM2");
+      Assert.Equal("1002", form.VEEEmploymentDBTDetailFrame1.KeyVEdit.Text);
       EEEmploymentDBTController controller = (EEEmploymentDBTController)form.GetDocumentController();
       PWorkflow workflow = controller.Workflow;
       Assert.Same(form.mEEEmploymentDBTDetailState, controller.GetState());
@@ -77,6 +81,30 @@ namespace Tests
       Assert.Equal("E7", workflow.WfEmployment.Get("PaymentGroup"));
       Assert.Equal("E7", Store.History<EEEmployment>("EM2").Last().Get("PaymentGroup"));
       Assert.Equal(End, ui.Messages.Last());
+      Assert.True(form.IsDisposed);
+    }
+
+    [Fact]
+    public void ClosingTheFormOfARunningWorkflowEndsTheWorkflowOnce()
+    {
+      using Ui ui = new Ui();
+      TVOevInformationsEmployeeForm form = Send<TVOevInformationsEmployeeForm>(ui, "VOevInformationsEmployee", "TVOevInformationsEmployeeForm", "EM3");
+      form.Close();
+      Assert.Equal((End, true), (ui.Messages.Single(), form.IsDisposed));
+    }
+
+    [Fact]
+    public void EmployeeCopyOfEmploymentShowsTheCopiedEmploymentAndSavesItForTheNewEmployee()
+    {
+      using Ui ui = new Ui();
+      string reference = string.Join(",", Store.History<EEEmployment>("EM2").Single().F);
+      EEEmployment copy = new EEEmployment(Store.History<EEEmployment>("EM3").Last());
+      copy.SetEmployment(Store.History<EEEmployment>("EM2").Single().GetEmployment());
+      TVEEEmploymentDBTForm form = Send<TVEEEmploymentDBTForm>(ui, "VEEEmploymentDBT", "TVEEEmploymentDBTForm", "EM3", false, copy);
+      Assert.Equal(("1003", "0002", true), (form.VEEEmploymentDBTDetailFrame1.KeyVEdit.Text, form.VEEEmploymentDBTDetailFrame1.PlantVEditPanel.Text, Enabled(ui, "SaveAction")));
+      ui.Run("SaveAction");
+      Assert.Equal(("PL2", reference), (Store.History<EEEmployment>("EM3").Last().Get("OidPlant"), string.Join(",", Store.History<EEEmployment>("EM2").Single().F)));
+      Assert.Equal("Die Kopie des Mitarbeiters ist abgeschlossen.", ui.Messages.Last());
       Assert.True(form.IsDisposed);
     }
 

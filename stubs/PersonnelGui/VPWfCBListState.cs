@@ -59,10 +59,11 @@ namespace PersonnelGui
     public virtual void LoadPnr(int pnr) { }
     protected new virtual List<T> GetEmployeeCopyData(string oidEmployee, DateTime validFrom) => new List<T>();
 
-    /// <summary>The workflow's record: a list of the workflow employment's own type shows it in the following (detail) state.</summary>
+    /// <summary>The workflow's record: a list of the workflow employment's own type shows it alone and in the following (detail) state.</summary>
     public virtual void CreateFromWorkflow()
     {
       if (!(((VPWfDocumentController)mDocumentController).WfEmployment is T bo)) return;
+      ClearBos();
       mBos.Add(bo);
       FillAndSelect();
       NextState(StateNavigation.NEXT_STATE);
@@ -71,7 +72,7 @@ namespace PersonnelGui
     public override void StartWorkflow()
     {
       VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
-      if (!controller.IsEmployeeCopy)
+      if (!controller.IsEmployeeCopy || controller.WfEmployment is T)
       {
         CreateFromWorkflow();
         return;

@@ -17,7 +17,15 @@ namespace PersonnelGui
     public override bool IsValid() => mBo != null;
     public override bool IsSaveable() => IsCurrentState() && IsValid() && mChanged;
     public override bool IsCompanySelectable() => false;
-    public override void Initialize() { FillData(); mChanged = false; }
+
+    /// <summary>Shows the object; an employee copy's object takes the copied assignments and counts as changed.</summary>
+    public override void Initialize()
+    {
+      bool copy = mDocumentController is VPWfDocumentController wf && wf.IsEmployeeCopy && !wf.IsWorkflowEnd;
+      if (copy) EmployeeCopyAssignments();
+      FillData();
+      mChanged = copy;
+    }
 
     /// <summary>An edit of the frame marks the object changed (not while the state fills it).</summary>
     public void Changed()

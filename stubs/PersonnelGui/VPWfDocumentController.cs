@@ -18,7 +18,7 @@ namespace PersonnelGui
 
     public virtual PForms.TVEmployeeSearchForm GetEmployeeSearchForm() => null;
 
-    /// <summary>A workflow sent to the form: the controller runs inside it, and the state creates its record.</summary>
+    /// <summary>A workflow sent to the form: the controller runs inside it, and its list state (shown first) creates its record.</summary>
     public override void ReceiveMessage(int messageId, object obj)
     {
       if (messageId != PersonnelConsts.ObjectDetailsMsg.ODMSG_USER + 1 || !(obj is PWorkflow workflow)) return;
@@ -27,8 +27,16 @@ namespace PersonnelGui
       IsEmployeeCopy = !workflow.IsEntry();
       IsWorkflowEnd = false;
       WfEmployment = workflow.WfEmployment;
+      while (mState?.mPreviousState != null) SetState(mState.mPreviousState);
       mState?.StartWorkflow();
       UpdateActions();
+    }
+
+    /// <summary>Closing the document of a running workflow asks its state for the next step; the closing goes on.</summary>
+    public override bool OnClose()
+    {
+      if (Workflow != null && !IsWorkflowEnd && mState is IPWfState state) state.AskNextDialog(true);
+      return base.OnClose();
     }
 
     /// <summary>Warns when the valid-from date lies in an already journalized period.</summary>
