@@ -30,6 +30,14 @@ namespace Tests
       Assert.False(ui.Main.IsDisposed);
     }
 
+    [Fact]
+    public void OneClickOnTheFormsPrintButtonPrintsOnce()
+    {
+      using Ui ui = new Ui();
+      ui.Open<TVF15zForm>("VF15z").PrintButton.PerformClick();
+      Assert.Equal(new[] { "Bitte ein Datum eingeben." }, ui.Messages);
+    }
+
     private static string Report(string month) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "reports", "F15Z 1000 " + month + ".pdf.txt");
 
     /// <summary>Types valid input for November 2026 into the frame; returns the new transfer file's path.</summary>

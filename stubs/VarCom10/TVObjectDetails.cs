@@ -41,6 +41,8 @@ namespace VarCom10
       {
         Assembly assembly = Assembly.LoadFrom(file);
         doc = (TVDocument)Activator.CreateInstance(assembly.GetType(typeName, true));
+        // The parent is set before Show: setting it inside Load would run Load once more under Mono.
+        doc.MdiParent = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsMdiContainer);
         doc.Show();
         doc.Initialize();
       }
