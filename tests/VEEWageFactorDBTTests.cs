@@ -116,6 +116,35 @@ namespace Tests
       Assert.Empty(ui.Messages);
     }
   
+    /// <summary>Types the text into the cell's editor as a user does; leaving the cell takes it.</summary>
+    internal static void Type(VStateGrid grid, int col, int row, string text)
+    {
+      grid.CurrentCell = grid[col, row];
+      grid.BeginEdit(false);
+      grid.EditingControl.Text = text;
+    }
+
+    [Fact]
+    public void TypedPersonnelNumberAndWageFactorCodeAreLookedUpAndSaved()
+    {
+      using Ui ui = new Ui();
+      VStateGrid grid = Open(ui).VEEWageFactorDBTCBListFrame1.Grid;
+      ui.Run("NewAction");
+      int row = grid.RowCount - 1;
+      Type(grid, 0, row, "1002");
+      Type(grid, 2, row, "l3");
+      Type(grid, 7, row, "01.11.2026");
+      Assert.Equal(new[] { "Albers, Jonas", "L300", "Stundenlohn" }, new[] { 1, 2, 3 }.Select(c => Cell(grid, c, row)));
+      ui.Answer(DialogResult.No);
+      ui.Run("SaveAction");
+      Assert.Single(Store.All<EEWageFactor>(), w => w.Get("Employee") == "E2" && w.Get("WageFactor") == "WF3");
+      ui.Run("NewAction");
+      ui.Answer(Pick("1003"));
+      Type(grid, 0, grid.RowCount - 1, "10");
+      grid.CurrentCell = grid[2, grid.RowCount - 1];
+      Assert.Equal("Clausen, Maria", Cell(grid, 1, grid.RowCount - 1));
+    }
+
     [Fact]
     public void ChangedEntryIsStoredAsVersionFromItsValidFromWithoutTheFixedPaymentQuestion()
     {

@@ -21,6 +21,9 @@ namespace PForms
     /// <summary>The chosen employee with his extended data (his root is the employee).</summary>
     public new EmployeeExtended GetSelected() => base.GetSelected()?.Copy<EmployeeExtended>();
 
-    public DialogResult Execute(List<EmployeeShort> hits) => ShowHits(hits, e => e.GetPersonnelNumber() + "  " + e.GetSurname() + ", " + e.GetFirstname());
+    public DialogResult Execute(List<EmployeeShort> hits, bool mustShow = true) => ShowHits(hits, e => e.GetPersonnelNumber() + "  " + e.GetSurname() + ", " + e.GetFirstname(), mustShow);
+
+    /// <summary>Shows the hits (every employee of the company when there are none); a single hit is taken without the dialog unless it must show.</summary>
+    public DialogResult Execute(string oidCompany, List<EmployeeShort> hits, bool mustShow) => hits.Count > 0 ? Execute(hits, mustShow) : Execute(Find(oidCompany, "", ""));
   }
 }

@@ -24,14 +24,14 @@ namespace PForms
       HitsListBox.DoubleClick += (s, e) => DialogResult = DialogResult.OK;
     }
 
-    /// <summary>Shows the hits, each as its text, and waits for the user's choice.</summary>
-    public DialogResult ShowHits(IEnumerable<T> hits, Func<T, string> text)
+    /// <summary>Shows the hits, each as its text, and waits for the user's choice; a single hit is taken without the dialog unless it must show.</summary>
+    public DialogResult ShowHits(IEnumerable<T> hits, Func<T, string> text, bool mustShow = true)
     {
       mHits = hits.ToList();
       HitsListBox.Items.Clear();
       HitsListBox.Items.AddRange(mHits.Select(text).ToArray<object>());
       if (mHits.Count > 0) HitsListBox.SelectedIndex = 0;
-      return ShowDialog();
+      return mustShow || mHits.Count != 1 ? ShowDialog() : DialogResult = DialogResult.OK;
     }
 
     public T GetSelected() => DialogResult == DialogResult.OK && HitsListBox.SelectedIndex >= 0 ? mHits[HitsListBox.SelectedIndex] : null;

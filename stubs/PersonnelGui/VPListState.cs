@@ -119,9 +119,10 @@ namespace PersonnelGui
       if (mBos.Count > 0) mGrid.SelectRow(mBos.Count - 1);
     }
 
-    /// <summary>Checks, takes over and stores the selected row, then shows it again; a failed save is NotSaved.</summary>
+    /// <summary>Ends the cell edit (a typed search text is looked up), checks, takes over and stores the selected row, then shows it again; a failed save is NotSaved.</summary>
     public override void Save()
     {
+      mGrid.EndEdit();
       CheckValues();
       RetrieveData();
       if (!IsValid() || !mChanged) return;
@@ -148,11 +149,12 @@ namespace PersonnelGui
       mChanged = false;
     }
 
-    /// <summary>The controller's employee search shows the company's employees by number and surname (all when showAll).</summary>
+    /// <summary>The controller's employee search shows the company's employees by number and surname (all when showAll); a typed number's single hit is taken without it.</summary>
     public void SearchEmployee(bool showAll, string personnelNumber, string surname)
     {
       TVEmployeeSearchForm form = ((VPWfDocumentController)mDocumentController).GetEmployeeSearchForm();
-      form.Execute(form.Find(mDocumentController.GetCurrentCompany().ObjectID, showAll ? "" : personnelNumber, showAll ? "" : surname));
+      string company = mDocumentController.GetCurrentCompany().ObjectID;
+      form.Execute(company, form.Find(company, showAll ? "" : personnelNumber, showAll ? "" : surname), mMustShow);
     }
 
     /// <summary>The records of the reference employee of an employee copy.</summary>

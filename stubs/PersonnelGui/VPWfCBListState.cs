@@ -123,11 +123,12 @@ namespace PersonnelGui
     }
 
     /// <summary>
-    /// Checks, takes over and stores the selected row; the list is read again with the stored row
+    /// Ends the cell edit (a typed search text is looked up), checks, takes over and stores the selected row; the list is read again with the stored row
     /// selected (added at the end when the query does not find it, e.g. valid only later).
     /// </summary>
     public override void Save()
     {
+      mGrid.EndEdit();
       CheckValues();
       RetrieveData();
       T saved = GetSelected();
@@ -147,7 +148,8 @@ namespace PersonnelGui
 
     /// <summary>
     /// The detail button of a cell: the search of the object the row's business object takes in
-    /// that column (the company's employees by number, the wage factors by code or description).
+    /// that column (the company's employees by number, the wage factors by code or description);
+    /// a typed text that takes no hit is cleared from the cell.
     /// </summary>
     public override void GridDetailInvoked(int col, int row, ref string s, bool mustShow)
     {
@@ -155,12 +157,13 @@ namespace PersonnelGui
       VRecord picked = null;
       if (bo.GetDetailType(col) == typeof(EmployeeShort))
         using (TVEmployeeSearchForm form = new TVEmployeeSearchForm())
-          picked = form.Execute(form.Find(mDocumentController.GetCurrentCompany().ObjectID, s, "")) == DialogResult.OK ? form.GetSelected() : null;
+          picked = form.Execute(mDocumentController.GetCurrentCompany().ObjectID, form.Find(mDocumentController.GetCurrentCompany().ObjectID, s, ""), mustShow) == DialogResult.OK ? form.GetSelected() : null;
       else if (bo.GetDetailType(col) == typeof(WageFactor))
         using (TVWageFactorSearchForm form = new TVWageFactorSearchForm())
-          picked = form.Search(s);
-      if (picked == null) return;
-      bo.SetDetail(col, picked);
+          picked = form.Search(s, mustShow);
+      if (picked == null && mustShow) return;
+      if (picked == null) mGrid.SetCellValue(col, row, "");
+      else bo.SetDetail(col, picked);
       mPos = row;
       FillData();
       mChanged = true;

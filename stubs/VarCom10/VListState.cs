@@ -38,6 +38,14 @@ namespace VarCom10
 
     public virtual void GridDetailInvoked(int col, int row, ref string s, bool mustShow) { }
 
+    /// <summary>Whether the running detail search must show its dialog (false for a text typed into the cell).</summary>
+    protected bool mMustShow = true;
+    void IGridState.GridDetailInvoked(int col, int row, ref string s, bool mustShow)
+    {
+      mMustShow = mustShow;
+      GridDetailInvoked(col, row, ref s, mustShow);
+    }
+
     public virtual bool SetSelected(int pos)
     {
       mPos = pos;

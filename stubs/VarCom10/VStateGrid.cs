@@ -13,6 +13,7 @@ namespace VarCom10
   public class VStateGrid : DataGridView
   {
     private IGridState mState;
+    private object mEditValue;
 
     public XLSExporter.AdditionalExcelInfo AdditionalExcelInfo { get; set; }
     public bool AdvanceOnEnter { get; set; }
@@ -40,7 +41,14 @@ namespace VarCom10
         CellChanging?.Invoke(mLastCell.Y, mLastCell.X, CurrentCell.RowIndex, CurrentCell.ColumnIndex);
         mLastCell = new Point(CurrentCell.ColumnIndex, CurrentCell.RowIndex);
       };
-      CellBeginEdit += (s, e) => e.Cancel = mState != null && !mState.GridIsCellEditable(e.ColumnIndex, e.RowIndex);
+      CellBeginEdit += (s, e) => { e.Cancel = mState != null && !mState.GridIsCellEditable(e.ColumnIndex, e.RowIndex); mEditValue = this[e.ColumnIndex, e.RowIndex].Value; };
+      // A text typed into a detail cell is handed to the state's search as the cell is left (mustShow false).
+      CellEndEdit += (s, e) =>
+      {
+        string text = GetCellValueAsString(e.ColumnIndex, e.RowIndex);
+        if (mState != null && text.Trim() != "" && text != Convert.ToString(mEditValue) && mState.GridGetCellFormatter(e.ColumnIndex, e.RowIndex) is VDetailCellFormatter)
+          mState.GridDetailInvoked(e.ColumnIndex, e.RowIndex, ref text, false);
+      };
       // A check box cell shows its value itself; other cells show the formatter's text, a required empty one marked.
       CellFormatting += (s, e) =>
       {
