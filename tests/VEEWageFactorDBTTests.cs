@@ -89,7 +89,7 @@ namespace Tests
       Assert.Equal(new[] { "L300", "Stundenlohn", "False" }, new[] { 2, 3, 4 }.Select(c => Cell(grid, c, row)));
       Assert.Equal("Lohnsatz", Cell(grid, 10, row));
       grid[9, row].Value = 21.5;
-      Assert.Equal("21.500", grid[9, row].FormattedValue);
+      Assert.Equal("21,500", grid[9, row].FormattedValue);
       grid[7, row].Value = "01.11.2026";
       ui.Answer(DialogResult.Yes);
       ui.Run("SaveAction");
@@ -143,6 +143,18 @@ namespace Tests
       Type(grid, 0, grid.RowCount - 1, "10");
       grid.CurrentCell = grid[2, grid.RowCount - 1];
       Assert.Equal("Clausen, Maria", Cell(grid, 1, grid.RowCount - 1));
+    }
+
+    [Fact]
+    public void TypedDuesWithTheDecimalCommaAreStoredAndShownWithTheWageFactorsPlaces()
+    {
+      using Ui ui = new Ui();
+      VStateGrid grid = Open(ui).VEEWageFactorDBTCBListFrame1.Grid;
+      Type(grid, 9, 0, "7,5");
+      grid.CurrentCell = grid[7, 0];
+      ui.Run("SaveAction");
+      Assert.Equal(7.5, EEWageFactor.GetActiveEffectiveEEWageFactorHistory("EWF1").Last().GetHistory().GetDues());
+      Assert.Equal("7,50", grid[9, 0].FormattedValue);
     }
 
     [Fact]

@@ -44,7 +44,7 @@ namespace Tests
       Assert.DoesNotContain("2001", Pnrs(f));
       int row = Row(f, "1001");
       Assert.Equal("Becker, Anna", Cell(f, C.SURNAME, row));
-      Assert.Equal(new[] { "Gehobener Dienst", "Teilzeit", "Sonstige Teilzeit", "Zusatzversorgung", "Unbefristet", (0.75).ToString("F2"), "01.01.2024", "01.04.2015" },
+      Assert.Equal(new[] { "Gehobener Dienst", "Teilzeit", "Sonstige Teilzeit", "Zusatzversorgung", "Unbefristet", "0,75", "01.01.2024", "01.04.2015" },
         new[] { C.EF6, C.EF10, C.EF11, C.EF18, C.EF43, C.EF47, C.LDGVALIDFROM, C.DATEOFENTRY }.Select(c => Cell(f, c, row)));
       f.ListDisplayForFilterVComboBox.SelectedIndex = 1;
       ui.Run("ReloadAction");
@@ -110,6 +110,41 @@ namespace Tests
         Store.History<OevInformationsEmployeeWrapper>("OEV2").Select(v => v.Get("ValidFrom") + " " + v.Get("ValidUntil") + " " + v.Get("EF6")));
       ui.Run("ReloadAction");
       Assert.Equal("01.12.2026", Cell(f, C.LDGVALIDFROM, Row(f, "1002")));
+    }
+
+    [Fact]
+    public void LeavingAChangedRowAsksWhetherToSaveYesStoresItNoRestoresIt()
+    {
+      using Ui ui = new Ui();
+      var f = Open(ui);
+      ui.Run("ReloadAction");
+      Type(f, C.EF13, 1, "20");
+      ui.Answer(DialogResult.Yes);
+      Select(f, C.EF13, 0);
+      Assert.Equal("20", Store.History<OevInformationsEmployeeWrapper>("OEV2").Single().Get("EF13"));
+      Type(f, C.EF13, 0, "33");
+      ui.Answer(DialogResult.No);
+      Select(f, C.EF13, 1);
+      Assert.Equal(new[] { "30", "20" }, Col(f, C.EF13));
+      Assert.Equal(1, f.Grid.CurrentCell.RowIndex);
+      Assert.Equal(2, ui.Messages.Count(m => m == "Sollen die Änderungen gespeichert werden?"));
+    }
+
+    [Fact]
+    public void MistypedValidFromIsRefusedByTheStoreAndASaveOnLeavingKeepsTheRow()
+    {
+      using Ui ui = new Ui();
+      var f = Open(ui);
+      ui.Run("ReloadAction");
+      int count = Store.Records.Count;
+      Type(f, C.LDGVALIDFROM, 1, "32.13.2026");
+      ui.Run("SaveAction");
+      ui.Answer(DialogResult.Yes);
+      Select(f, C.EF13, 0);
+      Assert.Equal(new[] { "Bitte ein gültiges Gültig-ab-Datum eingeben.", "Sollen die Änderungen gespeichert werden?", "Bitte ein gültiges Gültig-ab-Datum eingeben." }, ui.Messages);
+      Assert.Equal(1, f.Grid.CurrentCell.RowIndex);
+      Assert.Equal(count, Store.Records.Count);
+      Assert.Equal("2019-01-01", Store.History<OevInformationsEmployeeWrapper>("OEV2").Single().Get("ValidFrom"));
     }
 
     [Fact]

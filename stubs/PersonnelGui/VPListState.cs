@@ -24,6 +24,7 @@ namespace PersonnelGui
   {
     protected StateType mListType = StateType.CreateUpdate;
     protected bool mChanged;
+    private Dictionary<string, string> mSelectedFields;
     private VDate mEffectiveDate = new VDate();
 
     protected VPListState(VDocumentController controller, VStateGrid grid, VState previous) : base(controller, grid, previous)
@@ -98,8 +99,33 @@ namespace PersonnelGui
       return form.ShowDialog() == DialogResult.OK ? field.GetVDate() : null;
     }
 
+    /// <summary>
+    /// Before the selection leaves a row with unsaved changes the user is asked whether to save
+    /// them: Ja saves as the save action does (a refused save keeps the row; a save that read the
+    /// list again selects the row by its object), Nein gives the row back the values it had when it
+    /// was selected or last saved. The rows of an employee copy are not asked for.
+    /// </summary>
     public override bool SetSelected(int pos)
     {
+      T target = GetPos(pos);
+      if (pos != mPos && mChanged && IsValid() && mListType == StateType.CreateUpdate && !(mDocumentController is VPWfDocumentController { IsEmployeeCopy: true }))
+      {
+        if (TVMessageDialog.MessageDlg("Sollen die Änderungen gespeichert werden?", MessageBoxIcon.Question, MessageBoxButtons.YesNo) == DialogResult.Yes)
+          mDocumentController.Save();
+        else
+        {
+          GetSelected().F = new Dictionary<string, string>(mSelectedFields ?? GetSelected().F);
+          FillData();
+          mChanged = false;
+        }
+        int index = mBos.FindIndex(b => b == target || target != null && !target.IsNew() && b.ObjectID == target.ObjectID);
+        if (mChanged || index != pos)
+        {
+          if (!mChanged && index >= 0) mGrid.SelectRow(index);
+          return false;
+        }
+      }
+      if (pos != mPos) mSelectedFields = target == null ? null : new Dictionary<string, string>(target.F);
       base.SetSelected(pos);
       mDocumentController.UpdateActions();
       return true;
@@ -111,6 +137,13 @@ namespace PersonnelGui
     {
       mChanged = true;
       mDocumentController.UpdateActions();
+    }
+
+    /// <summary>Every row shows its business object again, so no change is left unsaved.</summary>
+    public override void FillAndSelect()
+    {
+      mChanged = false;
+      base.FillAndSelect();
     }
 
     public void FillAndSelectLast()
@@ -136,6 +169,7 @@ namespace PersonnelGui
         throw;
       }
       mChanged = false;
+      mSelectedFields = new Dictionary<string, string>(GetSelected().F);
       FillData();
     }
 

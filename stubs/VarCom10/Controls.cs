@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using BaseWrapper;
@@ -30,11 +31,15 @@ namespace VarCom10
     public AutoSizeMode AutoSizeMode { get; set; }
   }
 
+  /// <summary>An edit field; an empty required one is marked as the grid marks an empty required cell.</summary>
   public class TVEdit : TextBox
   {
     private string mEnterText = "";
-    public bool Required { get; set; }
+    private bool mRequired;
+    public bool Required { get => mRequired; set { mRequired = value; MarkRequired(); } }
     public Color RequiredColor { get; set; }
+    protected override void OnTextChanged(EventArgs e) { MarkRequired(); base.OnTextChanged(e); }
+    private void MarkRequired() => BackColor = mRequired && Text == "" ? Color.LightYellow : Color.Empty;
     protected override void OnEnter(EventArgs e) { mEnterText = Text; base.OnEnter(e); }
     /// <summary>True when the text was edited since the field was entered.</summary>
     public bool IsChanged() => Text != mEnterText;
@@ -59,7 +64,7 @@ namespace VarCom10
     }
 
     public Bitmap Bitmap { get; set; }
-    public bool Required { get; set; }
+    public bool Required { get => Edit.Required; set => Edit.Required = value; }
     public Color RequiredColor { get; set; }
     public int MaxLength { get => Edit.MaxLength; set => Edit.MaxLength = value; }
     public override string Text { get => Edit.Text; set => Edit.Text = value; }
@@ -80,7 +85,7 @@ namespace VarCom10
 
   public class TVNumberField : TVEdit
   {
-    public int DecimalPlaces { get; set; }
+    public int DecimalPlaces { get; set; } = 2;
     public bool EmptyValueAllowed { get; set; }
     public bool IntegerOnly { get; set; }
     public int MinDigits { get; set; }
@@ -88,8 +93,8 @@ namespace VarCom10
     public bool ShowZero { get; set; }
     public int GetInt() => int.TryParse(Text, out int v) ? v : 0;
     public void SetInt(int value) => Text = value == 0 && !ShowZero ? "" : value.ToString();
-    public double GetFixed() => double.TryParse(Text, out double v) ? v : 0;
-    public void SetFixed(double value) => Text = value == 0 && !ShowZero ? "" : value.ToString("F" + DecimalPlaces);
+    public double GetFixed() => double.TryParse(Text, NumberStyles.Number, VCellFormatter.NumberCulture, out double v) ? v : 0;
+    public void SetFixed(double value) => Text = value == 0 && !ShowZero ? "" : value.ToString("F" + DecimalPlaces, VCellFormatter.NumberCulture);
   }
 
   public class TVCheckBox : CheckBox { }

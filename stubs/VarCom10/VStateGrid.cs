@@ -4,6 +4,7 @@ using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using BaseWrapper;
 using VarCom10.Attributes;
@@ -58,8 +59,6 @@ namespace VarCom10
         e.FormattingApplied = true;
         if (formatter.IsInputRequired() && (string)e.Value == "") e.CellStyle.BackColor = Color.LightYellow;
       };
-      // A typed value stays the text typed; the state reads it back with GetCellValueAs....
-      CellParsing += (s, e) => e.ParsingApplied = true;
       CellDoubleClick += (s, e) => InvokeDetail();
     }
 
@@ -78,6 +77,23 @@ namespace VarCom10
     {
       if (e.KeyCode == Keys.F4) InvokeDetail();
       base.OnKeyDown(e);
+    }
+
+    /// <summary>The current cell goes to another row only once its edit ends and the state lets its row go (SetSelected true).</summary>
+    protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick) =>
+      (mState == null || CurrentCell == null || rowIndex < 0 || rowIndex == CurrentCell.RowIndex || EndEdit() && mState.SetSelected(rowIndex))
+      && base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+
+    /// <summary>A typed value stays the text typed (not parsed as the type of the value before); the state reads it back with GetCellValueAs....</summary>
+    private class TypedTextCell : DataGridViewTextBoxCell
+    {
+      public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter) => formattedValue;
+    }
+
+    protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+    {
+      if (e.Column is DataGridViewTextBoxColumn) e.Column.CellTemplate = new TypedTextCell();
+      base.OnColumnAdded(e);
     }
 
     public void HideInplaceEdit() => EndEdit();
@@ -114,7 +130,7 @@ namespace VarCom10
     public VString GetCellValueAsVString(int col, int row) => new VString(GetCellValueAsString(col, row));
     public bool GetCellValueAsBool(int col, int row) => GetCellValue(col, row) is bool b ? b : GetCellValueAsString(col, row) == "True";
     public int GetCellValueAsInt(int col, int row) => int.TryParse(GetCellValueAsString(col, row), out int v) ? v : 0;
-    public double GetCellValueAsFixed(int col, int row) => double.TryParse(GetCellValueAsString(col, row), out double v) ? v : 0;
+    public double GetCellValueAsFixed(int col, int row) => GetCellValue(col, row) is double d ? d : double.TryParse(GetCellValueAsString(col, row), NumberStyles.Number, VCellFormatter.NumberCulture, out double v) ? v : 0;
     public VDate GetCellValueAsVDate(int col, int row) => GetCellValue(col, row) is VDate d ? new VDate(d) : VDate.ParseTyped(GetCellValueAsString(col, row));
   }
 }
