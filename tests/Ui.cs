@@ -63,8 +63,8 @@ namespace Tests
 
     public void Dispose()
     {
-      mTimer.Dispose();
       foreach (Form f in Main.MdiChildren) f.Close();
+      mTimer.Dispose();
       Main.Close();
       Main.Dispose();
       BaseComponents.Store.Records.Clear();

@@ -47,21 +47,34 @@ namespace Tests
     }
 
     [Fact]
-    public void EntryOfWageFactorsAddsTheEmployeesRowOnlyItEditableAndAsksNoFixedPayment()
+    public void EntryOfWageFactorsHoldsTheEmployeesRowsOnlyTheNewOneEditableAndAsksNoFixedPayment()
     {
       using Ui ui = new Ui();
+      ui.Open<TVEEWageFactorDBTForm>("VEEWageFactorDBT");
+      ui.Run("ReloadAction");
+      string others = string.Join("|", Store.All<EEWageFactor>().Select(w => string.Join(",", w.F)));
       TVEEWageFactorDBTForm form = Send<TVEEWageFactorDBTForm>(ui, "VEEWageFactorDBT", "TVEEWageFactorDBTForm", "EM3");
       VStateGrid grid = form.VEEWageFactorDBTCBListFrame1.Grid;
       EEWageFactorDBTCBListState state = form.mCBListState;
-      Assert.Equal(("1003", "01.07.2021", 2), (Convert.ToString(grid[0, 0].Value), Convert.ToString(grid[7, 0].FormattedValue), grid.CurrentCell.ColumnIndex));
+      Assert.Equal(("1003", "01.07.2021", 1, 2), (Convert.ToString(grid[0, 0].Value), Convert.ToString(grid[7, 0].FormattedValue), grid.RowCount, grid.CurrentCell.ColumnIndex));
       Assert.Equal((false, true), (state.GridIsCellEditable(0, 0), state.GridIsCellEditable(2, 0)));
       ui.Answer(VEEWageFactorDBTTests.Pick("L200"));
       grid.InvokeDetail();
+      ui.Answer(DialogResult.OK);
+      ui.Answer(DialogResult.Yes);
+      ui.Run("SaveAction");
+      int row = grid.RowCount - 1;
+      Assert.Equal((3, row, 2), (grid.RowCount, grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex));
+      Assert.All(Enumerable.Range(0, row + 1), r => Assert.Equal(("1003", r == row), (Convert.ToString(grid[0, r].Value), state.GridIsCellEditable(2, r))));
+      ui.Answer(VEEWageFactorDBTTests.Pick("L100"));
+      grid.InvokeDetail();
+      ui.Answer(DialogResult.OK);
       ui.Answer(DialogResult.No);
       ui.Run("SaveAction");
-      Assert.Equal(new[] { "Soll jetzt ein weiterer Lohnfaktor erfasst werden?", End }, ui.Messages.Skip(ui.Messages.Count - 2));
+      Assert.Equal((2, End), (ui.Messages.Count(m => m == "Soll jetzt ein weiterer Lohnfaktor erfasst werden?"), ui.Messages.Last()));
       Assert.True(form.IsDisposed);
-      Assert.Single(Store.All<EEWageFactor>(), w => w.Get("Employee") == "E3" && w.Get("WageFactor") == "WF2");
+      Assert.Equal(new[] { "WF1", "WF2", "WF3" }, Store.All<EEWageFactor>().Where(w => w.Get("Employee") == "E3").Select(w => w.Get("WageFactor")).OrderBy(w => w));
+      Assert.StartsWith(others, string.Join("|", Store.All<EEWageFactor>().Select(w => string.Join(",", w.F))));
     }
 
     [Fact]
@@ -116,12 +129,35 @@ namespace Tests
       Assert.Equal("1003", Convert.ToString(oev.VOevInformationsEmployeeListFrame1.Grid[0, 0].Value));
       ui.Run("SaveAction");
       Assert.Equal(Store.All<OevInformationsEmployeeWrapper>().Single(r => r.Get("Employee") == "E2").Get("EF6"), Store.All<OevInformationsEmployeeWrapper>().Single(r => r.Get("Employee") == "E3").Get("EF6"));
-      oev.Close();
-      TVEEWageFactorDBTForm wage = Send<TVEEWageFactorDBTForm>(ui, "VEEWageFactorDBT", "TVEEWageFactorDBTForm", "EM3", false);
-      int copied = wage.VEEWageFactorDBTCBListFrame1.Grid.RowCount;
-      Assert.True(copied > 0);
+    }
+
+    [Fact]
+    public void EmployeeCopyOfWageFactorsStoresEveryCopiedRowWithItsOwnFactorAndEndsTheWorkflow()
+    {
+      using Ui ui = new Ui();
+      EEWageFactor second = Store.History<EEWageFactor>("EWF3").Single();
+      second.ObjectID = "";
+      second.Set("Employee", "E2");
+      Store.Save(second);
+      string reference = string.Join("|", Store.All<EEWageFactor>().Where(w => w.Get("Employee") == "E2").Select(w => string.Join(",", w.F)));
+      TVEEWageFactorDBTForm form = Send<TVEEWageFactorDBTForm>(ui, "VEEWageFactorDBT", "TVEEWageFactorDBTForm", "EM3", false);
+      Assert.Equal(new[] { "1003", "1003" }, Enumerable.Range(0, 2).Select(r => Convert.ToString(form.VEEWageFactorDBTCBListFrame1.Grid[0, r].Value)));
       ui.Run("SaveAction");
-      Assert.Equal(2, Store.All<EEWageFactor>().Count(w => w.Get("Employee") == "E3"));
+      Assert.Equal(new[] { "WF2 12.5 2021-07-01", "WF3 18.75 2021-07-01" }, Store.All<EEWageFactor>().Where(w => w.Get("Employee") == "E3" && w.ObjectID != "EWF3")
+        .Select(w => w.Get("WageFactor") + " " + w.Get("Dues") + " " + w.Get("ValidFrom")).OrderBy(w => w));
+      Assert.Equal(reference, string.Join("|", Store.All<EEWageFactor>().Where(w => w.Get("Employee") == "E2").Select(w => string.Join(",", w.F))));
+      Assert.Equal(("Die Kopie des Mitarbeiters ist abgeschlossen.", true), (ui.Messages.Last(), form.IsDisposed));
+    }
+
+    [Fact]
+    public void DeletingACopiedRowNotSavedYetKeepsTheReferencesRecords()
+    {
+      using Ui ui = new Ui();
+      int stored = Store.All<OevInformationsEmployeeWrapper>().Count;
+      TVOevInformationsEmployeeForm form = Send<TVOevInformationsEmployeeForm>(ui, "VOevInformationsEmployee", "TVOevInformationsEmployeeForm", "EM3", false);
+      ui.Answer(DialogResult.Yes);
+      form.VOevInformationsEmployeeListFrame1.DeleteAction.DoExecute();
+      Assert.Equal((0, stored), (form.VOevInformationsEmployeeListFrame1.Grid.RowCount, Store.All<OevInformationsEmployeeWrapper>().Count));
     }
   }
 }

@@ -173,11 +173,14 @@ namespace PersonnelGui
       FillData();
     }
 
-    /// <summary>Deletes the selected row (from the store when it was stored) once the user confirms.</summary>
+    /// <summary>
+    /// Deletes the selected row (from the store when it was stored; a copied row not saved yet
+    /// still holds the reference's ObjectID) once the user confirms.
+    /// </summary>
     public override void Delete()
     {
       if (!IsValid() || TVMessageDialog.MessageDlg("Soll der Datensatz gelöscht werden?", MessageBoxIcon.Question, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-      if (!GetSelected().IsNew()) Store.Delete(GetSelected());
+      if (!GetSelected().IsNew() && !GetSelected().GetBool("CreateByCopy")) Store.Delete(GetSelected());
       mBos.RemoveAt(mPos);
       FillAndSelect();
       mChanged = false;

@@ -59,11 +59,10 @@ namespace PersonnelGui
     public virtual void LoadPnr(int pnr) { }
     protected new virtual List<T> GetEmployeeCopyData(string oidEmployee, DateTime validFrom) => new List<T>();
 
-    /// <summary>The workflow's record: a list of the workflow employment's own type shows it alone and in the following (detail) state.</summary>
+    /// <summary>The workflow's record: a list of the workflow employment's own type shows it in the following (detail) state.</summary>
     public virtual void CreateFromWorkflow()
     {
       if (!(((VPWfDocumentController)mDocumentController).WfEmployment is T bo)) return;
-      ClearBos();
       mBos.Add(bo);
       FillAndSelect();
       NextState(StateNavigation.NEXT_STATE);
@@ -74,6 +73,7 @@ namespace PersonnelGui
       VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
       if (!controller.IsEmployeeCopy || controller.WfEmployment is T)
       {
+        ClearBos();
         CreateFromWorkflow();
         return;
       }
@@ -107,9 +107,18 @@ namespace PersonnelGui
         catch (InternalException) { }
         catch (VException e) { error = e; }
       }
+      VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
+      if (controller.IsFromEntry) mBos.RemoveAll(b => b.Get("Employee") != controller.WfEmployment.Get("Employee"));
       mLoading = false;
       Finished();
       if (error != null) mCallbackListener?.RaiseException(error);
+    }
+
+    /// <summary>Shows the rows and selects the first, or a new row at the end (a workflow's further record).</summary>
+    public override void FillAndSelect()
+    {
+      base.FillAndSelect();
+      if (mBos.Count > 0 && mBos[mBos.Count - 1].IsNew()) SetSelected(mBos.Count - 1);
     }
 
     /// <summary>Shows the rows read and selects the one SetmPos finds (else the first).</summary>
@@ -124,12 +133,19 @@ namespace PersonnelGui
     }
 
     /// <summary>
-    /// Ends the cell edit (a typed search text is looked up), checks, takes over and stores the selected row; the list is read again with the stored row
-    /// selected (added at the end when the query does not find it, e.g. valid only later).
+    /// Ends the cell edit (a typed search text is looked up), checks, takes over and stores the
+    /// selected row; the list is read again with the stored row selected (added at the end when
+    /// the query does not find it, e.g. valid only later). During an entry only the workflow
+    /// employee's rows are read.
     /// </summary>
     public override void Save()
     {
       mGrid.EndEdit();
+      if (((VPWfDocumentController)mDocumentController).IsEmployeeCopy)
+      {
+        SaveEmployeeCopy();
+        return;
+      }
       CheckValues();
       RetrieveData();
       T saved = GetSelected();
@@ -145,6 +161,28 @@ namespace PersonnelGui
       if (!controller.IsFromEntry) return;
       if (TVMessageDialog.MessageDlg(GetFurtherDataQuestion(), MessageBoxIcon.Question, MessageBoxButtons.YesNo) == DialogResult.Yes) CreateFromWorkflow();
       else controller.Workflow.AskNext(controller, false);
+    }
+
+    /// <summary>
+    /// An employee copy stores every copied row, each filled (FillData takes it for the new employee)
+    /// with the values typed into its row; then the workflow goes on.
+    /// </summary>
+    private void SaveEmployeeCopy()
+    {
+      for (mPos = 0; mPos < mBos.Count; mPos++)
+      {
+        object[] typed = new object[mGrid.ColumnCount];
+        for (int col = 0; col < typed.Length; col++) typed[col] = mGrid.GetCellValue(col, mPos);
+        FillData();
+        for (int col = 0; col < typed.Length; col++) mGrid.SetCellValue(col, mPos, typed[col]);
+        CheckValues();
+        RetrieveData();
+        Store.Save(mBos[mPos]);
+      }
+      mPos = mBos.Count - 1;
+      mChanged = false;
+      VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
+      controller.Workflow.AskNext(controller, false);
     }
 
     /// <summary>
