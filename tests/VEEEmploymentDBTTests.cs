@@ -84,6 +84,20 @@ namespace Tests
     }
 
     [Fact]
+    public void NextRecordShowsNoValueOfTheRecordBefore()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(1);
+      mUi.Run("BackAction");
+      mForm.VEEEmploymentDBTCBListFrame1.Grid.CurrentCell = mForm.VEEEmploymentDBTCBListFrame1.Grid[0, 2];
+      mUi.Run("DetailAction");
+      Assert.Equal(new[] { "", "", "", "" }, new[] { f.PlantPlaceVEditPanel.Text, f.PlantPlaceVPanel.Text, f.DepartmentVEditPanel.Text, f.DepartmentPanel.Caption });
+      f.PaymentGroupVEdit.Text = "E5";
+      mUi.Run("SaveAction");
+      Assert.Equal("Der Beschäftigungsort ist ein Pflichtfeld", mUi.Messages.Last());
+      Assert.Equal("", Version("EM3", "2021-07-01").Get("PaymentGroup"));
+    }
+
+    [Fact]
     public void FailingLookupsAreShownAndTheFillGoesOn()
     {
       TVEEEmploymentDBTDetailFrame f = Open(2);
@@ -237,6 +251,15 @@ namespace Tests
       mForm.CorrectionOfEntryAction.DoExecute();
       Assert.Equal("2015-02-01", Version("EM1", "2026-01-01").Get("DateOfEntry"));
       Assert.Equal(2, Store.History<EEEmployment>("EM1").Count);
+      // The page shows the stored date, which an ordinary save keeps; the dialog opens empty again.
+      Assert.Equal("01.02.2015", f.DateOfEntryVDateField.Text);
+      f.PaymentGroupVEdit.Text = "E10";
+      mUi.Run("SaveAction");
+      Assert.Equal("2015-02-01", Version("EM1", "2026-01-01").Get("DateOfEntry"));
+      string shown = null;
+      AnswerWith<TCorrectionOfEntryOkCancelDialogDBT>(d => shown = d.DateOfEntryVDateField.Text, DialogResult.Cancel);
+      mForm.CorrectionOfEntryAction.DoExecute();
+      Assert.Equal("", shown);
       // A later ordinary save takes the date of the field again.
       f.DateOfEntryVDateField.Text = "01.03.2015";
       mUi.Run("SaveAction");
@@ -256,6 +279,24 @@ namespace Tests
       mForm.ChangePersonnelnumberAction.DoExecute();
       Assert.Equal(0, mForm.mEEEmploymentDBTDetailState.GetBo().GetDifferentPersonnelnumber());
       Assert.Equal(4711, Store.GetObjectFromObjectId<EmployeeShort>("E1", new VDate(), new VDate()).GetPersonnelNumber());
+    }
+
+    [Fact]
+    public void PersonnelNumberChangeAfterRefusedSaveIsStoredAndTakenNumberIsRefused()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(0);
+      f.ValidFromVDateField.Text = "01.01.2010";
+      mUi.Run("SaveAction");
+      Assert.Contains("vor dem Eintritt", mUi.Messages.Last());
+      f.ValidFromVDateField.Text = "01.01.2027";
+      AnswerWith<TChangePersonnelnumberOkCancelDialogDBT>(d => d.PersonnelnumberVNumberField.Text = "3003", DialogResult.OK);
+      mForm.ChangePersonnelnumberAction.DoExecute();
+      Assert.Equal(3003, Store.GetObjectFromObjectId<EmployeeShort>("E1", new VDate(), new VDate()).GetPersonnelNumber());
+      Assert.Equal("3003", f.KeyVEdit.Text);
+      AnswerWith<TChangePersonnelnumberOkCancelDialogDBT>(d => d.PersonnelnumberVNumberField.Text = "1002", DialogResult.OK);
+      mForm.ChangePersonnelnumberAction.DoExecute();
+      Assert.Equal("Die Personalnummer 1002 ist bereits vergeben.", mUi.Messages.Last());
+      Assert.Equal(3003, Store.GetObjectFromObjectId<EmployeeShort>("E1", new VDate(), new VDate()).GetPersonnelNumber());
     }
 
     [Fact]
@@ -315,10 +356,26 @@ namespace Tests
       EEEmployment saved = Version("EM1", "2026-01-01");
       Assert.Equal(new[] { "CC1:70;CC2:30", "CU2:100" }, new[] { saved.Get("PartCostCenters"), saved.Get("PartCostUnits") });
 
+      // A row deleted with the Delete key marks the page changed; the save stores the rest.
+      f.PageControl1.SelectedTab = f.KostenTabSheet;
+      centers.Focus();
+      centers.Rows[1].Selected = true;
+      DeleteKey(centers);
+      Assert.True(mUi.Main.ActionList.Actions.First(a => a.ID == "SaveAction").Enabled);
+      mUi.Run("SaveAction");
+      Assert.Equal("CC1:70", Version("EM1", "2026-01-01").Get("PartCostCenters"));
+
       mUi.Run("BackAction");
       mForm.HistoryAction.DoExecute();
       mUi.Run("DetailAction");
       Assert.True(centers.ReadOnly && units.ReadOnly);
+      int rows = centers.RowCount;
+      centers.Rows[0].Selected = true;
+      DeleteKey(centers);
+      Assert.Equal(rows, centers.RowCount);
     }
+
+    private static void DeleteKey(DataGridView grid) =>
+      typeof(DataGridView).GetMethod("ProcessDeleteKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { Keys.Delete });
   }
 }

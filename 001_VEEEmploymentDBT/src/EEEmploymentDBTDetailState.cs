@@ -631,8 +631,8 @@ namespace VEEEmploymentDBT
 				mFrame.ResidPermitLtdByVDateField.SetDate(mEmploymentDBT.GetResidPermitLtdBy());
 				mFrame.PassportValidToVDateField.SetDate(mEmploymentDBT.GetPassportValidTo());
 				
-				// The ID is stored before the lookup, so RetrieveData keeps it even when the
-				// lookup throws and the frame text keeps its earlier value.
+				// The ID is stored before the lookup. When the lookup throws, the frame text
+				// stays empty (the frame empties its fields for a record), so RetrieveData drops it.
 				mOidOccupationPriorER = mEmploymentDBT.GetOidOccupationPriorER();
 				if (!string.IsNullOrEmpty(mEmploymentDBT.GetOidOccupationPriorER()))
 				{

@@ -20,6 +20,17 @@ namespace VEEEmploymentDBT
 			e = DateOfEntryVDateField.GetVDate();
 		}
 
+		/// <summary>OK takes only a date; without one the dialog says so and stays open.</summary>
+		protected override void OnFormClosing(System.Windows.Forms.FormClosingEventArgs e)
+		{
+			if (DialogResult == System.Windows.Forms.DialogResult.OK && DateOfEntryVDateField.GetVDate().IsEmpty())
+			{
+				VarCom10.TVMessageDialog.ShowMessage("Bitte ein gültiges Eintrittsdatum eingeben.");
+				e.Cancel = true;
+			}
+			base.OnFormClosing(e);
+		}
+
 		private void InitializeComponent()
 		{
 			this.DateOfEntryVDateField = new VarCom10.TVDateField();

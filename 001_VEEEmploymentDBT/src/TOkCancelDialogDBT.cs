@@ -17,6 +17,16 @@ namespace VEEEmploymentDBT
 			InitializeComponent();
 		}
 
+		/// <summary>The dialog opens empty each time.</summary>
+		protected override void OnVisibleChanged(System.EventArgs e)
+		{
+			if (Visible)
+				foreach (Control c in Controls)
+					if (c is TextBox)
+						c.Text = "";
+			base.OnVisibleChanged(e);
+		}
+
 		private void InitializeComponent()
 		{
 			this.FieldLabel = new System.Windows.Forms.Label();

@@ -16,11 +16,12 @@ namespace VEEEmploymentDBT
 			InitializeComponent();
 		}
 
-		/// <summary>The grid can be edited, and rows added, only while the detail's fields can.</summary>
+		/// <summary>The grid can be edited, and rows added or deleted, only while the detail's fields can.</summary>
 		public void SetGridEditable(bool editable)
 		{
 			Grid.ReadOnly = !editable;
 			Grid.AllowUserToAddRows = editable;
+			Grid.AllowUserToDeleteRows = editable;
 			Grid.Columns[1].ReadOnly = true;
 		}
 

@@ -140,14 +140,22 @@ namespace VEEEmploymentDBT
 				else if (c is ComboBox comboBox)
 					comboBox.SelectedIndexChanged += (s, e) => mState?.Changed();
 				else if (c is DataGridView grid)
+				{
 					grid.CellValueChanged += (s, e) => mState?.Changed();
+					grid.RowsRemoved += (s, e) => { if (grid.Focused) mState?.Changed(); };
+				}
 				else if (c is TextBox)
 					c.TextChanged += (s, e) => mState?.Changed();
 			}
 		}
 
+		/// <summary>The state the frame shows; a state's record starts on an empty page.</summary>
 		public void SetState(EEEmploymentDBTDetailState state)
 		{
+			mState = null;
+			if (state != null)
+				foreach (Control c in AllControls(this.PageControl1).Where(c => c is VarCom10.TVEdit || c is VarCom10.TVPanel))
+					c.Text = "";
 			mState = state;
 		}
 
@@ -442,6 +450,7 @@ namespace VEEEmploymentDBT
 			// 
 			this.ErrorVStateGrid.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.ErrorVStateGrid.ReadOnly = true;
+			this.ErrorVStateGrid.AllowUserToDeleteRows = false;
 			this.ErrorVStateGrid.ColumnCount = 2;
 			this.ErrorVStateGrid.Columns[0].HeaderText = "Feld";
 			this.ErrorVStateGrid.Columns[1].HeaderText = "Fehler";

@@ -140,13 +140,22 @@ namespace VEEEmploymentDBT
 			mEEEmploymentDBTDetailState.CorrectionOfEntryExecuted();
 			// Only the correction's own save takes the entry date of the dialog.
 			mEEEmploymentDBTController.SetSaveWithEntryDate(false);
+			ShowStored(mEEEmploymentDBTController.GetCorrectionOfEntryOkCancelDialogDBT());
 			UpdateVActions();
 		}
 
 		private void ChangePersonnelnumberActionExecute(object sender, EventArgs e)
 		{
 			mEEEmploymentDBTDetailState.ChangePersonnelnumberExecuted();
+			ShowStored(mEEEmploymentDBTController.GetChangePersonnelnumberOkCancelDialogDBT());
 			UpdateVActions();
+		}
+
+		/// <summary>After the save of the dialog's OK the detail shows the record as stored.</summary>
+		private void ShowStored(Form dialog)
+		{
+			if (dialog.DialogResult == DialogResult.OK && !mEEEmploymentDBTDetailState.IsSaveable())
+				mEEEmploymentDBTDetailState.Initialize();
 		}
 
 		private void MigrationActionExecute(object sender, EventArgs e)

@@ -19,7 +19,7 @@ namespace BaseComponents
     public VRecord() { }
     protected VRecord(VRecord other) { if (other != null) F = new Dictionary<string, string>(other.F); }
     public Dictionary<string, string> Fields => F;
-    public void Assign(BWBoInterface other) => F = new Dictionary<string, string>(other.Fields);
+    public virtual void Assign(BWBoInterface other) => F = new Dictionary<string, string>(other.Fields);
     public virtual void Save() => Store.Save(this);
 
     public virtual string Type => GetType().Name;

@@ -26,6 +26,8 @@ namespace PersonnelBosEEWrapper
     public void GetEffectiveUntil(ref VDate date) => date = GetEffectiveUntil();
     public int GetDifferentPersonnelnumber() => GetInt("DifferentPersonnelnumber");
     public void SetDifferentPersonnelnumber(int number) => Set("DifferentPersonnelnumber", number);
+    /// <summary>Takes the other record's fields; the different personnel number, an order to the next save, stays.</summary>
+    public override void Assign(BWBoInterface other) { int number = GetDifferentPersonnelnumber(); base.Assign(other); SetDifferentPersonnelnumber(number); }
     public List<Error> GetErrors() => mErrors;
     public int GetErrorCount() => mErrors.Count;
 
@@ -44,7 +46,8 @@ namespace PersonnelBosEEWrapper
 
     /// <summary>
     /// The server's save: a valid-from before the employee's entry is refused (Exc stays set);
-    /// a different personnel number is given to the employee.
+    /// a different personnel number is given to the employee, unless another employee of the
+    /// company has it.
     /// </summary>
     public override void Save()
     {
@@ -54,6 +57,8 @@ namespace PersonnelBosEEWrapper
         throw new VException("EEEmployment", "Das Gültig-ab-Datum liegt vor dem Eintritt des Mitarbeiters (" + employee.GetDateOfEntry() + ").", 2);
       if (GetDifferentPersonnelnumber() > 0)
       {
+        if (Store.All<EmployeeShort>().Any(e => e.ObjectID != employee.ObjectID && e.GetOidPCompany() == employee.GetOidPCompany() && e.GetPersonnelNumber() == GetDifferentPersonnelnumber()))
+          throw new VException("EEEmployment", "Die Personalnummer " + GetDifferentPersonnelnumber() + " ist bereits vergeben.", 3);
         employee.Set("PersonnelNumber", GetDifferentPersonnelnumber());
         Store.Save(employee);
       }
