@@ -45,26 +45,27 @@ namespace PersonnelBosEEWrapper
       new EEEmploymentCallback(Store.Active<EEEmployment>(date, date).Where(e => e.Get("Employee") == oidEmployee));
 
     /// <summary>
-    /// The server's save: a valid-from before the employee's entry is refused (Exc stays set);
-    /// a different personnel number is given to the employee, unless another employee of the
-    /// company has it.
+    /// The server's save: a valid-from before the employee's entry is refused (Exc stays set), as
+    /// is one that the store refuses; a different personnel number is given to the employee,
+    /// unless another employee of the company has it.
     /// </summary>
     public override void Save()
     {
       Exc = true;
       EmployeeShort employee = GetRoot();
-      if (GetValidFrom().IsEmpty() || GetValidFrom().op_LessThan(employee.GetDateOfEntry()))
+      int number = GetDifferentPersonnelnumber();
+      if (!GetValidFrom().IsEmpty() && GetValidFrom().op_LessThan(employee.GetDateOfEntry()))
         throw new VException("EEEmployment", "Das Gültig-ab-Datum liegt vor dem Eintritt des Mitarbeiters (" + employee.GetDateOfEntry() + ").", 2);
-      if (GetDifferentPersonnelnumber() > 0)
-      {
-        if (Store.All<EmployeeShort>().Any(e => e.ObjectID != employee.ObjectID && e.GetOidPCompany() == employee.GetOidPCompany() && e.GetPersonnelNumber() == GetDifferentPersonnelnumber()))
-          throw new VException("EEEmployment", "Die Personalnummer " + GetDifferentPersonnelnumber() + " ist bereits vergeben.", 3);
-        employee.Set("PersonnelNumber", GetDifferentPersonnelnumber());
-        Store.Save(employee);
-      }
+      if (number > 0 && Store.All<EmployeeShort>().Any(e => e.ObjectID != employee.ObjectID && e.GetOidPCompany() == employee.GetOidPCompany() && e.GetPersonnelNumber() == number))
+        throw new VException("EEEmployment", "Die Personalnummer " + number + " ist bereits vergeben.", 3);
       EEEmployment stored = new EEEmployment(this);
       stored.F.Remove("DifferentPersonnelnumber");
       Store.Save(stored);
+      if (number > 0)
+      {
+        employee.Set("PersonnelNumber", number);
+        Store.Save(employee);
+      }
       ObjectID = stored.ObjectID;
       Exc = false;
     }
