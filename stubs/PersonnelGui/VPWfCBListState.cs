@@ -68,6 +68,7 @@ namespace PersonnelGui
       NextState(StateNavigation.NEXT_STATE);
     }
 
+    /// <summary>An entry, or an employee copy of the list's own type, starts the list anew with the workflow's record; other copies show the reference's records.</summary>
     public override void StartWorkflow()
     {
       VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
@@ -86,7 +87,7 @@ namespace PersonnelGui
     public bool IsLoading() => mLoading;
     public override bool IsReloadable() => !mLoading && base.IsReloadable();
 
-    /// <summary>Reads the callback row by row (the user's events are served between rows), then Finished.</summary>
+    /// <summary>Reads the callback row by row (the user's events are served between rows; during an entry only the workflow employee's rows are kept), then Finished.</summary>
     public override void Reload()
     {
       ClearBos();
