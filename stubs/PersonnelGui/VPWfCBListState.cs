@@ -142,9 +142,10 @@ namespace PersonnelGui
     public override void Save()
     {
       mGrid.EndEdit();
-      if (((VPWfDocumentController)mDocumentController).IsEmployeeCopy)
+      VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
+      if (controller.IsEmployeeCopy)
       {
-        SaveEmployeeCopy();
+        SaveEmployeeCopy(controller);
         return;
       }
       CheckValues();
@@ -158,7 +159,6 @@ namespace PersonnelGui
         FillAndSelect();
       }
       mGrid.SelectRow(mBos.FindIndex(b => b.ObjectID == saved.ObjectID));
-      VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
       if (!controller.IsFromEntry) return;
       if (TVMessageDialog.MessageDlg(GetFurtherDataQuestion(), MessageBoxIcon.Question, MessageBoxButtons.YesNo) == DialogResult.Yes) CreateFromWorkflow();
       else controller.Workflow.AskNext(controller, false);
@@ -168,7 +168,7 @@ namespace PersonnelGui
     /// An employee copy stores every copied row, each filled (FillData takes it for the new employee)
     /// with the values typed into its row; then the workflow goes on.
     /// </summary>
-    private void SaveEmployeeCopy()
+    private void SaveEmployeeCopy(VPWfDocumentController controller)
     {
       for (mPos = 0; mPos < mBos.Count; mPos++)
       {
@@ -182,7 +182,6 @@ namespace PersonnelGui
       }
       mPos = mBos.Count - 1;
       mChanged = false;
-      VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
       controller.Workflow.AskNext(controller, false);
     }
 
@@ -195,9 +194,10 @@ namespace PersonnelGui
     {
       if (!(GetPos(row) is IPDetailBo bo) || bo.GetDetailType(col) == null) return;
       VRecord picked = null;
+      string company = mDocumentController.GetCurrentCompany().ObjectID;
       if (bo.GetDetailType(col) == typeof(EmployeeShort))
         using (TVEmployeeSearchForm form = new TVEmployeeSearchForm())
-          picked = form.Execute(mDocumentController.GetCurrentCompany().ObjectID, form.Find(mDocumentController.GetCurrentCompany().ObjectID, s, ""), mustShow) == DialogResult.OK ? form.GetSelected() : null;
+          picked = form.Execute(company, form.Find(company, s, ""), mustShow) == DialogResult.OK ? form.GetSelected() : null;
       else if (bo.GetDetailType(col) == typeof(WageFactor))
         using (TVWageFactorSearchForm form = new TVWageFactorSearchForm())
           picked = form.Search(s, mustShow);
