@@ -52,6 +52,14 @@ namespace VEEEmploymentDBT
 			this.Icon = Application.OpenForms[0].Icon;
 		}
 
+		/// <summary>
+		/// Closing is cancelled when the controller's OnClose returns false.
+		/// </summary>
+		private void FormCloseQuery(object Sender, FormClosingEventArgs e)
+		{
+			e.Cancel = mEEEmploymentDBTController != null && !mEEEmploymentDBTController.OnClose();
+		}
+
 		public override VDocumentController GetDocumentController()
 		{
 			return mEEEmploymentDBTController;
@@ -254,6 +262,7 @@ namespace VEEEmploymentDBT
 			this.Name = "TVEEEmploymentDBTForm";
 			this.Text = "Beschäftigung";
 			this.Load += new System.EventHandler(this.TVEEEmploymentDBTForm_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormCloseQuery);
 			this.ClientToolBar.ResumeLayout(false);
 			this.VPageControlWithoutTabs1.ResumeLayout(false);
 			this.ResumeLayout(false);

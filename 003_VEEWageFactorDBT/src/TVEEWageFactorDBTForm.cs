@@ -179,6 +179,7 @@ namespace VEEWageFactorDBT
 			this.Name = "TVEEWageFactorDBTForm";
 			this.Text = "Lohnfaktoren";
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormDestroy);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormCloseQuery);
 			this.Load += new System.EventHandler(this.TVEEWageFactorDBTForm_Load);
 			this.ClientToolBar.ResumeLayout(false);
 			this.ClientToolBar.PerformLayout();
@@ -209,6 +210,14 @@ namespace VEEWageFactorDBT
 			if (mController != null)
 				mController.Dispose();
 			mController = null;
+		}
+
+		/// <summary>
+		/// Closing is cancelled when the controller's OnClose returns false.
+		/// </summary>
+		private void FormCloseQuery(object Sender, System.Windows.Forms.FormClosingEventArgs e)
+		{
+			e.Cancel = mController != null && !mController.OnClose();
 		}
 
 		/// <summary>

@@ -152,7 +152,11 @@ namespace PersonnelGui
       if (mBos.Count > 0) mGrid.SelectRow(mBos.Count - 1);
     }
 
-    /// <summary>Ends the cell edit (a typed search text is looked up), checks, takes over and stores the selected row, then shows it again; a failed save is NotSaved.</summary>
+    /// <summary>
+    /// Ends the cell edit (a typed search text is looked up), checks, takes over and stores the
+    /// selected row, then shows it again; a failed save is NotSaved. An employee copy's save goes
+    /// on with the workflow.
+    /// </summary>
     public override void Save()
     {
       mGrid.EndEdit();
@@ -171,6 +175,7 @@ namespace PersonnelGui
       mChanged = false;
       mSelectedFields = new Dictionary<string, string>(GetSelected().F);
       FillData();
+      if (mDocumentController is VPWfDocumentController { IsEmployeeCopy: true, IsWorkflowEnd: false } && this is IPWfState state) state.AskNextDialog(false);
     }
 
     /// <summary>

@@ -41,7 +41,7 @@ namespace PersonnelGui
     void SetDetail(int column, VRecord picked);
   }
 
-  public abstract class VPWfCBListState<T, CB, F> : VPListState<T> where T : VRecord, new() where CB : VCallback<T>
+  public abstract class VPWfCBListState<T, CB, F> : VPListState<T>, IPWfState where T : VRecord, new() where CB : VCallback<T>
   {
     private readonly TVCallbackListener mCallbackListener;
     private bool mLoading;
@@ -83,6 +83,8 @@ namespace PersonnelGui
       EnableSave();
     }
     protected virtual string GetFurtherDataQuestion() => "";
+    /// <summary>Offers the workflow's next step, or ends the workflow.</summary>
+    public virtual void AskNextDialog(bool fromFormCloseQuery) => ((VPWfDocumentController)mDocumentController).Workflow.AskNext((VPWfDocumentController)mDocumentController, fromFormCloseQuery);
     public void StopCallback() => mStop = true;
     public bool IsLoading() => mLoading;
     public override bool IsReloadable() => !mLoading && base.IsReloadable();

@@ -5,7 +5,7 @@ using VarCom10;
 
 namespace PersonnelGui
 {
-  public abstract class VPWfDetailState<T, F> : VState where T : VRecord, new()
+  public abstract class VPWfDetailState<T, F> : VState, IPWfState where T : VRecord, new()
   {
     protected T mBo;
     protected bool mChanged;
@@ -55,6 +55,6 @@ namespace PersonnelGui
     protected virtual void EmployeeCopyAssignments() { }
 
     /// <summary>Offers the workflow's next step, or ends the workflow.</summary>
-    protected virtual void AskNextDialog(bool fromFormCloseQuery) => ((VPWfDocumentController)mDocumentController).Workflow.AskNext((VPWfDocumentController)mDocumentController, fromFormCloseQuery);
+    public virtual void AskNextDialog(bool fromFormCloseQuery) => ((VPWfDocumentController)mDocumentController).Workflow.AskNext((VPWfDocumentController)mDocumentController, fromFormCloseQuery);
   }
 }

@@ -32,10 +32,11 @@ namespace PersonnelGui
       UpdateActions();
     }
 
-    /// <summary>Closing the document of a running workflow asks its state for the next step; the closing goes on.</summary>
+    /// <summary>Closing the document of a running workflow asks its state (or the workflow state it follows) for the next step; the closing goes on.</summary>
     public override bool OnClose()
     {
-      if (Workflow != null && !IsWorkflowEnd && mState is IPWfState state) state.AskNextDialog(true);
+      for (VState state = mState; Workflow != null && !IsWorkflowEnd && state != null; state = state.mPreviousState)
+        if (state is IPWfState wfState) { wfState.AskNextDialog(true); break; }
       return base.OnClose();
     }
 
