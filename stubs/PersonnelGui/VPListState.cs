@@ -2,7 +2,7 @@
 // loads: the active rows, or (a list following another) the history of the entry selected there,
 // all its effective versions, or the versions effective at a date. It saves (a new version from
 // the valid-from date) and deletes the selected row, and searches an employee for a cell. A
-// workflow reaching its document adds the workflow employee's row or shows an employee copy's rows.
+// workflow reaching its document shows only the workflow employee's new row or an employee copy's rows.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -207,6 +207,7 @@ namespace PersonnelGui
       VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
       if (!controller.IsEmployeeCopy)
       {
+        ClearBos();
         Create();
         return;
       }
