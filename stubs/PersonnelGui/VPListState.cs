@@ -103,7 +103,8 @@ namespace PersonnelGui
     /// Before the selection leaves a row with unsaved changes the user is asked whether to save
     /// them: Ja saves as the save action does (a refused save keeps the row; a save that read the
     /// list again selects the row by its object), Nein gives the row back the values it had when it
-    /// was selected or last saved. The rows of an employee copy are not asked for.
+    /// was selected or last saved. The rows of an employee copy are not asked for. A save that
+    /// closed the document (the end of a workflow) stops the row change.
     /// </summary>
     public override bool SetSelected(int pos)
     {
@@ -118,6 +119,7 @@ namespace PersonnelGui
           FillData();
           mChanged = false;
         }
+        if (mDocumentController.GetVDocument().IsDisposed) return false;
         int index = mBos.FindIndex(b => b == target || target != null && !target.IsNew() && b.ObjectID == target.ObjectID);
         if (mChanged || index != pos)
         {

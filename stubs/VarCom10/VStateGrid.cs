@@ -73,6 +73,13 @@ namespace VarCom10
       mState.GridDetailInvoked(col, row, ref s, true);
     }
 
+    /// <summary>A click whose row change closed the document (a save that ended a workflow) ends with the grid disposed.</summary>
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+      try { base.OnMouseDown(e); }
+      catch (ArgumentOutOfRangeException) when (IsDisposed) { }
+    }
+
     protected override void OnKeyDown(KeyEventArgs e)
     {
       if (e.KeyCode == Keys.F4) InvokeDetail();
