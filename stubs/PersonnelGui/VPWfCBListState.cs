@@ -68,10 +68,11 @@ namespace PersonnelGui
       NextState(StateNavigation.NEXT_STATE);
     }
 
-    /// <summary>An entry, or an employee copy of the list's own type, starts the list anew with the workflow's record; other copies show the reference's records.</summary>
+    /// <summary>An entry, or an employee copy of the list's own type, starts the normal list anew with the workflow's record; other copies show the reference's records.</summary>
     public override void StartWorkflow()
     {
       VPWfDocumentController controller = (VPWfDocumentController)mDocumentController;
+      mListType = StateType.CreateUpdate;
       if (!controller.IsEmployeeCopy || controller.WfEmployment is T)
       {
         ClearBos();
