@@ -36,9 +36,11 @@ namespace Tests
     public void EntryOfPublicServiceInformationCreatesTheEmployeesRecordAndEndsAfterSave()
     {
       using Ui ui = new Ui();
+      ui.Open<TVOevInformationsEmployeeForm>("VOevInformationsEmployee");
+      ui.Run("ReloadAction");
       TVOevInformationsEmployeeForm form = Send<TVOevInformationsEmployeeForm>(ui, "VOevInformationsEmployee", "TVOevInformationsEmployeeForm", "EM3");
       VStateGrid grid = form.VOevInformationsEmployeeListFrame1.Grid;
-      Assert.Equal(("1003", "Clausen, Maria"), (Convert.ToString(grid[0, 0].Value), Convert.ToString(grid[1, 0].Value)));
+      Assert.Equal(("1003", "Clausen, Maria", 1), (Convert.ToString(grid[0, 0].Value), Convert.ToString(grid[1, 0].Value), grid.RowCount));
       Assert.Equal((true, false, false, false, false), (Enabled(ui, "SaveAction"), Enabled(ui, "NewAction"), Enabled(ui, "DeleteAction"), Enabled(ui, "ReloadAction"), form.FirmaComboBox.Enabled));
       ui.Run("SaveAction");
       Assert.Equal(new[] { End }, ui.Messages);
@@ -97,11 +99,14 @@ namespace Tests
       Assert.True(form.IsDisposed);
     }
 
-    [Fact]
-    public void ClosingTheFormOfARunningWorkflowEndsTheWorkflowOnce()
+    [Theory]
+    [InlineData("VOevInformationsEmployee")]
+    [InlineData("VEEWageFactorDBT")]
+    [InlineData("VEEEmploymentDBT")]
+    public void ClosingTheFormOfARunningWorkflowEndsTheWorkflowOnce(string package)
     {
       using Ui ui = new Ui();
-      TVOevInformationsEmployeeForm form = Send<TVOevInformationsEmployeeForm>(ui, "VOevInformationsEmployee", "TVOevInformationsEmployeeForm", "EM3");
+      TVDocument form = Send<TVDocument>(ui, package, Host.MainForm.Packages.First(p => p[0] == package)[1], "EM2");
       form.Close();
       Assert.Equal((End, true), (ui.Messages.Single(), form.IsDisposed));
     }
@@ -129,6 +134,7 @@ namespace Tests
       Assert.Equal("1003", Convert.ToString(oev.VOevInformationsEmployeeListFrame1.Grid[0, 0].Value));
       ui.Run("SaveAction");
       Assert.Equal(Store.All<OevInformationsEmployeeWrapper>().Single(r => r.Get("Employee") == "E2").Get("EF6"), Store.All<OevInformationsEmployeeWrapper>().Single(r => r.Get("Employee") == "E3").Get("EF6"));
+      Assert.Equal(("Die Kopie des Mitarbeiters ist abgeschlossen.", true), (ui.Messages.Last(), oev.IsDisposed));
     }
 
     [Fact]
