@@ -129,6 +129,23 @@ namespace Tests
       Assert.True(File.Exists(file));
     }
 
+    [Theory]
+    [InlineData(false, "Bitte eine Fälligkeit eingeben.")]
+    [InlineData(true, "Bitte ein Datum eingeben.")]
+    public void AWrongDateStillInItsFieldReadsAsNoneOnPrint(bool forValid, string message)
+    {
+      using Ui ui = new Ui();
+      TVF15zForm form = ui.Open<TVF15zForm>("VF15z");
+      TVF15zListFrame f = form.VF15zListFrame1;
+      string file = Fill(f);
+      TVDateField field = forValid ? f.ForValidDateVDateField : f.SettlementdateVDateField;
+      field.Focus();
+      field.Text = "31.02.2026";
+      form.PrintButton.PerformClick();
+      Assert.Equal(message, ui.Messages.Single());
+      Assert.False(File.Exists(file));
+    }
+
     [Fact]
     public void FutureSettlementAsksFirstEngineErrorIsShownAndListOnlyNeedsNoFileFields()
     {

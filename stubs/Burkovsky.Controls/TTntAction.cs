@@ -24,9 +24,11 @@ namespace Burkovsky.Controls
     public bool Enabled { get => mEnabled; set { mEnabled = value; Changed?.Invoke(this, EventArgs.Empty); } }
     public bool Visible { get; set; }
 
-    /// <summary>Runs the action's handler when it is enabled, as a click on a bound item does.</summary>
+    /// <summary>Runs the action's handler when it is enabled, as a click on a bound item does; the active form's fields are validated first.</summary>
     public void DoExecute()
     {
+      Form form = (ActionList as Control)?.FindForm();
+      (form?.ActiveMdiChild ?? form)?.ValidateChildren();
       if (mEnabled) Execute?.Invoke(this, EventArgs.Empty);
     }
   }
