@@ -41,14 +41,14 @@ namespace DBTPReportsWrapper
         {
           string.Join(";", new object[] { "F15Z", department, documentNumber, settlementDate.ToIso(), reason, bookingNote, storno ? "S" : "U" }.Select(Field)),
         };
-        file.AddRange(sorted.Select(p => string.Format(CultureInfo.InvariantCulture, "{0};{1};{2:0.00};{3}", p.GetPersonnelNumber(), p.GetName(), p.GetAmount(), p.GetBookingText())));
+        file.AddRange(sorted.Select(p => string.Join(";", new object[] { p.GetPersonnelNumber(), p.GetName(), p.GetAmount().ToString("0.00", CultureInfo.InvariantCulture), p.GetBookingText() }.Select(Field))));
         try { File.WriteAllLines(filePath, file); }
         catch (System.SystemException e) { throw new VException("F15z", "Die F15Z-Datei " + filePath + " kann nicht geschrieben werden: " + e.Message, 3); }
       }
       return listType == F15zListTypeEnum.File ? null : report;
     }
 
-    /// <summary>A field of the file's header; one that holds the separator or a quote is quoted.</summary>
+    /// <summary>A field of the file; one that holds the separator or a quote is quoted.</summary>
     private static string Field(object value)
     {
       string text = System.Convert.ToString(value, CultureInfo.InvariantCulture);
