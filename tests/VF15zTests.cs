@@ -190,6 +190,21 @@ namespace Tests
     }
 
     [Fact]
+    public void ArchiveAfterAFileOnlyPrintStoresNoReport()
+    {
+      using Ui ui = new Ui();
+      TVF15zForm form = ui.Open<TVF15zForm>("VF15z");
+      Fill(form.VF15zListFrame1);
+      ui.Run("PrintAction");
+      form.ActionCallArchive.DoExecute();
+      Ui.Pick(form.VF15zListFrame1.F15zListTypeVComboBox, 1);
+      ui.Run("PrintAction");
+      form.ArchivAction.DoExecute();
+      form.ActionCallArchive.DoExecute();
+      Assert.Equal(ui.Messages[0], ui.Messages[1]);
+    }
+
+    [Fact]
     public void PaymentsMessageFillsTheFormAndPrintUsesOnlyItsPayments()
     {
       using Ui ui = new Ui();

@@ -30,15 +30,15 @@ namespace VarCom10
 
     public void Print(VPrintCallback callback)
     {
-      if (callback == null) return;
       mLastReport = callback;
+      if (callback == null) return;
       string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "reports");
       Directory.CreateDirectory(dir);
       mLastFile = Path.Combine(dir, callback.Title + "." + mFormat.ToString().ToLowerInvariant() + ".txt");
       ReportRenderer.Render(callback, mLastFile);
     }
 
-    /// <summary>Archives the last printed report under its archive key.</summary>
+    /// <summary>Archives the report of the last print under its archive key; a print that put out none leaves nothing to archive.</summary>
     public void Archive()
     {
       if (mLastReport != null) sArchive.Add(mLastReport.ArchiveKey + " " + Path.GetFileName(mLastFile));
