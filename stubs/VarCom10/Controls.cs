@@ -31,15 +31,16 @@ namespace VarCom10
     public AutoSizeMode AutoSizeMode { get; set; }
   }
 
-  /// <summary>An edit field; an empty required one is marked as the grid marks an empty required cell.</summary>
+  /// <summary>An edit field; an empty required one is marked in its RequiredColor, light yellow (as the grid marks an empty required cell) when none is set.</summary>
   public class TVEdit : TextBox
   {
     private string mEnterText = "";
     private bool mRequired;
     public bool Required { get => mRequired; set { mRequired = value; MarkRequired(); } }
-    public Color RequiredColor { get; set; }
+    private Color mRequiredColor;
+    public Color RequiredColor { get => mRequiredColor; set { mRequiredColor = value; MarkRequired(); } }
     protected override void OnTextChanged(EventArgs e) { MarkRequired(); base.OnTextChanged(e); }
-    private void MarkRequired() => BackColor = mRequired && Text == "" ? Color.LightYellow : Color.Empty;
+    private void MarkRequired() => BackColor = mRequired && Text == "" ? (mRequiredColor.IsEmpty ? Color.LightYellow : mRequiredColor) : Color.Empty;
     protected override void OnEnter(EventArgs e) { mEnterText = Text; base.OnEnter(e); }
     /// <summary>True when the text was edited since the field was entered.</summary>
     public bool IsChanged() => Text != mEnterText;
@@ -65,7 +66,7 @@ namespace VarCom10
 
     public Bitmap Bitmap { get; set; }
     public bool Required { get => Edit.Required; set => Edit.Required = value; }
-    public Color RequiredColor { get; set; }
+    public Color RequiredColor { get => Edit.RequiredColor; set => Edit.RequiredColor = value; }
     public int MaxLength { get => Edit.MaxLength; set => Edit.MaxLength = value; }
     public override string Text { get => Edit.Text; set => Edit.Text = value; }
     public bool IsChanged() => Edit.IsChanged();
