@@ -129,6 +129,23 @@ namespace Tests
       Assert.True(File.Exists(file));
     }
 
+    [Theory]
+    [InlineData(false, "Bitte eine Fälligkeit eingeben.")]
+    [InlineData(true, "Bitte ein Datum eingeben.")]
+    public void AWrongDateStillInItsFieldReadsAsNoneOnPrint(bool forValid, string message)
+    {
+      using Ui ui = new Ui();
+      TVF15zForm form = ui.Open<TVF15zForm>("VF15z");
+      TVF15zListFrame f = form.VF15zListFrame1;
+      string file = Fill(f);
+      TVDateField field = forValid ? f.ForValidDateVDateField : f.SettlementdateVDateField;
+      field.Focus();
+      field.Text = "31.02.2026";
+      form.PrintButton.PerformClick();
+      Assert.Equal(message, ui.Messages.Single());
+      Assert.False(File.Exists(file));
+    }
+
     [Fact]
     public void FutureSettlementAsksFirstEngineErrorIsShownAndListOnlyNeedsNoFileFields()
     {
@@ -170,6 +187,21 @@ namespace Tests
       form.VF15zListFrame1.ForValidDateVDateField.Text = "";
       form.ActionCallArchive.DoExecute();
       Assert.StartsWith("Archiv SOCF15Z 1000 " + DateTime.Today.ToString("yyyy-MM") + ":", ui.Messages.Last());
+    }
+
+    [Fact]
+    public void ArchiveAfterAFileOnlyPrintStoresNoReport()
+    {
+      using Ui ui = new Ui();
+      TVF15zForm form = ui.Open<TVF15zForm>("VF15z");
+      Fill(form.VF15zListFrame1);
+      ui.Run("PrintAction");
+      form.ActionCallArchive.DoExecute();
+      Ui.Pick(form.VF15zListFrame1.F15zListTypeVComboBox, 1);
+      ui.Run("PrintAction");
+      form.ArchivAction.DoExecute();
+      form.ActionCallArchive.DoExecute();
+      Assert.Equal(ui.Messages[0], ui.Messages[1]);
     }
 
     [Fact]
