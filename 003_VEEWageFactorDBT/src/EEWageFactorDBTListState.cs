@@ -263,10 +263,12 @@ namespace VEEWageFactorDBT {
         public override void GetHistoryBos() {
          
           mBos = EEWageFactor.GetActiveEffectiveEEWageFactorHistory(mDataSource.GetSelected().GetObjectID());
+          mFrame.PTopPanel1.SetVDate(null);
         }
 
         public override void GetALLEffectiveBos() {
           mBos = EEWageFactor.GetAllEEWageFactorHistory(mDataSource.GetSelected().GetObjectID());
+          mFrame.PTopPanel1.SetVDate(null);
         }
 
         /// <summary>

@@ -23,6 +23,6 @@ namespace PersonnelGui
     public void SetEmployeeDetails(EmployeeShort employee) => EmployeeLabel.Text = employee.GetPersonnelNumber() + " " + employee.GetSurname() + ", " + employee.GetFirstname();
     public void SetDescription(string description) => EmployeeLabel.Text = description;
     public void SetKey(string key) => KeyLabel.Text = key;
-    public void SetVDate(VDate date) => DateLabel.Text = "Wirksam am " + date;
+    public void SetVDate(VDate date) => DateLabel.Text = date == null ? "" : "Wirksam am " + date;
   }
 }
