@@ -146,6 +146,18 @@ namespace Tests
     }
 
     [Fact]
+    public void NewRowLeftWithNeinShowsItsEmptyRecord()
+    {
+      using Ui ui = new Ui();
+      VStateGrid grid = Open(ui).VEEWageFactorDBTCBListFrame1.Grid;
+      ui.Run("NewAction");
+      Type(grid, 2, 3, "l3");
+      ui.Answer(DialogResult.No);
+      grid.CurrentCell = grid[2, 0];
+      Assert.Equal(new[] { "", "", "" }, new[] { 2, 3, 10 }.Select(c => Cell(grid, c, 3)));
+    }
+
+    [Fact]
     public void TypedDuesWithTheDecimalCommaAreStoredAndShownWithTheWageFactorsPlaces()
     {
       using Ui ui = new Ui();

@@ -103,7 +103,8 @@ namespace PersonnelGui
     /// Before the selection leaves a row with unsaved changes the user is asked whether to save
     /// them: Ja saves as the save action does (a refused save keeps the row; a save that read the
     /// list again selects the row by its object), Nein gives the row back the values it had when it
-    /// was selected or last saved. The rows of an employee copy are not asked for.
+    /// was selected or last saved and fills its emptied cells from them. The rows of an employee
+    /// copy are not asked for.
     /// </summary>
     public override bool SetSelected(int pos)
     {
@@ -115,6 +116,7 @@ namespace PersonnelGui
         else
         {
           GetSelected().F = new Dictionary<string, string>(mSelectedFields ?? GetSelected().F);
+          for (int col = 0; col < mGrid.ColumnCount; col++) mGrid[col, mPos].Value = null;
           FillData();
           mChanged = false;
         }
