@@ -62,11 +62,12 @@ namespace VarCom10
     public override void Next() => Select(mPos + 1);
     public override void Last() => Select(mBos.Count - 1);
 
+    /// <summary>The grid selects the row through SetSelected as its current cell moves; a grid without cells leaves it to Select.</summary>
     private void Select(int pos)
     {
       if (pos < 0 || pos >= mBos.Count) return;
       if (pos < mGrid.RowCount && mGrid.ColumnCount > 0) mGrid.CurrentCell = mGrid[0, pos];
-      SetSelected(pos);
+      else SetSelected(pos);
       mDocumentController.UpdateActions();
     }
 
