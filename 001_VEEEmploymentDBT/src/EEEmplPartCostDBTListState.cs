@@ -19,6 +19,7 @@ namespace VEEEmploymentDBT
 		protected EEEmplPartCostDBTListState(TVEEEmplPartCostDBTListFrame frame, EEEmploymentDBTController controller) : base(controller, frame.Grid, null)
 		{
 			mController = controller;
+			frame.Grid.SetState(this);
 		}
 
 		/// <summary>The state's id is its class name.</summary>
@@ -69,6 +70,12 @@ namespace VEEEmploymentDBT
 				mGrid.SetCellValue(1, mPos, e.What());
 			}
 			mGrid.SetCellValue(2, mPos, GetShare(GetSelected()));
+		}
+
+		/// <summary>The share is a decimal of two places.</summary>
+		public override VCellFormatter GridGetCellFormatter(int col, int row)
+		{
+			return col == 2 ? new VFixedCellFormatter() : null;
 		}
 
 		/// <summary>
