@@ -267,19 +267,6 @@ namespace Tests
     }
 
     [Fact]
-    public void ChangeOfPersonnelNumberSavesItAndResetsTheDifferentNumber()
-    {
-      Open(0);
-      AnswerWith<TChangePersonnelnumberOkCancelDialogDBT>(d => d.PersonnelnumberVNumberField.Text = "4711", DialogResult.OK);
-      mForm.ChangePersonnelnumberAction.DoExecute();
-      Assert.Equal(4711, Store.GetObjectFromObjectId<EmployeeShort>("E1", new VDate(), new VDate()).GetPersonnelNumber());
-      Assert.Equal("", Version("EM1", "2026-01-01").Get("DifferentPersonnelnumber"));
-      AnswerWith<TChangePersonnelnumberOkCancelDialogDBT>(d => d.PersonnelnumberVNumberField.Text = "815", DialogResult.Cancel);
-      mForm.ChangePersonnelnumberAction.DoExecute();
-      Assert.Equal(4711, Store.GetObjectFromObjectId<EmployeeShort>("E1", new VDate(), new VDate()).GetPersonnelNumber());
-    }
-
-    [Fact]
     public void PersonnelNumberChangeAfterRefusedSaveIsStoredAndTakenNumberIsRefused()
     {
       TVEEEmploymentDBTDetailFrame f = Open(0);
@@ -294,6 +281,8 @@ namespace Tests
       AnswerWith<TChangePersonnelnumberOkCancelDialogDBT>(d => d.PersonnelnumberVNumberField.Text = "1002", DialogResult.OK);
       mForm.ChangePersonnelnumberAction.DoExecute();
       Assert.Equal("Die Personalnummer 1002 ist bereits vergeben.", mUi.Messages.Last());
+      AnswerWith<TChangePersonnelnumberOkCancelDialogDBT>(d => d.PersonnelnumberVNumberField.Text = "815", DialogResult.Cancel);
+      mForm.ChangePersonnelnumberAction.DoExecute();
       Assert.Equal(3003, Store.GetObjectFromObjectId<EmployeeShort>("E1", new VDate(), new VDate()).GetPersonnelNumber());
     }
 

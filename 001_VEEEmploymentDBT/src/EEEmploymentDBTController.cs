@@ -55,7 +55,6 @@ namespace VEEEmploymentDBT
       this.mCorrectionOfEntryOkCancelDialogDBT = new TCorrectionOfEntryOkCancelDialogDBT();
       this.mChangePersonnelnumberOkCancelDialogDBT = new TChangePersonnelnumberOkCancelDialogDBT();
       this.mCCompanySettings = new PersonnelCompassignmentWrapper.CCompanySettings();
-      this.mCCompanySettingsHistory = new List<PersonnelCompassignmentWrapper.CCompanySettings>();
     }
 
     /// <summary>
@@ -252,9 +251,15 @@ namespace VEEEmploymentDBT
       this.mVDate.op_Assign(value);
     }
 
-    public void SetmVDate(BaseWrapper.VDate value) => this.SetVDate(value);
+    public void SetmVDate(BaseWrapper.VDate value)
+    {
+      this.SetVDate(value);
+    }
 
-    public BaseWrapper.VDate GetmVDate() => this.mVDate;
+    public BaseWrapper.VDate GetmVDate()
+    {
+      return this.mVDate;
+    }
 
     public TCorrectionOfEntryOkCancelDialogDBT GetCorrectionOfEntryOkCancelDialogDBT()
     {

@@ -12,6 +12,8 @@ namespace VarCom10
     protected int mPos = -1;
     protected VStateGrid mGrid;
     protected VPrintHelper mPrintHelper = new VPrintHelper();
+    /// <summary>Whether the running detail search must show its dialog (false for a text typed into the cell).</summary>
+    protected bool mMustShow = true;
 
     protected VListState(VDocumentController controller, VStateGrid grid, VState previous) : base(controller, previous)
     {
@@ -38,8 +40,6 @@ namespace VarCom10
 
     public virtual void GridDetailInvoked(int col, int row, ref string s, bool mustShow) { }
 
-    /// <summary>Whether the running detail search must show its dialog (false for a text typed into the cell).</summary>
-    protected bool mMustShow = true;
     void IGridState.GridDetailInvoked(int col, int row, ref string s, bool mustShow)
     {
       mMustShow = mustShow;
