@@ -466,11 +466,13 @@ namespace VOevInformationsEmployee
 
             // History is loaded for the selected record's object ID, so a record must be selected.
             this.mBos = OevInformationsEmployeeWrapper.GetActiveEffectiveOevInformationsEmployeesHistory(((OevInformationsEmployeeWrapper)mDataSource.GetSelected()).GetObjectID());
+            mFrame.PTopPanel1.SetVDate(null);
         }
 
         public override void GetALLEffectiveBos()
         {
             this.mBos = OevInformationsEmployeeWrapper.GetAllOevInformationsEmployeesHistory(((OevInformationsEmployeeWrapper)mDataSource.GetSelected()).GetObjectID());
+            mFrame.PTopPanel1.SetVDate(null);
         }
 
         public override void GetEffectiveBos(VDate destinationTimePoint)
