@@ -84,6 +84,9 @@ namespace Tests
       Type(mFrame.ValidFromVDateField, "32.03.2026");
       mFrame.ValidUntilVDateField.Text = "x";
       Assert.Equal(("", 5), (mFrame.ValidFromVDateField.Text, Reload().Length));
+      Type(mFrame.ValidFromVDateField, "20.01.2026", mFrame.ValidUntilVDateField);
+      Type(mFrame.ValidUntilVDateField, "31.13.2026");
+      Assert.Equal("", mFrame.ValidUntilVDateField.Text);
     }
 
     [Fact]

@@ -73,10 +73,11 @@ namespace VarCom10
     protected override void OnLeave(EventArgs e) { base.OnLeave(e); OnPanelExit?.Invoke(this); }
   }
 
-  /// <summary>A date entered as dd.mm.yyyy; GetVDate parses it (text that is no date reads as none); validating the field (as leaving it does) shows the date taken.</summary>
+  /// <summary>A date entered as dd.mm.yyyy; GetVDate parses it (text that is no date reads as none); leaving or validating the field shows the date taken.</summary>
   public class TVDateField : TVEdit
   {
     public VDate GetVDate() => VDate.ParseTyped(Text);
+    protected override void OnLeave(EventArgs e) { Text = GetVDate().ToString(); base.OnLeave(e); }
     protected override void OnValidating(CancelEventArgs e) { Text = GetVDate().ToString(); base.OnValidating(e); }
     public void SetDate(string date) => Text = VDate.Parse(date).ToString();
     public void SetDate(VDate date) => SetVDate(date);
