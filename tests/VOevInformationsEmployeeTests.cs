@@ -25,7 +25,7 @@ namespace Tests
     private static string[] Col(TVOevInformationsEmployeeListFrame f, C col) => Enumerable.Range(0, f.Grid.RowCount).Select(r => Cell(f, col, r)).ToArray();
 
     /// <summary>Types into a cell as a user does; false when the cell does not open for editing.</summary>
-    private static bool Type(TVOevInformationsEmployeeListFrame f, C col, int row, string text)
+    internal static bool Type(TVOevInformationsEmployeeListFrame f, C col, int row, string text)
     {
       Select(f, col, row);
       if (!f.Grid.BeginEdit(true)) return false;

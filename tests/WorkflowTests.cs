@@ -138,6 +138,19 @@ namespace Tests
     }
 
     [Fact]
+    public void EmployeeCopyRefusedByTheStoreIsStoredOnceCorrectedWithoutItsCopyMark()
+    {
+      using Ui ui = new Ui();
+      TVOevInformationsEmployeeForm oev = Send<TVOevInformationsEmployeeForm>(ui, "VOevInformationsEmployee", "TVOevInformationsEmployeeForm", "EM3", false);
+      VOevInformationsEmployeeTests.Type(oev.VOevInformationsEmployeeListFrame1, GRID_COLUMN.LDGVALIDFROM, 0, "32.13.2026");
+      ui.Run("SaveAction");
+      VOevInformationsEmployeeTests.Type(oev.VOevInformationsEmployeeListFrame1, GRID_COLUMN.LDGVALIDFROM, 0, "01.03.2026");
+      ui.Run("SaveAction");
+      Assert.Equal(("Bitte ein gültiges Gültig-ab-Datum eingeben.", "Die Kopie des Mitarbeiters ist abgeschlossen.", true), (ui.Messages.First(), ui.Messages.Last(), oev.IsDisposed));
+      Assert.Equal("", Store.All<OevInformationsEmployeeWrapper>().Single(r => r.Get("Employee") == "E3").Get("CreateByCopy"));
+    }
+
+    [Fact]
     public void EmployeeCopyOfWageFactorsStoresEveryCopiedRowWithItsOwnFactorAndEndsTheWorkflow()
     {
       using Ui ui = new Ui();

@@ -111,13 +111,14 @@ namespace BaseComponents
     /// Stores a record: a new one gets a fresh ObjectID; a later valid-from closes the version in
     /// force before it and adds a new version; otherwise the version is replaced. A record of a
     /// type with validity is refused without a valid-from, a public-service information record
-    /// without an employee.
+    /// without an employee. A stored record carries no copy mark.
     /// </summary>
     public static void Save(VRecord record)
     {
       string type = record.Type;
       if (sValidTypes.Contains(type) && record.GetValidFrom().IsEmpty()) throw new VException("Store", "Bitte ein gültiges Gültig-ab-Datum eingeben.", 1);
       if (type == "OevInformationsEmployee" && record.Get("Employee") == "") throw new VException("Store", "Bitte eine Personalnummer eingeben.", 1);
+      record.F.Remove("CreateByCopy");
       if (record.IsNew()) record.ObjectID = type.Substring(0, Math.Min(3, type.Length)).ToUpperInvariant() + (sNextId++);
       DateTime from = From(record, "ValidFrom");
       List<VRecord> versions = Records.Where(r => r.F["@Type"] == type && r.ObjectID == record.ObjectID && Until(r, "EffectiveUntil") >= DateTime.Today).ToList();

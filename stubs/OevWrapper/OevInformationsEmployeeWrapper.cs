@@ -24,7 +24,7 @@ namespace OevWrapper
     public OevInformationsEmployeeTPWrapper GetHistory() => new OevInformationsEmployeeTPWrapper { F = F.Where(f => !f.Key.StartsWith("Valid") && !f.Key.StartsWith("Effective")).ToDictionary(f => f.Key, f => f.Value) };
     public void SetHistory(OevInformationsEmployeeTPWrapper tp) { foreach (KeyValuePair<string, string> f in tp.F) F[f.Key] = f.Value; }
     public bool GetCreateByCopy() => GetBool("CreateByCopy");
-    public void ClearObjectStruct() { ObjectID = ""; F.Remove("CreateByCopy"); }
+    public void ClearObjectStruct() => ObjectID = "";
 
     public static List<OevInformationsEmployeeWrapper> GetActiveOevInformationsEmployees(List<OevInformationsEmployeeFilter> filters) =>
       Store.Active<OevInformationsEmployeeWrapper>().Where(r => filters.All(f => f.Matches(r))).OrderBy(r => r.GetRoot()?.GetPersonnelNumber()).ToList();
