@@ -132,6 +132,7 @@ namespace Tests
       using Ui ui = new Ui();
       TVOevInformationsEmployeeForm oev = Send<TVOevInformationsEmployeeForm>(ui, "VOevInformationsEmployee", "TVOevInformationsEmployeeForm", "EM3", false);
       Assert.Equal("1003", Convert.ToString(oev.VOevInformationsEmployeeListFrame1.Grid[0, 0].Value));
+      Assert.Equal((false, false, false), (Enabled(ui, "NewAction"), Enabled(ui, "ReloadAction"), oev.VOevInformationsEmployeeListFrame1.NewAction.Enabled));
       ui.Run("SaveAction");
       Assert.Equal(Store.All<OevInformationsEmployeeWrapper>().Single(r => r.Get("Employee") == "E2").Get("EF6"), Store.All<OevInformationsEmployeeWrapper>().Single(r => r.Get("Employee") == "E3").Get("EF6"));
       Assert.Equal(("Die Kopie des Mitarbeiters ist abgeschlossen.", true), (ui.Messages.Last(), oev.IsDisposed));

@@ -50,7 +50,7 @@ namespace VEEEmploymentDBT
 		/// </summary>
 		public override bool IsReloadable()
 		{
-			return !IsLoading();
+			return !IsLoading() && !IsInWorkflow();
 		}
 
 		public override bool IsSaveable()

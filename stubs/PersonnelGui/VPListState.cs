@@ -47,10 +47,12 @@ namespace PersonnelGui
     public virtual void GetHistoryBos() { }
     public virtual void GetALLEffectiveBos() { }
     public virtual void GetEffectiveBos(VDate destinationTimePoint) { }
-    public override bool IsCreateable() => mListType == StateType.CreateUpdate;
+    /// <summary>An entry or employee copy runs in the document and has not ended: no new row, no reload.</summary>
+    protected bool IsInWorkflow() => mDocumentController is VPWfDocumentController { Workflow: not null, IsWorkflowEnd: false };
+    public override bool IsCreateable() => mListType == StateType.CreateUpdate && !IsInWorkflow();
     public override bool IsDeleteable() => mListType == StateType.CreateUpdate && IsValid();
     public override bool IsSaveable() => mListType == StateType.CreateUpdate && mChanged && IsValid();
-    public override bool IsReloadable() => mListType == StateType.CreateUpdate;
+    public override bool IsReloadable() => mListType == StateType.CreateUpdate && !IsInWorkflow();
 
     /// <summary>A list following another one loads its rows whenever it is shown.</summary>
     public override void Initialize()
