@@ -146,6 +146,21 @@ namespace Tests
     }
 
     [Fact]
+    public void LookupInARowKeepsWhatIsTypedInItsOtherCells()
+    {
+      using Ui ui = new Ui();
+      VStateGrid grid = Open(ui).VEEWageFactorDBTCBListFrame1.Grid;
+      ui.Run("NewAction");
+      int row = grid.RowCount - 1;
+      Type(grid, 7, row, "01.01.2027");
+      Type(grid, 9, row, "5");
+      Type(grid, 0, row, "1003");
+      Type(grid, 2, row, "l2");
+      grid.CurrentCell = grid[7, row];
+      Assert.Equal(new[] { "1003", "L200", "01.01.2027", "5" }, new[] { 0, 2, 7, 9 }.Select(c => Cell(grid, c, row)));
+    }
+
+    [Fact]
     public void NewRowLeftWithNeinShowsItsEmptyRecord()
     {
       using Ui ui = new Ui();

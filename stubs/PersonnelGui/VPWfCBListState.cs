@@ -191,7 +191,8 @@ namespace PersonnelGui
     /// <summary>
     /// The detail button of a cell: the search of the object the row's business object takes in
     /// that column (the company's employees by number, the wage factors by code or description);
-    /// a typed text that takes no hit is cleared from the cell.
+    /// a typed text that takes no hit is cleared from the cell. The row's other cells are taken into
+    /// its business object first, so the row filled anew keeps what is typed there.
     /// </summary>
     public override void GridDetailInvoked(int col, int row, ref string s, bool mustShow)
     {
@@ -206,10 +207,11 @@ namespace PersonnelGui
           picked = form.Search(s, mustShow);
       if (picked == null && mustShow) return;
       if (picked == null) mGrid.SetCellValue(col, row, "");
-      else bo.SetDetail(col, picked);
       mPos = row;
-      FillData();
       mChanged = true;
+      RetrieveData();
+      if (picked != null) bo.SetDetail(col, picked);
+      FillData();
       mDocumentController.UpdateActions();
     }
   }
