@@ -127,6 +127,19 @@ namespace Tests
     }
 
     [Fact]
+    public void ListRowTakesTheSavedDetailSoAFurtherSaveKeepsIt()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(0);
+      f.NetIncomeVNumberField.Text = "2100,75";
+      mUi.Run("SaveAction");
+      mUi.Run("BackAction");
+      mUi.Run("DetailAction");
+      f.PaymentGroupVEdit.Text = "E9";
+      mUi.Run("SaveAction");
+      Assert.Equal(("2100,75", "2100.75 E9"), (f.NetIncomeVNumberField.Text, Store.History<EEEmployment>("EM1").Last().Get("NetIncome") + " " + Store.History<EEEmployment>("EM1").Last().Get("PaymentGroup")));
+    }
+
+    [Fact]
     public void SaveWarnsOfJournalizedPeriodAndStopsWithoutPlantPlaceOrBeforeEntry()
     {
       TVEEEmploymentDBTDetailFrame f = Open(0);

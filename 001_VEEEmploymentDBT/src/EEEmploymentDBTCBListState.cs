@@ -155,6 +155,15 @@ namespace VEEEmploymentDBT
 			base.NextState(id);
 		}
 
+		/// <summary>
+		/// The record as the detail stored it takes the place of the selected row.
+		/// </summary>
+		public void DetailSaved(EEEmployment bo)
+		{
+			mBos[mPos] = new EEEmployment(bo);
+			FillData();
+		}
+
 		public override void CompanySelectionChanged(int index)
 		{
 			ClearBos();

@@ -1327,6 +1327,7 @@ namespace VEEEmploymentDBT
 			// A follow-up dialog is offered only from the entry workflow or from a workflow that
 			// is not an entry.
 			base.Save();
+			((EEEmploymentDBTCBListState) mPreviousState).DetailSaved(mBo);
 			if (mController.IsFromEntry || (mController.Workflow != null && !mController.Workflow.IsEntry()))
 				AskNextDialog(false);
 		}
