@@ -17,6 +17,8 @@ namespace PersonnelCompassignmentWrapper
     public PPlantFoundation GetPlant() => this;
     public string GetOidPCompany() => Get("Company");
     public string GetPlantKey() => Get("PlantKey");
+    public static PPlantFoundation GetObjectFromKey(string oidCompany, string key, VDate effective, VDate valid) =>
+      Store.Active<PPlantFoundation>(effective, valid).FirstOrDefault(p => p.GetOidPCompany() == oidCompany && p.GetPlantKey() == key) ?? throw new VException("PPlantFoundation", "Betrieb " + key + " ist am " + valid + " nicht vorhanden.", 1);
     public string GetLongDescription() => Get("LongDescription");
 
     /// <summary>The plants of the company in force today, by key.</summary>
@@ -34,6 +36,8 @@ namespace PersonnelCompassignmentWrapper
     public PlantPlace GetHistory() => this;
     public PlantPlace GetAddress() => this;
     public string GetStandardCompanyNumber() => Get("StandardCompanyNumber");
+    public static PlantPlace GetObjectFromKey(string key, VDate effective, VDate valid) =>
+      Store.Active<PlantPlace>(effective, valid).FirstOrDefault(p => p.GetStandardCompanyNumber() == key) ?? throw new VException("PlantPlace", "Beschäftigungsort " + key + " ist am " + valid + " nicht vorhanden.", 1);
     public string GetStreet() => Get("Street");
     public string GetCity() => Get("City");
   }

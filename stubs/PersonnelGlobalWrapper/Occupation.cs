@@ -1,5 +1,6 @@
 // Stand-in for PersonnelGlobalWrapper.Occupation, OccupationGroup and State: the global catalogues
 // of occupations (male and female descriptions) and federal states; root and history are one version.
+using System.Linq;
 using BaseComponents;
 using BaseWrapper;
 
@@ -14,6 +15,8 @@ namespace PersonnelGlobalWrapper
     public Occupation GetRoot() => this;
     public Occupation GetHistory() => this;
     public string GetAKey() => Get("AKey");
+    public static Occupation GetObjectFromKey(string key, VDate effective, VDate valid) =>
+      Store.Active<Occupation>(effective, valid).FirstOrDefault(o => o.GetAKey() == key) ?? throw new VException("Occupation", "Tätigkeit " + key + " ist am " + valid + " nicht vorhanden.", 1);
     public string GetMLongDescription() => Get("MLongDescription");
     public string GetFLongDescription() => Get("FLongDescription");
   }
@@ -27,6 +30,8 @@ namespace PersonnelGlobalWrapper
     public OccupationGroup GetRoot() => this;
     public OccupationGroup GetHistory() => this;
     public string GetAKey() => Get("AKey");
+    public static OccupationGroup GetObjectFromKey(string key, VDate effective, VDate valid) =>
+      Store.Active<OccupationGroup>(effective, valid).FirstOrDefault(o => o.GetAKey() == key) ?? throw new VException("OccupationGroup", "Tätigkeitsgruppe " + key + " ist am " + valid + " nicht vorhanden.", 1);
     public string GetMLongDescription() => Get("MLongDescription");
     public string GetFLongDescription() => Get("FLongDescription");
   }
@@ -39,6 +44,8 @@ namespace PersonnelGlobalWrapper
     public static State GetObjectFromObjectId(string oid, VDate effective, VDate valid) => Store.GetObjectFromObjectId<State>(oid, effective, valid);
     public State GetHistory() => this;
     public string GetStateTag() => Get("StateTag");
+    public static State GetObjectFromKey(string key, VDate effective, VDate valid) =>
+      Store.Active<State>(effective, valid).FirstOrDefault(s => s.GetStateTag() == key) ?? throw new VException("State", "Bundesland " + key + " ist am " + valid + " nicht vorhanden.", 1);
     public string GetLongDescription() => Get("LongDescription");
   }
 }

@@ -44,6 +44,8 @@ namespace PersonnelWrapper
     public PersonInCharge GetRoot() => this;
     public PersonInCharge GetHistory() => this;
     public string GetPersonInCharge() => Get("PersonInCharge");
+    public static PersonInCharge GetObjectFromKey(string key, VDate effective, VDate valid) =>
+      Store.Active<PersonInCharge>(effective, valid).FirstOrDefault(p => p.GetPersonInCharge() == key) ?? throw new VException("PersonInCharge", "Sachbearbeiter " + key + " ist am " + valid + " nicht vorhanden.", 1);
     public string GetLongDescription() => Get("LongDescription");
 
     /// <summary>The persons in charge in force at both dates that a filter of the list matches.</summary>

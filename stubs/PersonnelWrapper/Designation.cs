@@ -1,5 +1,6 @@
 // Stand-in for PersonnelWrapper.Designation: a designation of a type (employee circle, group,
 // function, department, org unit, reasons, scale rule); root and history are the same version.
+using System.Linq;
 using BaseComponents;
 using BaseWrapper;
 
@@ -18,6 +19,9 @@ namespace PersonnelWrapper
       Designation d = Store.GetObjectFromObjectId<Designation>(oid, effective, valid);
       return d.GetEnum<TypeOfDesignationEnum>("TypeOfDesignation") == type ? d : throw new VException("Designation", "Bezeichnung " + oid + " ist keine " + type + ".", 1);
     }
+
+    public static Designation GetObjectFromKey(string key, VDate effective, VDate valid, TypeOfDesignationEnum type) =>
+      Store.Active<Designation>(effective, valid).FirstOrDefault(d => d.GetEnum<TypeOfDesignationEnum>("TypeOfDesignation") == type && d.GetDesignation() == key) ?? throw new VException("Designation", "Bezeichnung " + key + " ist am " + valid + " nicht vorhanden.", 1);
 
     public Designation GetDesignationRoot() => this;
     public Designation GetDesignationTP() => this;
