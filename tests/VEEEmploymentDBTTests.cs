@@ -329,6 +329,26 @@ namespace Tests
     }
 
     [Fact]
+    public void TypedAssignmentKeysAreLookedUpAndAnUnknownOneIsRefused()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(1);
+      f.PageControl1.SelectedTab = f.ZuordnungenTntTabSheet;
+      f.PlantPlaceVEditPanel.Text = "12345678";
+      Leave(f.PlantPlaceVEditPanel);
+      // Saved with the focus still in the field.
+      f.CostCenterVEditPanel.Focus();
+      f.CostCenterVEditPanel.Text = "4711";
+      mUi.Run("SaveAction");
+      Assert.Equal(new[] { "Hafenstraße 3, Musterstadt", "Verwaltung", "PP1", "CC1" },
+        new[] { f.PlantPlaceVPanel.Text, f.CostCenterPanel.Caption, Version("EM2", "2019-01-01").Get("OidPlantPlace"), Version("EM2", "2019-01-01").Get("OidCostCenter") });
+      f.CostCenterVEditPanel.Focus();
+      f.CostCenterVEditPanel.Text = "9999";
+      mUi.Run("SaveAction");
+      Assert.Contains("Kostenstelle 9999 ist am 01.11.2026 nicht vorhanden.", mUi.Messages);
+      Assert.Equal(new[] { "4711", "Verwaltung", "CC1" }, new[] { f.CostCenterVEditPanel.Text, f.CostCenterPanel.Caption, Version("EM2", "2019-01-01").Get("OidCostCenter") });
+    }
+
+    [Fact]
     public void PartCostListsShowEditAndSaveTheSplits()
     {
       TVEEEmploymentDBTDetailFrame f = Open(0);

@@ -259,6 +259,7 @@ namespace VEEEmploymentDBT
 					mFrame.PlantPanel.Caption = "";
 					mFrame.PlantVEditPanel.Text = "";
 				}
+				mPlantVEditPanelText = mFrame.PlantVEditPanel.Text;
 				FillPlantPlace();
 				if (mEmploymentDBT.IsDBT())
 				{
@@ -675,6 +676,8 @@ namespace VEEEmploymentDBT
 					mFrame.OidOccupationPriorERVEditPanel.Text = "";
 					mFrame.OidOccupationPriorERVEdit.Text = "";
 				}
+				// The key field's exit handler compares its text with the text remembered here.
+				mOidOccupationPriorERVEditText = mFrame.OidOccupationPriorERVEdit.Text;
 				
 				mOidOccupationGroupPriorER = mEmploymentDBT.GetOidOccupationGroupPriorER();
 				if (!string.IsNullOrEmpty(mEmploymentDBT.GetOidOccupationGroupPriorER()))
@@ -717,6 +720,7 @@ namespace VEEEmploymentDBT
 					mFrame.OidOccupationGroupPriorERVEditPanel.Text = "";
 					mFrame.OidOccupationGroupPriorERVEdit.Text = "";
 				}
+				mOidOccupationGroupPriorERVEditText = mFrame.OidOccupationGroupPriorERVEdit.Text;
 				
 				mOidOccupationReEntry = mEmploymentDBT.GetOidOccupationReEntry();
 				if (!string.IsNullOrEmpty(mEmploymentDBT.GetOidOccupationReEntry()))
@@ -759,6 +763,7 @@ namespace VEEEmploymentDBT
 					mFrame.OidOccupationReEntryVEditPanel.Text = "";
 					mFrame.OidOccupationReEntryVEdit.Text = "";
 				}
+				mOidOccupationReEntryVEditText = mFrame.OidOccupationReEntryVEdit.Text;
 				
 				mOidOccupationGroupReEntry = mEmploymentDBT.GetOidOccupationGroupReEntry();
 				if (!string.IsNullOrEmpty(mEmploymentDBT.GetOidOccupationGroupReEntry()))
@@ -803,6 +808,7 @@ namespace VEEEmploymentDBT
 					mFrame.OidOccupationGroupReEntryVEditPanel.Text = "";
 					mFrame.OidOccupationGroupReEntryVEdit.Text = "";
 				}
+				mOidOccupationGroupReEntryVEditText = mFrame.OidOccupationGroupReEntryVEdit.Text;
 				mFrame.DateDsmRgnVDateField.SetDate(mEmploymentDBT.GetDateDsmRgn());
 				mFrame.DsmRgnByVDateField.SetDate(mEmploymentDBT.GetDsmRgnBy());
 				
@@ -1717,6 +1723,147 @@ namespace VEEEmploymentDBT
 				ProcessingAssingnmentFields();
 			}
 		}
+		
+		public void  PlantVEditPanelVOnExit()
+		{
+			FindByKey(mFrame.PlantVEditPanel, ref mPlantVEditPanelText, (key, effectiveDate, issueDate) => PPlantFoundation.GetObjectFromKey(mController.GetCurrentCompany().ObjectID, key, effectiveDate, issueDate), p => { mEmploymentDBT.SetOidPlant(p.ObjectID); mFrame.PlantPanel.Caption = p.GetPlant().GetLongDescription(); });
+		}
+		
+		public void  PlantPlaceVEditPanelVOnExit()
+		{
+			FindByKey(mFrame.PlantPlaceVEditPanel, ref mPlantPlaceVEditPanelText, PlantPlace.GetObjectFromKey, p => { mOidPlantPlace = p.ObjectID; mFrame.PlantPlaceVPanel.Caption = p.GetHistory().GetAddress().GetStreet() + ", " + p.GetHistory().GetAddress().GetCity(); });
+		}
+		
+		public void  EmployeeCircleVEditPanelVOnExit()
+		{
+			FindDesignation(mFrame.EmployeeCircleVEditPanel, ref mEmployeeCircleVEditPanelText, TypeOfDesignationEnum.TOD_EECIRCLE, mFrame.EmployeeCirclePanel, mEmploymentDBT.SetOidEmployeeCircle);
+		}
+		
+		public void  OidEmployeeGroupVEditPanelVOnExit()
+		{
+			FindDesignation(mFrame.OidEmployeeGroupVEditPanel, ref mEmployeeGroupVEditPanelText, TypeOfDesignationEnum.TOD_EEGROUP, mFrame.OidEmployeeGroupVPanel, mEmploymentDBT.SetOidEmployeeGroup);
+		}
+		
+		public void  OidEmployeeFunctionVEditPanelVOnExit()
+		{
+			FindDesignation(mFrame.OidEmployeeFunctionVEditPanel, ref mEmployeeFunctionVEditPanelText, TypeOfDesignationEnum.TOD_EEFUNCTION, mFrame.OidEmployeeFunctionVPanel, mEmploymentDBT.SetOidEmployeeFunction);
+		}
+		
+		public void  DepartmentVEditPanelVOnExit()
+		{
+			FindDesignation(mFrame.DepartmentVEditPanel, ref mDepartmentVEditPanelText, TypeOfDesignationEnum.TOD_DEPARTMENT, mFrame.DepartmentPanel, mEmploymentDBT.SetOidDepartment);
+		}
+		
+		public void  OrgUnitVEditPanelVOnExit()
+		{
+			FindDesignation(mFrame.OrgUnitVEditPanel, ref mOrgUnitVEditPanelText, TypeOfDesignationEnum.TOD_ORGUNIT, mFrame.OrgUnitPanel, mEmploymentDBT.SetOidOrgUnit);
+		}
+		
+		public void  PersonInChargeVEditPanel1VOnExit()
+		{
+			FindByKey(mFrame.PersonInChargeVEditPanel1, ref mPersonInChargeVEditPanel1Text, PersonInCharge.GetObjectFromKey, p => { mEmploymentDBT.SetOidPersonInCharge1(p.ObjectID); mFrame.PersonInChargePanel1.Caption = p.GetHistory().GetLongDescription(); });
+		}
+		
+		public void  PersonInChargeVEditPanel2VOnExit()
+		{
+			FindByKey(mFrame.PersonInChargeVEditPanel2, ref mPersonInChargeVEditPanel2Text, PersonInCharge.GetObjectFromKey, p => { mEmploymentDBT.SetOidPersonInCharge2(p.ObjectID); mFrame.PersonInChargePanel2.Caption = p.GetHistory().GetLongDescription(); });
+		}
+		
+		public void  CostCenterVEditPanelVOnExit()
+		{
+			FindByKey(mFrame.CostCenterVEditPanel, ref mCostCenterVEditPanelText, CostCenter.GetObjectFromKey, c => { mEmploymentDBT.SetOidCostCenter(c.ObjectID); mFrame.CostCenterPanel.Caption = c.GetHistory().GetLongDescription(); });
+		}
+		
+		public void  CostUnitVEditPanelVOnExit()
+		{
+			FindByKey(mFrame.CostUnitVEditPanel, ref mCostUnitVEditPanelText, PCostUnit.GetObjectFromKey, c => { mEmploymentDBT.SetOidCostUnit(c.ObjectID); mFrame.CostUnitPanel.Caption = c.GetHistory().GetLongDescription(); });
+		}
+		
+		public void  OidEntryReasonVEditPanelVOnExit()
+		{
+			FindDesignation(mFrame.OidEntryReasonVEditPanel, ref mOidEntryReasonVEditPanelText, TypeOfDesignationEnum.TOD_ENTRYREASON, mFrame.OidEntryReasonVEdit, oid => mOidEntryReason = oid);
+		}
+		
+		public void  OidDsmRgnReasonVEditPanelVOnExit()
+		{
+			FindDesignation(mFrame.OidDsmRgnReasonVEditPanel, ref mOidDsmRgnReasonVEditPanelText, TypeOfDesignationEnum.TOD_DSMRGNREASON, mFrame.OidDsmRgnReasonVEdit, oid => mOidDsmRgnReason = oid);
+		}
+		
+		public void  OidWithDrawalReasonVEditPanelVOnExit()
+		{
+			FindDesignation(mFrame.OidWithDrawalReasonVEditPanel, ref mOidWithDrawalReasonVEditPanelText, TypeOfDesignationEnum.TOD_WITHDRAWALREASON, mFrame.OidWithDrawalReasonVEdit, oid => mOidWithDrawalReason = oid);
+		}
+		
+		public void  OidOccupationPriorERVEditVOnExit()
+		{
+			FindByKey(mFrame.OidOccupationPriorERVEdit, ref mOidOccupationPriorERVEditText, Occupation.GetObjectFromKey, o => { mOidOccupationPriorER = o.ObjectID; mFrame.OidOccupationPriorERVEditPanel.Text = mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
+		}
+		
+		public void  OidOccupationGroupPriorERVEditVOnExit()
+		{
+			FindByKey(mFrame.OidOccupationGroupPriorERVEdit, ref mOidOccupationGroupPriorERVEditText, OccupationGroup.GetObjectFromKey, o => { mOidOccupationGroupPriorER = o.ObjectID; mFrame.OidOccupationGroupPriorERVEditPanel.Text = mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
+		}
+		
+		public void  OidOccupationReEntryVEditVOnExit()
+		{
+			FindByKey(mFrame.OidOccupationReEntryVEdit, ref mOidOccupationReEntryVEditText, Occupation.GetObjectFromKey, o => { mOidOccupationReEntry = o.ObjectID; mFrame.OidOccupationReEntryVEditPanel.Text = mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
+		}
+		
+		public void  OidOccupationGroupReEntryVEditVOnExit()
+		{
+			FindByKey(mFrame.OidOccupationGroupReEntryVEdit, ref mOidOccupationGroupReEntryVEditText, OccupationGroup.GetObjectFromKey, o => { mOidOccupationGroupReEntry = o.ObjectID; mFrame.OidOccupationGroupReEntryVEditPanel.Text = mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
+		}
+		
+		public void  DiffWorkplaceStateVEditVOnExit()
+		{
+			FindByKey(mFrame.DiffWorkplaceStateVEdit, ref mDiffWorkplaceStateVEditText, State.GetObjectFromKey, s => { mDiffWorkplaceOidState = s.ObjectID; mFrame.DiffWorkplaceStateVEditPanel.Text = s.GetHistory().GetLongDescription(); });
+		}
+		
+		/// <summary>
+		/// Runs the exit handler of the field that still has the focus, so the save takes its key.
+		/// </summary>
+		public override void  PerformOnExit()
+		{
+			mFrame.PerformOnExit();
+		}
+		
+		/// <summary>
+		/// Looks a key typed into an assignment field up at the search dates: take gets the hit and
+		/// the key is remembered; a key that matches nothing is shown and the remembered text put
+		/// back. An unchanged or emptied field is not looked up.
+		/// </summary>
+		private void  FindByKey<T>(TextBox field, ref string text, Func<string, VDate, VDate, T> find, Action<T> take)
+		{
+			if (field.Text.Length == 0 || field.Text == text)
+			{
+				return;
+			}
+			try
+			{
+				VDate issueDate = null;
+				VDate effectiveDate = null;
+				mController.GetSearchValidTimePoint(ref issueDate);
+				using (issueDate)
+				{
+					mController.GetSearchEffectiveTimePoint(ref effectiveDate);
+					using (effectiveDate)
+					{
+						take(find(field.Text, effectiveDate, issueDate));
+					}
+				}
+				text = field.Text;
+			}
+			catch (VException e)
+			{
+				mDocumentController.ShowException(e);
+				field.Text = text;
+			}
+		}
+		
+		private void  FindDesignation(TextBox field, ref string text, TypeOfDesignationEnum type, Control description, Action<string> setOid)
+		{
+			FindByKey(field, ref text, (key, effectiveDate, issueDate) => Designation.GetObjectFromKey(key, effectiveDate, issueDate, type), d => { setOid(d.GetDesignationTP().GetOidDesignation()); description.Text = d.GetDesignationTP().GetLongDescription(); });
+		}
 		/// <summary>
 		/// MigrationExecuted 
 		/// <seealso cref="MigrationExecuted"></seealso>
@@ -1904,6 +2051,7 @@ namespace VEEEmploymentDBT
 			{
 				mOidPlantPlace = "";
 			}
+			mPlantPlaceVEditPanelText = mFrame.PlantPlaceVEditPanel.Text;
 		}
 		
 		/// <summary>

@@ -11,6 +11,7 @@ namespace VEEEmploymentDBT
 	public class TVEEEmploymentDBTDetailFrame : UserControl
 	{
 		protected EEEmploymentDBTDetailState mState;
+		private readonly System.Collections.Generic.Dictionary<Control, System.Action> mOnExit = new System.Collections.Generic.Dictionary<Control, System.Action>();
 
 		public System.Windows.Forms.Panel HeaderPanel;
 		public VarCom10.TVPageControl PageControl1;
@@ -125,6 +126,18 @@ namespace VEEEmploymentDBT
 		{
 			InitializeComponent();
 			this.ValidFromVDateField.Leave += (s, e) => mState?.ValidFromVDateFieldVOnExit();
+			// Every other field with a state's exit handler named as ValidFromVDateFieldVOnExit runs
+			// it when left.
+			foreach (System.Reflection.FieldInfo field in GetType().GetFields())
+			{
+				System.Reflection.MethodInfo onExit = typeof(EEEmploymentDBTDetailState).GetMethod(field.Name + "VOnExit");
+				if (onExit != null && field.Name != nameof(ValidFromVDateField))
+				{
+					Control control = (Control)field.GetValue(this);
+					mOnExit[control] = () => { if (mState != null) onExit.Invoke(mState, null); };
+					control.Leave += (s, e) => mOnExit[control]();
+				}
+			}
 			// A plant chosen by the user empties the plant place; the state's own fill does not.
 			this.PlantVEditPanel.TextChanged += (s, e) => { if (mState != null && !mState.mController.IsInUpdate()) mState.PlantChanged(); };
 			this.NetIncomeVNumberField.TextChanged += (s, e) => mState?.MaternityBenefitFieldEnabled();
@@ -147,6 +160,14 @@ namespace VEEEmploymentDBT
 				else if (c is TextBox)
 					c.TextChanged += (s, e) => mState?.Changed();
 			}
+		}
+
+		/// <summary>Runs the exit handler of the field that has the focus, as leaving it does.</summary>
+		public void PerformOnExit()
+		{
+			foreach (var onExit in mOnExit)
+				if (onExit.Key.Focused)
+					onExit.Value();
 		}
 
 		/// <summary>The state the frame shows; a state's record starts on an empty page.</summary>
