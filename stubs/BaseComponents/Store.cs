@@ -97,6 +97,10 @@ namespace BaseComponents
       return rv ?? throw new VException("Store", new T().Type + " " + oid + " ist am " + valid + " nicht vorhanden.", 1);
     }
 
+    /// <summary>The version in force at both dates that the match takes (an object found by its key), or a VException naming the key.</summary>
+    public static T GetObjectFromKey<T>(Func<T, bool> match, string what, string key, VDate effective, VDate valid) where T : VRecord, new() =>
+      Active<T>(effective, valid).FirstOrDefault(match) ?? throw new VException(new T().Type, what + " " + key + " ist am " + valid + " nicht vorhanden.", 1);
+
     /// <summary>Whether an object of any type with the ObjectID is in force at both dates.</summary>
     public static bool Exists(string oid, VDate effective, VDate valid) => Records.Any(r => r.ObjectID == oid && Covers(r, effective.Value, valid.Value));
 

@@ -18,7 +18,7 @@ namespace PersonnelCompassignmentWrapper
     public string GetOidPCompany() => Get("Company");
     public string GetPlantKey() => Get("PlantKey");
     public static PPlantFoundation GetObjectFromKey(string oidCompany, string key, VDate effective, VDate valid) =>
-      Store.Active<PPlantFoundation>(effective, valid).FirstOrDefault(p => p.GetOidPCompany() == oidCompany && p.GetPlantKey() == key) ?? throw new VException("PPlantFoundation", "Betrieb " + key + " ist am " + valid + " nicht vorhanden.", 1);
+      Store.GetObjectFromKey<PPlantFoundation>(p => p.GetOidPCompany() == oidCompany && p.GetPlantKey() == key, "Betrieb", key, effective, valid);
     public string GetLongDescription() => Get("LongDescription");
 
     /// <summary>The plants of the company in force today, by key.</summary>
@@ -37,7 +37,7 @@ namespace PersonnelCompassignmentWrapper
     public PlantPlace GetAddress() => this;
     public string GetStandardCompanyNumber() => Get("StandardCompanyNumber");
     public static PlantPlace GetObjectFromKey(string key, VDate effective, VDate valid) =>
-      Store.Active<PlantPlace>(effective, valid).FirstOrDefault(p => p.GetStandardCompanyNumber() == key) ?? throw new VException("PlantPlace", "Beschäftigungsort " + key + " ist am " + valid + " nicht vorhanden.", 1);
+      Store.GetObjectFromKey<PlantPlace>(p => p.GetStandardCompanyNumber() == key, "Beschäftigungsort", key, effective, valid);
     public string GetStreet() => Get("Street");
     public string GetCity() => Get("City");
   }

@@ -1,6 +1,5 @@
 // Stand-in for PersonnelGlobalWrapper.Occupation, OccupationGroup and State: the global catalogues
 // of occupations (male and female descriptions) and federal states; root and history are one version.
-using System.Linq;
 using BaseComponents;
 using BaseWrapper;
 
@@ -16,7 +15,7 @@ namespace PersonnelGlobalWrapper
     public Occupation GetHistory() => this;
     public string GetAKey() => Get("AKey");
     public static Occupation GetObjectFromKey(string key, VDate effective, VDate valid) =>
-      Store.Active<Occupation>(effective, valid).FirstOrDefault(o => o.GetAKey() == key) ?? throw new VException("Occupation", "Tätigkeit " + key + " ist am " + valid + " nicht vorhanden.", 1);
+      Store.GetObjectFromKey<Occupation>(o => o.GetAKey() == key, "Tätigkeit", key, effective, valid);
     public string GetMLongDescription() => Get("MLongDescription");
     public string GetFLongDescription() => Get("FLongDescription");
   }
@@ -31,7 +30,7 @@ namespace PersonnelGlobalWrapper
     public OccupationGroup GetHistory() => this;
     public string GetAKey() => Get("AKey");
     public static OccupationGroup GetObjectFromKey(string key, VDate effective, VDate valid) =>
-      Store.Active<OccupationGroup>(effective, valid).FirstOrDefault(o => o.GetAKey() == key) ?? throw new VException("OccupationGroup", "Tätigkeitsgruppe " + key + " ist am " + valid + " nicht vorhanden.", 1);
+      Store.GetObjectFromKey<OccupationGroup>(o => o.GetAKey() == key, "Tätigkeitsgruppe", key, effective, valid);
     public string GetMLongDescription() => Get("MLongDescription");
     public string GetFLongDescription() => Get("FLongDescription");
   }
@@ -45,7 +44,7 @@ namespace PersonnelGlobalWrapper
     public State GetHistory() => this;
     public string GetStateTag() => Get("StateTag");
     public static State GetObjectFromKey(string key, VDate effective, VDate valid) =>
-      Store.Active<State>(effective, valid).FirstOrDefault(s => s.GetStateTag() == key) ?? throw new VException("State", "Bundesland " + key + " ist am " + valid + " nicht vorhanden.", 1);
+      Store.GetObjectFromKey<State>(s => s.GetStateTag() == key, "Bundesland", key, effective, valid);
     public string GetLongDescription() => Get("LongDescription");
   }
 }

@@ -17,7 +17,7 @@ namespace PersonnelWrapper
     public CostCenter GetHistory() => this;
     public string GetCostCenter() => Get("CostCenter");
     public static CostCenter GetObjectFromKey(string key, VDate effective, VDate valid) =>
-      Store.Active<CostCenter>(effective, valid).FirstOrDefault(c => c.GetCostCenter() == key) ?? throw new VException("CostCenter", "Kostenstelle " + key + " ist am " + valid + " nicht vorhanden.", 1);
+      Store.GetObjectFromKey<CostCenter>(c => c.GetCostCenter() == key, "Kostenstelle", key, effective, valid);
     public string GetLongDescription() => Get("LongDescription");
   }
 
@@ -31,7 +31,7 @@ namespace PersonnelWrapper
     public PCostUnit GetHistory() => this;
     public string GetPCostUnit() => Get("PCostUnit");
     public static PCostUnit GetObjectFromKey(string key, VDate effective, VDate valid) =>
-      Store.Active<PCostUnit>(effective, valid).FirstOrDefault(c => c.GetPCostUnit() == key) ?? throw new VException("PCostUnit", "Kostenträger " + key + " ist am " + valid + " nicht vorhanden.", 1);
+      Store.GetObjectFromKey<PCostUnit>(c => c.GetPCostUnit() == key, "Kostenträger", key, effective, valid);
     public string GetLongDescription() => Get("LongDescription");
   }
 
@@ -45,7 +45,7 @@ namespace PersonnelWrapper
     public PersonInCharge GetHistory() => this;
     public string GetPersonInCharge() => Get("PersonInCharge");
     public static PersonInCharge GetObjectFromKey(string key, VDate effective, VDate valid) =>
-      Store.Active<PersonInCharge>(effective, valid).FirstOrDefault(p => p.GetPersonInCharge() == key) ?? throw new VException("PersonInCharge", "Sachbearbeiter " + key + " ist am " + valid + " nicht vorhanden.", 1);
+      Store.GetObjectFromKey<PersonInCharge>(p => p.GetPersonInCharge() == key, "Sachbearbeiter", key, effective, valid);
     public string GetLongDescription() => Get("LongDescription");
 
     /// <summary>The persons in charge in force at both dates that a filter of the list matches.</summary>

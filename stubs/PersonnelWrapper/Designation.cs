@@ -1,6 +1,5 @@
 // Stand-in for PersonnelWrapper.Designation: a designation of a type (employee circle, group,
 // function, department, org unit, reasons, scale rule); root and history are the same version.
-using System.Linq;
 using BaseComponents;
 using BaseWrapper;
 
@@ -21,7 +20,7 @@ namespace PersonnelWrapper
     }
 
     public static Designation GetObjectFromKey(string key, VDate effective, VDate valid, TypeOfDesignationEnum type) =>
-      Store.Active<Designation>(effective, valid).FirstOrDefault(d => d.GetEnum<TypeOfDesignationEnum>("TypeOfDesignation") == type && d.GetDesignation() == key) ?? throw new VException("Designation", "Bezeichnung " + key + " ist am " + valid + " nicht vorhanden.", 1);
+      Store.GetObjectFromKey<Designation>(d => d.GetEnum<TypeOfDesignationEnum>("TypeOfDesignation") == type && d.GetDesignation() == key, "Bezeichnung", key, effective, valid);
 
     public Designation GetDesignationRoot() => this;
     public Designation GetDesignationTP() => this;
