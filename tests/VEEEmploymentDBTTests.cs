@@ -127,12 +127,16 @@ namespace Tests
     }
 
     [Fact]
-    public void ListRowTakesTheSavedDetailSoAFurtherSaveKeepsIt()
+    public void ListRowTakesTheSavedDetailUnchangedSoARowChangeAndAFurtherSaveKeepIt()
     {
       TVEEEmploymentDBTDetailFrame f = Open(0);
       f.NetIncomeVNumberField.Text = "2100,75";
       mUi.Run("SaveAction");
       mUi.Run("BackAction");
+      VarCom10.VStateGrid grid = mForm.VEEEmploymentDBTCBListFrame1.Grid;
+      grid.CurrentCell = grid[0, 1];
+      grid.CurrentCell = grid[0, 0];
+      Assert.DoesNotContain("Sollen die Änderungen gespeichert werden?", mUi.Messages);
       mUi.Run("DetailAction");
       f.PaymentGroupVEdit.Text = "E9";
       mUi.Run("SaveAction");
@@ -197,7 +201,9 @@ namespace Tests
       TVEEEmploymentDBTDetailFrame f = Open(0);
       Assert.Equal("12345678", f.PlantPlaceVEditPanel.Text);
       Assert.True(f.MaternityBenefitVNumberField.Enabled);
+      f.PageControl1.SelectedTab = f.ZuordnungenTntTabSheet;
       f.PlantVEditPanel.Text = "0002";
+      Leave(f.PlantVEditPanel);
       Assert.Equal(new[] { "", "" }, new[] { f.PlantPlaceVEditPanel.Text, f.PlantPlaceVPanel.Text });
       f.NetIncomeVNumberField.Text = "";
       Assert.False(f.MaternityBenefitVNumberField.Enabled);
@@ -359,6 +365,23 @@ namespace Tests
       mUi.Run("SaveAction");
       Assert.Contains("Kostenstelle 9999 ist am 01.11.2026 nicht vorhanden.", mUi.Messages);
       Assert.Equal(new[] { "4711", "Verwaltung", "CC1" }, new[] { f.CostCenterVEditPanel.Text, f.CostCenterPanel.Caption, Version("EM2", "2019-01-01").Get("OidCostCenter") });
+    }
+
+    [Fact]
+    public void ARefusedPlantKeepsThePlantPlaceAndAnEmptiedKeyTypedAgainIsStored()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(1);
+      f.PageControl1.SelectedTab = f.ZuordnungenTntTabSheet;
+      f.PlantVEditPanel.Text = "ZZ9";
+      Leave(f.PlantVEditPanel);
+      f.CostCenterVEditPanel.Text = "";
+      Leave(f.CostCenterVEditPanel);
+      Assert.Equal(new[] { "0002", "87654321", "" }, new[] { f.PlantVEditPanel.Text, f.PlantPlaceVEditPanel.Text, f.CostCenterPanel.Caption });
+      mUi.Run("SaveAction");
+      f.CostCenterVEditPanel.Text = "4712";
+      Leave(f.CostCenterVEditPanel);
+      mUi.Run("SaveAction");
+      Assert.Equal(new[] { "Netz", "CC2", "PP2" }, new[] { f.CostCenterPanel.Caption, Version("EM2", "2019-01-01").Get("OidCostCenter"), Version("EM2", "2019-01-01").Get("OidPlantPlace") });
     }
 
     [Fact]

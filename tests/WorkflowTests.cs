@@ -59,7 +59,7 @@ namespace Tests
       VStateGrid grid = form.VEEWageFactorDBTCBListFrame1.Grid;
       EEWageFactorDBTCBListState state = form.mCBListState;
       Assert.Equal(("1003", "01.07.2021", 1, 2), (Convert.ToString(grid[0, 0].Value), Convert.ToString(grid[7, 0].FormattedValue), grid.RowCount, grid.CurrentCell.ColumnIndex));
-      Assert.Equal((false, true), (state.GridIsCellEditable(0, 0), state.GridIsCellEditable(2, 0)));
+      Assert.Equal((false, true, false), (state.GridIsCellEditable(0, 0), state.GridIsCellEditable(2, 0), form.FirmaComboBox.Enabled));
       ui.Answer(VEEWageFactorDBTTests.Pick("L200"));
       grid.InvokeDetail();
       ui.Answer(DialogResult.OK);

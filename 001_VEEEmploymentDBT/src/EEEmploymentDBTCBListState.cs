@@ -160,8 +160,7 @@ namespace VEEEmploymentDBT
 		/// </summary>
 		public void DetailSaved(EEEmployment bo)
 		{
-			mBos[mPos] = new EEEmployment(bo);
-			FillData();
+			SetStoredBo(new EEEmployment(bo));
 		}
 
 		public override void CompanySelectionChanged(int index)

@@ -1725,14 +1725,22 @@ namespace VEEEmploymentDBT
 			}
 		}
 		
+		/// <summary>
+		/// Another plant taken, or an emptied plant field, empties the plant place; a refused key
+		/// leaves it.
+		/// </summary>
 		public void  PlantVEditPanelVOnExit()
 		{
-			FindByKey(mFrame.PlantVEditPanel, ref mPlantVEditPanelText, (key, effectiveDate, issueDate) => PPlantFoundation.GetObjectFromKey(mController.GetCurrentCompany().ObjectID, key, effectiveDate, issueDate), p => { mEmploymentDBT.SetOidPlant(p.ObjectID); mFrame.PlantPanel.Caption = p.GetPlant().GetLongDescription(); });
+			if (mFrame.PlantVEditPanel.Text.Length == 0 && !string.IsNullOrEmpty(mPlantVEditPanelText))
+			{
+				PlantChanged();
+			}
+			FindByKey(mFrame.PlantVEditPanel, ref mPlantVEditPanelText, mFrame.PlantPanel, (key, effectiveDate, issueDate) => PPlantFoundation.GetObjectFromKey(mController.GetCurrentCompany().ObjectID, key, effectiveDate, issueDate), p => { if (p.ObjectID != mEmploymentDBT.GetOidPlant()) PlantChanged(); mEmploymentDBT.SetOidPlant(p.ObjectID); return p.GetPlant().GetLongDescription(); });
 		}
 		
 		public void  PlantPlaceVEditPanelVOnExit()
 		{
-			FindByKey(mFrame.PlantPlaceVEditPanel, ref mPlantPlaceVEditPanelText, PlantPlace.GetObjectFromKey, p => { mOidPlantPlace = p.ObjectID; mFrame.PlantPlaceVPanel.Caption = p.GetHistory().GetAddress().GetStreet() + ", " + p.GetHistory().GetAddress().GetCity(); });
+			FindByKey(mFrame.PlantPlaceVEditPanel, ref mPlantPlaceVEditPanelText, mFrame.PlantPlaceVPanel, PlantPlace.GetObjectFromKey, p => { mOidPlantPlace = p.ObjectID; return p.GetHistory().GetAddress().GetStreet() + ", " + p.GetHistory().GetAddress().GetCity(); });
 		}
 		
 		public void  EmployeeCircleVEditPanelVOnExit()
@@ -1762,22 +1770,22 @@ namespace VEEEmploymentDBT
 		
 		public void  PersonInChargeVEditPanel1VOnExit()
 		{
-			FindByKey(mFrame.PersonInChargeVEditPanel1, ref mPersonInChargeVEditPanel1Text, PersonInCharge.GetObjectFromKey, p => { mEmploymentDBT.SetOidPersonInCharge1(p.ObjectID); mFrame.PersonInChargePanel1.Caption = p.GetHistory().GetLongDescription(); });
+			FindByKey(mFrame.PersonInChargeVEditPanel1, ref mPersonInChargeVEditPanel1Text, mFrame.PersonInChargePanel1, PersonInCharge.GetObjectFromKey, p => { mEmploymentDBT.SetOidPersonInCharge1(p.ObjectID); return p.GetHistory().GetLongDescription(); });
 		}
 		
 		public void  PersonInChargeVEditPanel2VOnExit()
 		{
-			FindByKey(mFrame.PersonInChargeVEditPanel2, ref mPersonInChargeVEditPanel2Text, PersonInCharge.GetObjectFromKey, p => { mEmploymentDBT.SetOidPersonInCharge2(p.ObjectID); mFrame.PersonInChargePanel2.Caption = p.GetHistory().GetLongDescription(); });
+			FindByKey(mFrame.PersonInChargeVEditPanel2, ref mPersonInChargeVEditPanel2Text, mFrame.PersonInChargePanel2, PersonInCharge.GetObjectFromKey, p => { mEmploymentDBT.SetOidPersonInCharge2(p.ObjectID); return p.GetHistory().GetLongDescription(); });
 		}
 		
 		public void  CostCenterVEditPanelVOnExit()
 		{
-			FindByKey(mFrame.CostCenterVEditPanel, ref mCostCenterVEditPanelText, CostCenter.GetObjectFromKey, c => { mEmploymentDBT.SetOidCostCenter(c.ObjectID); mFrame.CostCenterPanel.Caption = c.GetHistory().GetLongDescription(); });
+			FindByKey(mFrame.CostCenterVEditPanel, ref mCostCenterVEditPanelText, mFrame.CostCenterPanel, CostCenter.GetObjectFromKey, c => { mEmploymentDBT.SetOidCostCenter(c.ObjectID); return c.GetHistory().GetLongDescription(); });
 		}
 		
 		public void  CostUnitVEditPanelVOnExit()
 		{
-			FindByKey(mFrame.CostUnitVEditPanel, ref mCostUnitVEditPanelText, PCostUnit.GetObjectFromKey, c => { mEmploymentDBT.SetOidCostUnit(c.ObjectID); mFrame.CostUnitPanel.Caption = c.GetHistory().GetLongDescription(); });
+			FindByKey(mFrame.CostUnitVEditPanel, ref mCostUnitVEditPanelText, mFrame.CostUnitPanel, PCostUnit.GetObjectFromKey, c => { mEmploymentDBT.SetOidCostUnit(c.ObjectID); return c.GetHistory().GetLongDescription(); });
 		}
 		
 		public void  OidEntryReasonVEditPanelVOnExit()
@@ -1797,27 +1805,27 @@ namespace VEEEmploymentDBT
 		
 		public void  OidOccupationPriorERVEditVOnExit()
 		{
-			FindByKey(mFrame.OidOccupationPriorERVEdit, ref mOidOccupationPriorERVEditText, Occupation.GetObjectFromKey, o => { mOidOccupationPriorER = o.ObjectID; mFrame.OidOccupationPriorERVEditPanel.Text = mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
+			FindByKey(mFrame.OidOccupationPriorERVEdit, ref mOidOccupationPriorERVEditText, mFrame.OidOccupationPriorERVEditPanel, Occupation.GetObjectFromKey, o => { mOidOccupationPriorER = o.ObjectID; return mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
 		}
 		
 		public void  OidOccupationGroupPriorERVEditVOnExit()
 		{
-			FindByKey(mFrame.OidOccupationGroupPriorERVEdit, ref mOidOccupationGroupPriorERVEditText, OccupationGroup.GetObjectFromKey, o => { mOidOccupationGroupPriorER = o.ObjectID; mFrame.OidOccupationGroupPriorERVEditPanel.Text = mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
+			FindByKey(mFrame.OidOccupationGroupPriorERVEdit, ref mOidOccupationGroupPriorERVEditText, mFrame.OidOccupationGroupPriorERVEditPanel, OccupationGroup.GetObjectFromKey, o => { mOidOccupationGroupPriorER = o.ObjectID; return mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
 		}
 		
 		public void  OidOccupationReEntryVEditVOnExit()
 		{
-			FindByKey(mFrame.OidOccupationReEntryVEdit, ref mOidOccupationReEntryVEditText, Occupation.GetObjectFromKey, o => { mOidOccupationReEntry = o.ObjectID; mFrame.OidOccupationReEntryVEditPanel.Text = mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
+			FindByKey(mFrame.OidOccupationReEntryVEdit, ref mOidOccupationReEntryVEditText, mFrame.OidOccupationReEntryVEditPanel, Occupation.GetObjectFromKey, o => { mOidOccupationReEntry = o.ObjectID; return mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
 		}
 		
 		public void  OidOccupationGroupReEntryVEditVOnExit()
 		{
-			FindByKey(mFrame.OidOccupationGroupReEntryVEdit, ref mOidOccupationGroupReEntryVEditText, OccupationGroup.GetObjectFromKey, o => { mOidOccupationGroupReEntry = o.ObjectID; mFrame.OidOccupationGroupReEntryVEditPanel.Text = mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
+			FindByKey(mFrame.OidOccupationGroupReEntryVEdit, ref mOidOccupationGroupReEntryVEditText, mFrame.OidOccupationGroupReEntryVEditPanel, OccupationGroup.GetObjectFromKey, o => { mOidOccupationGroupReEntry = o.ObjectID; return mEmployeeShort.GetSexEnum() == SexEnum.MALE ? o.GetHistory().GetMLongDescription() : o.GetHistory().GetFLongDescription(); });
 		}
 		
 		public void  DiffWorkplaceStateVEditVOnExit()
 		{
-			FindByKey(mFrame.DiffWorkplaceStateVEdit, ref mDiffWorkplaceStateVEditText, State.GetObjectFromKey, s => { mDiffWorkplaceOidState = s.ObjectID; mFrame.DiffWorkplaceStateVEditPanel.Text = s.GetHistory().GetLongDescription(); });
+			FindByKey(mFrame.DiffWorkplaceStateVEdit, ref mDiffWorkplaceStateVEditText, mFrame.DiffWorkplaceStateVEditPanel, State.GetObjectFromKey, s => { mDiffWorkplaceOidState = s.ObjectID; return s.GetHistory().GetLongDescription(); });
 		}
 		
 		/// <summary>
@@ -1831,11 +1839,17 @@ namespace VEEEmploymentDBT
 		/// <summary>
 		/// Looks a key typed into an assignment field up at the search dates: take gets the hit and
 		/// the key is remembered; a key that matches nothing is shown and the remembered text put
-		/// back. An unchanged or emptied field is not looked up.
+		/// back. An emptied field forgets its key and shows no description; an unchanged one is not
+		/// looked up.
 		/// </summary>
-		private void  FindByKey<T>(TextBox field, ref string text, Func<string, VDate, VDate, T> find, Action<T> take)
+		private void  FindByKey<T>(TextBox field, ref string text, Control description, Func<string, VDate, VDate, T> find, Func<T, string> take)
 		{
-			if (field.Text.Length == 0 || field.Text == text)
+			if (field.Text.Length == 0)
+			{
+				text = "";
+				description.Text = "";
+			}
+			if (field.Text == text)
 			{
 				return;
 			}
@@ -1849,7 +1863,7 @@ namespace VEEEmploymentDBT
 					mController.GetSearchEffectiveTimePoint(ref effectiveDate);
 					using (effectiveDate)
 					{
-						take(find(field.Text, effectiveDate, issueDate));
+						description.Text = take(find(field.Text, effectiveDate, issueDate));
 					}
 				}
 				text = field.Text;
@@ -1863,7 +1877,7 @@ namespace VEEEmploymentDBT
 		
 		private void  FindDesignation(TextBox field, ref string text, TypeOfDesignationEnum type, Control description, Action<string> setOid)
 		{
-			FindByKey(field, ref text, (key, effectiveDate, issueDate) => Designation.GetObjectFromKey(key, effectiveDate, issueDate, type), d => { setOid(d.GetDesignationTP().GetOidDesignation()); description.Text = d.GetDesignationTP().GetLongDescription(); });
+			FindByKey(field, ref text, description, (key, effectiveDate, issueDate) => Designation.GetObjectFromKey(key, effectiveDate, issueDate, type), d => { setOid(d.GetDesignationTP().GetOidDesignation()); return d.GetDesignationTP().GetLongDescription(); });
 		}
 		/// <summary>
 		/// MigrationExecuted 

@@ -138,8 +138,6 @@ namespace VEEEmploymentDBT
 					control.Leave += (s, e) => mOnExit[control]();
 				}
 			}
-			// A plant chosen by the user empties the plant place; the state's own fill does not.
-			this.PlantVEditPanel.TextChanged += (s, e) => { if (mState != null && !mState.mController.IsInUpdate()) mState.PlantChanged(); };
 			this.NetIncomeVNumberField.TextChanged += (s, e) => mState?.MaternityBenefitFieldEnabled();
 			this.NetIncomeVNumberField.Leave += (s, e) => mState?.MaternityBenefitFieldCleanUp();
 			this.DateOfWithDrawalSIVDateField.TextChanged += (s, e) => this.WithDrawalDeathVCheckBox.Enabled = this.DateOfWithDrawalSIVDateField.Text.Length > 0 && this.DateOfWithDrawalSIVDateField.Enabled;
@@ -314,6 +312,8 @@ namespace VEEEmploymentDBT
 			this.Place(this.HeaderPanel, this.ValidFromVDateField, "Gültig ab", 700, 8, 90);
 			this.KeyVEdit.ReadOnly = true;
 			this.DescriptionVEdit.ReadOnly = true;
+			foreach (TextBox description in new TextBox[] { this.OidEntryReasonVEdit, this.OidDsmRgnReasonVEdit, this.OidWithDrawalReasonVEdit, this.OidOccupationPriorERVEditPanel, this.OidOccupationGroupPriorERVEditPanel, this.OidOccupationReEntryVEditPanel, this.OidOccupationGroupReEntryVEditPanel, this.DiffWorkplaceStateVEditPanel })
+				description.ReadOnly = true;
 			// 
 			// PageControl1
 			// 

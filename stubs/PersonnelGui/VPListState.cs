@@ -53,6 +53,7 @@ namespace PersonnelGui
     public override bool IsDeleteable() => mListType == StateType.CreateUpdate && IsValid();
     public override bool IsSaveable() => mListType == StateType.CreateUpdate && mChanged && IsValid();
     public override bool IsReloadable() => mListType == StateType.CreateUpdate && !IsInWorkflow();
+    public override bool IsCompanySelectable() => !IsInWorkflow();
 
     /// <summary>A list following another one loads its rows whenever it is shown.</summary>
     public override void Initialize()
@@ -138,6 +139,15 @@ namespace PersonnelGui
     }
 
     public void SetSelectedBo(T bo) => mPos = mBos.IndexOf(bo);
+
+    /// <summary>The selected row takes the record as stored elsewhere (by a detail): it shows it, with no change left unsaved.</summary>
+    protected void SetStoredBo(T bo)
+    {
+      mBos[mPos] = bo;
+      mSelectedFields = new Dictionary<string, string>(bo.F);
+      FillData();
+      mChanged = false;
+    }
 
     public void EnableSave()
     {
