@@ -196,6 +196,21 @@ namespace Tests
     }
 
     [Fact]
+    public void ADetailOfTheHistoryListIsNotSaved()
+    {
+      TVEEEmploymentDBTDetailFrame f = Open(1);
+      string stored = string.Join(",", Store.History<EEEmployment>("EM2").Single().F);
+      mUi.Run("BackAction");
+      mForm.HistoryAction.DoExecute();
+      mUi.Run("DetailAction");
+      f.PageControl1.SelectedTab = f.ZuordnungenTntTabSheet;
+      f.PlantPlaceVEditPanel.Text = "12345678";
+      Leave(f.PlantPlaceVEditPanel);
+      mUi.Run("SaveAction");
+      Assert.Equal(stored, string.Join(",", Store.History<EEEmployment>("EM2").Single().F));
+    }
+
+    [Fact]
     public void PlantChangeEmptiesPlantPlaceAndNetIncomeEnablesMaternityBenefit()
     {
       TVEEEmploymentDBTDetailFrame f = Open(0);

@@ -91,6 +91,9 @@ namespace Tests
       EEEmploymentDBTController controller = (EEEmploymentDBTController)form.GetDocumentController();
       PWorkflow workflow = controller.Workflow;
       Assert.Same(form.mEEEmploymentDBTDetailState, controller.GetState());
+      ui.Run("BackAction");
+      Assert.False(form.HistoryAction.Enabled || form.EffectiveAction.Enabled);
+      ui.Run("DetailAction");
       form.VEEEmploymentDBTDetailFrame1.PaymentGroupVEdit.Text = "E7";
       ui.Run("SaveAction");
       Assert.Equal("E7", workflow.WfEmployment.Get("PaymentGroup"));

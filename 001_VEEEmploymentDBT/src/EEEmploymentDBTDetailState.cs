@@ -1325,6 +1325,14 @@ namespace VEEEmploymentDBT
 		}
 		
 		/// <summary>
+		/// A detail shown from the history or effective-date list is not saved.
+		/// </summary>
+		public override bool IsSaveable()
+		{
+			return GetFieldsEnabledState() && base.IsSaveable();
+		}
+		
+		/// <summary>
 		/// Von Formular gerufenes Save.
 		/// <seealso cref="AskNextDialog"></seealso>
 		/// </summary>
