@@ -207,6 +207,7 @@ namespace Tests
       f.PlantPlaceVEditPanel.Text = "12345678";
       Leave(f.PlantPlaceVEditPanel);
       mUi.Run("SaveAction");
+      Assert.False(mForm.CorrectionOfEntryAction.Enabled || mForm.ChangePersonnelnumberAction.Enabled);
       Assert.Equal(stored, string.Join(",", Store.History<EEEmployment>("EM2").Single().F));
     }
 

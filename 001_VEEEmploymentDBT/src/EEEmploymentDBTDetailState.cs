@@ -1519,7 +1519,7 @@ namespace VEEEmploymentDBT
 		public bool  IsCorrectionOfEntryEnabled()
 		{
 			int tmpint;
-			if (IsCurrentState() && IsValid())
+			if (IsCurrentState() && IsValid() && GetFieldsEnabledState())
 			{
 				tmpint = 1;
 			}
@@ -1560,7 +1560,7 @@ namespace VEEEmploymentDBT
 		public bool  IsChangePersonnelnumberEnabled()
 		{
 			int tmpint;
-			if (IsCurrentState() && IsValid())
+			if (IsCurrentState() && IsValid() && GetFieldsEnabledState())
 			{
 				tmpint = 1;
 			}
