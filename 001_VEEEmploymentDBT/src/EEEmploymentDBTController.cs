@@ -223,7 +223,7 @@ namespace VEEEmploymentDBT
     {
       // The state id is checked before the cast, so the cast runs only for the list state. &&
       // short-circuits when there is no state.
-      return this.mState != null && this.mState.GetId() == "EEEmploymentDBTCBListState0" && ((EEEmploymentDBTCBListState) this.mState).IsValid() && (this.Workflow == null || this.IsWorkflowEnd);
+      return this.mState != null && this.mState.GetId() == "EEEmploymentDBTCBListState0" && ((EEEmploymentDBTCBListState) this.mState).IsValid() && !this.IsInWorkflow();
     }
 
     /// <summary>

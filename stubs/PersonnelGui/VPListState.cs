@@ -47,8 +47,8 @@ namespace PersonnelGui
     public virtual void GetHistoryBos() { }
     public virtual void GetALLEffectiveBos() { }
     public virtual void GetEffectiveBos(VDate destinationTimePoint) { }
-    /// <summary>An entry or employee copy runs in the document and has not ended: no new row, no reload.</summary>
-    protected bool IsInWorkflow() => mDocumentController is VPWfDocumentController { Workflow: not null, IsWorkflowEnd: false };
+    /// <summary>A running workflow: no new row, no reload.</summary>
+    protected bool IsInWorkflow() => mDocumentController is VPWfDocumentController wf && wf.IsInWorkflow();
     public override bool IsCreateable() => mListType == StateType.CreateUpdate && !IsInWorkflow();
     public override bool IsDeleteable() => mListType == StateType.CreateUpdate && IsValid();
     public override bool IsSaveable() => mListType == StateType.CreateUpdate && mChanged && IsValid();

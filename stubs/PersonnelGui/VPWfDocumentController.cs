@@ -18,6 +18,9 @@ namespace PersonnelGui
 
     public virtual PForms.TVEmployeeSearchForm GetEmployeeSearchForm() => null;
 
+    /// <summary>An entry or employee copy runs in the document and has not ended.</summary>
+    public bool IsInWorkflow() => Workflow != null && !IsWorkflowEnd;
+
     /// <summary>A workflow sent to the form: the controller runs inside it, and its list state (shown first) creates its record.</summary>
     public override void ReceiveMessage(int messageId, object obj)
     {
@@ -35,7 +38,7 @@ namespace PersonnelGui
     /// <summary>Closing the document of a running workflow asks its state (or the workflow state it follows) for the next step; the closing goes on.</summary>
     public override bool OnClose()
     {
-      for (VState state = mState; Workflow != null && !IsWorkflowEnd && state != null; state = state.mPreviousState)
+      for (VState state = mState; IsInWorkflow() && state != null; state = state.mPreviousState)
         if (state is IPWfState wfState) { wfState.AskNextDialog(true); break; }
       return base.OnClose();
     }
