@@ -110,6 +110,11 @@ namespace Tests
       ui.Run("SaveAction");
       Assert.Equal(new[] { "2019-01-01 2026-11-30 PS_EF6_4", "2026-12-01  PS_EF6_3" },
         Store.History<OevInformationsEmployeeWrapper>("OEV2").Select(v => v.Get("ValidFrom") + " " + v.Get("ValidUntil") + " " + v.Get("EF6")));
+      // A version before the later one ends the day before it.
+      Type(f, C.LDGVALIDFROM, row, "01.06.2026");
+      ui.Run("SaveAction");
+      Assert.Equal(new[] { "2019-01-01 2026-05-31", "2026-06-01 2026-11-30", "2026-12-01 " },
+        Store.History<OevInformationsEmployeeWrapper>("OEV2").Select(v => v.Get("ValidFrom") + " " + v.Get("ValidUntil")));
       ui.Run("ReloadAction");
       Assert.Equal("01.12.2026", Cell(f, C.LDGVALIDFROM, Row(f, "1002")));
     }

@@ -42,10 +42,15 @@ namespace Tests
       VStateGrid grid = form.VOevInformationsEmployeeListFrame1.Grid;
       Assert.Equal(("1003", "Clausen, Maria", 1), (Convert.ToString(grid[0, 0].Value), Convert.ToString(grid[1, 0].Value), grid.RowCount));
       Assert.Equal((true, false, false, false, false), (Enabled(ui, "SaveAction"), Enabled(ui, "NewAction"), Enabled(ui, "DeleteAction"), Enabled(ui, "ReloadAction"), form.FirmaComboBox.Enabled));
+      // A refused save gives a new empty row in place of the refused one.
+      VOevInformationsEmployeeTests.Type(form.VOevInformationsEmployeeListFrame1, GRID_COLUMN.LDGVALIDFROM, 0, "32.13.2026");
       ui.Run("SaveAction");
-      Assert.Equal(new[] { End }, ui.Messages);
+      Assert.Equal(1, grid.RowCount);
+      VOevInformationsEmployeeTests.Type(form.VOevInformationsEmployeeListFrame1, GRID_COLUMN.EF13, 0, "20");
+      ui.Run("SaveAction");
+      Assert.Equal(new[] { "Bitte ein gültiges Gültig-ab-Datum eingeben.", End }, ui.Messages);
       Assert.True(form.IsDisposed);
-      Assert.Single(Store.All<OevInformationsEmployeeWrapper>(), r => r.Get("Employee") == "E3");
+      Assert.Equal("20", Assert.Single(Store.All<OevInformationsEmployeeWrapper>(), r => r.Get("Employee") == "E3").Get("EF13"));
     }
 
     [Fact]

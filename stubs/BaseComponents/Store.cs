@@ -113,7 +113,8 @@ namespace BaseComponents
 
     /// <summary>
     /// Stores a record: a new one gets a fresh ObjectID; a later valid-from closes the version in
-    /// force before it and adds a new version; otherwise the version is replaced. A record of a
+    /// force before it and adds a new version, which ends the day before a later version; otherwise
+    /// the version is replaced. A record of a
     /// type with validity is refused without a valid-from, a public-service information record
     /// without an employee. A stored record carries no copy mark.
     /// </summary>
@@ -129,6 +130,8 @@ namespace BaseComponents
       VRecord same = versions.FirstOrDefault(r => From(r, "ValidFrom") == from);
       VRecord before = versions.Where(r => From(r, "ValidFrom") < from && Until(r, "ValidUntil") >= from).OrderBy(r => From(r, "ValidFrom")).LastOrDefault();
       if (same == null && before != null) before.Set("ValidUntil", new VDate(from.AddDays(-1)));
+      VRecord after = versions.Where(r => From(r, "ValidFrom") > from).OrderBy(r => From(r, "ValidFrom")).FirstOrDefault();
+      if (after != null) record.Set("ValidUntil", new VDate(From(after, "ValidFrom").AddDays(-1)));
       if (same != null) Records.Remove(same);
       VRecord stored = new VRecord { F = new Dictionary<string, string>(record.F) };
       stored.F["@Type"] = type;

@@ -232,12 +232,13 @@ namespace PersonnelGui
       EnableSave();
     }
 
-    /// <summary>A new row at the end of the list, selected; in an entry workflow it is the workflow employee's from his valid-from date.</summary>
+    /// <summary>A new row at the end of the list, selected; in an entry workflow it is the workflow employee's from his valid-from date and replaces the rows.</summary>
     public override void Create()
     {
       T bo = new T();
       if (mDocumentController is VPWfDocumentController wf && wf.IsFromEntry && bo is IPEmployeeBo employeeBo)
       {
+        mBos.Clear();
         employeeBo.SetRoot(wf.WfEmployment.GetRoot());
         bo.SetValidFrom(wf.WfEmployment.GetValidFrom());
       }
