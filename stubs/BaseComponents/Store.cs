@@ -114,9 +114,8 @@ namespace BaseComponents
     /// <summary>
     /// Stores a record: a new one gets a fresh ObjectID; a later valid-from closes the version in
     /// force before it and adds a new version, which ends the day before a later version; otherwise
-    /// the version is replaced. A record of a
-    /// type with validity is refused without a valid-from, a public-service information record
-    /// without an employee. A stored record carries no copy mark.
+    /// the version is replaced. A record of a type with validity is refused without a valid-from, a
+    /// public-service information record without an employee. A stored record carries no copy mark.
     /// </summary>
     public static void Save(VRecord record)
     {
