@@ -124,6 +124,14 @@ namespace Tests
       Assert.Equal(new[] { "E10", "", "", "CU1:100", "True", "2028-12-31", "PP1", "CC1:60;CC2:40" },
         new[] { saved.Get("PaymentGroup"), saved.Get("OidCostUnit"), saved.Get("OidScaleRule"), saved.Get("PartCostUnits"), saved.Get("LimitedEmployment"), saved.Get("EmploymentLtdBy"), saved.Get("OidPlantPlace"), saved.Get("PartCostCenters") });
       Assert.Equal("2026-12-31", Version("EM1", "2026-01-01").Get("ValidUntil"));
+      // Saved after the last version from the row in force today, which ends before it, it stays open.
+      mUi.Run("BackAction");
+      mUi.Run("ReloadAction");
+      mUi.Run("DetailAction");
+      f.ValidFromVDateField.Text = "01.03.2027";
+      mUi.Run("SaveAction");
+      mUi.Run("BackAction");
+      Assert.Equal(("9999-12-31", "2027-02-28", "31.12.9999"), (Version("EM1", "2027-03-01").Get("ValidUntil"), Version("EM1", "2027-01-01").Get("ValidUntil"), Convert.ToString(mForm.VEEEmploymentDBTCBListFrame1.Grid[3, 0].Value)));
     }
 
     [Fact]

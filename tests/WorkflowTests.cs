@@ -60,14 +60,16 @@ namespace Tests
       ui.Open<TVEEWageFactorDBTForm>("VEEWageFactorDBT");
       ui.Run("ReloadAction");
       string others = string.Join("|", Store.All<EEWageFactor>().Select(w => string.Join(",", w.F)));
-      TVEEWageFactorDBTForm form = Send<TVEEWageFactorDBTForm>(ui, "VEEWageFactorDBT", "TVEEWageFactorDBTForm", "EM3");
+      // The employment starts later than today, so the rows saved in the entry are not in force today.
+      EEEmployment later = Store.History<EEEmployment>("EM3").Last();
+      later.Set("ValidFrom", "2027-01-01");
+      TVEEWageFactorDBTForm form = Send<TVEEWageFactorDBTForm>(ui, "VEEWageFactorDBT", "TVEEWageFactorDBTForm", "EM3", true, later);
       VStateGrid grid = form.VEEWageFactorDBTCBListFrame1.Grid;
       EEWageFactorDBTCBListState state = form.mCBListState;
-      Assert.Equal(("1003", "01.07.2021", 1, 2), (Convert.ToString(grid[0, 0].Value), Convert.ToString(grid[7, 0].FormattedValue), grid.RowCount, grid.CurrentCell.ColumnIndex));
+      Assert.Equal(("1003", "01.01.2027", 1, 2), (Convert.ToString(grid[0, 0].Value), Convert.ToString(grid[7, 0].FormattedValue), grid.RowCount, grid.CurrentCell.ColumnIndex));
       Assert.Equal((false, true, false), (state.GridIsCellEditable(0, 0), state.GridIsCellEditable(2, 0), form.FirmaComboBox.Enabled));
       ui.Answer(VEEWageFactorDBTTests.Pick("L200"));
       grid.InvokeDetail();
-      ui.Answer(DialogResult.OK);
       ui.Answer(DialogResult.Yes);
       ui.Run("SaveAction");
       int row = grid.RowCount - 1;
@@ -75,9 +77,14 @@ namespace Tests
       Assert.All(Enumerable.Range(0, row + 1), r => Assert.Equal(("1003", r == row), (Convert.ToString(grid[0, r].Value), state.GridIsCellEditable(2, r))));
       ui.Answer(VEEWageFactorDBTTests.Pick("L100"));
       grid.InvokeDetail();
-      ui.Answer(DialogResult.OK);
-      ui.Answer(DialogResult.No);
+      string[] codes = null;
+      ui.Answer(f =>
+      {
+        codes = Enumerable.Range(0, grid.RowCount).Select(r => Convert.ToString(grid[2, r].Value)).ToArray();
+        return Ui.Close(f, DialogResult.No);
+      });
       ui.Run("SaveAction");
+      Assert.Equal(new[] { "L300", "L200", "L100" }, codes);
       Assert.Equal((2, End), (ui.Messages.Count(m => m == "Soll jetzt ein weiterer Lohnfaktor erfasst werden?"), ui.Messages.Last()));
       Assert.True(form.IsDisposed);
       Assert.Equal(new[] { "WF1", "WF2", "WF3" }, Store.All<EEWageFactor>().Where(w => w.Get("Employee") == "E3").Select(w => w.Get("WageFactor")).OrderBy(w => w));

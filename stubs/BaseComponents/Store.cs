@@ -113,9 +113,10 @@ namespace BaseComponents
 
     /// <summary>
     /// Stores a record: a new one gets a fresh ObjectID; a later valid-from closes the version in
-    /// force before it and adds a new version, which ends the day before a later version; otherwise
-    /// the version is replaced. A record of a type with validity is refused without a valid-from, a
-    /// public-service information record without an employee. A stored record carries no copy mark.
+    /// force before it and adds a new version, which ends where that one ended (else the day before
+    /// a later version, else open); otherwise the version is replaced and keeps its end. A record
+    /// of a type with validity is refused without a valid-from, a public-service information record
+    /// without an employee. A stored record carries no copy mark.
     /// </summary>
     public static void Save(VRecord record)
     {
@@ -128,9 +129,9 @@ namespace BaseComponents
       List<VRecord> versions = Records.Where(r => r.F["@Type"] == type && r.ObjectID == record.ObjectID && Until(r, "EffectiveUntil") >= DateTime.Today).ToList();
       VRecord same = versions.FirstOrDefault(r => From(r, "ValidFrom") == from);
       VRecord before = versions.Where(r => From(r, "ValidFrom") < from && Until(r, "ValidUntil") >= from).OrderBy(r => From(r, "ValidFrom")).LastOrDefault();
-      if (same == null && before != null) before.Set("ValidUntil", new VDate(from.AddDays(-1)));
       VRecord after = versions.Where(r => From(r, "ValidFrom") > from).OrderBy(r => From(r, "ValidFrom")).FirstOrDefault();
-      if (after != null) record.Set("ValidUntil", new VDate(From(after, "ValidFrom").AddDays(-1)));
+      record.Set("ValidUntil", (same ?? before)?.Get("ValidUntil") ?? (after == null ? "" : new VDate(From(after, "ValidFrom").AddDays(-1)).ToIso()));
+      if (same == null && before != null) before.Set("ValidUntil", new VDate(from.AddDays(-1)));
       if (same != null) Records.Remove(same);
       VRecord stored = new VRecord { F = new Dictionary<string, string>(record.F) };
       stored.F["@Type"] = type;

@@ -47,7 +47,7 @@ namespace PersonnelBosEEWrapper
     /// <summary>
     /// The server's save: a valid-from before the employee's entry is refused (Exc stays set), as
     /// is one that the store refuses; a different personnel number is given to the employee,
-    /// unless another employee of the company has it.
+    /// unless another employee of the company has it. The record takes back the stored end.
     /// </summary>
     public override void Save()
     {
@@ -67,6 +67,7 @@ namespace PersonnelBosEEWrapper
         Store.Save(employee);
       }
       ObjectID = stored.ObjectID;
+      Set("ValidUntil", stored.Get("ValidUntil"));
       Exc = false;
     }
 

@@ -140,7 +140,7 @@ namespace PersonnelGui
     /// Ends the cell edit (a typed search text is looked up), checks, takes over and stores the
     /// selected row; the list is read again with the stored row selected (added at the end when
     /// the query does not find it, e.g. valid only later). During an entry only the workflow
-    /// employee's rows are read.
+    /// employee's rows are read, and the rows stored before in it stay as well.
     /// </summary>
     public override void Save()
     {
@@ -155,10 +155,12 @@ namespace PersonnelGui
       RetrieveData();
       T saved = GetSelected();
       Store.Save(saved);
+      List<T> kept = controller.IsFromEntry ? mBos.FindAll(b => !b.IsNew()) : new List<T> { saved };
       Reload();
-      if (mBos.FindIndex(b => b.ObjectID == saved.ObjectID) < 0)
+      List<T> missing = kept.FindAll(k => mBos.FindIndex(b => b.ObjectID == k.ObjectID) < 0);
+      if (missing.Count > 0)
       {
-        mBos.Add(saved);
+        mBos.AddRange(missing);
         FillAndSelect();
       }
       mGrid.SelectRow(mBos.FindIndex(b => b.ObjectID == saved.ObjectID));
