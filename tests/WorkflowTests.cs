@@ -131,12 +131,12 @@ namespace Tests
     {
       using Ui ui = new Ui();
       string reference = string.Join(",", Store.History<EEEmployment>("EM2").Single().F);
-      EEEmployment copy = new EEEmployment(Store.History<EEEmployment>("EM3").Last());
+      EEEmployment copy = new EEEmployment(Store.History<EEEmployment>("EM3").Last()) { ObjectID = "" };
       copy.SetEmployment(Store.History<EEEmployment>("EM2").Single().GetEmployment());
       TVEEEmploymentDBTForm form = Send<TVEEEmploymentDBTForm>(ui, "VEEEmploymentDBT", "TVEEEmploymentDBTForm", "EM3", false, copy);
       Assert.Equal(("1003", "0002", true), (form.VEEEmploymentDBTDetailFrame1.KeyVEdit.Text, form.VEEEmploymentDBTDetailFrame1.PlantVEditPanel.Text, Enabled(ui, "SaveAction")));
       ui.Run("SaveAction");
-      Assert.Equal(("PL2", reference), (Store.History<EEEmployment>("EM3").Last().Get("OidPlant"), string.Join(",", Store.History<EEEmployment>("EM2").Single().F)));
+      Assert.Equal(("PL2", "9999-12-31", reference), (Store.All<EEEmployment>().Last().Get("OidPlant"), Store.All<EEEmployment>().Last().Get("ValidUntil"), string.Join(",", Store.History<EEEmployment>("EM2").Single().F)));
       Assert.Equal("Die Kopie des Mitarbeiters ist abgeschlossen.", ui.Messages.Last());
       Assert.True(form.IsDisposed);
     }

@@ -114,7 +114,7 @@ namespace BaseComponents
     /// <summary>
     /// Stores a record: a new one gets a fresh ObjectID; a later valid-from closes the version in
     /// force before it and adds a new version, which ends where that one ended (else the day before
-    /// a later version, else open); otherwise the version is replaced and keeps its end. A record
+    /// a later version, else 31.12.9999); otherwise the version is replaced and keeps its end. A record
     /// of a type with validity is refused without a valid-from, a public-service information record
     /// without an employee. A stored record carries no copy mark.
     /// </summary>
@@ -130,7 +130,7 @@ namespace BaseComponents
       VRecord same = versions.FirstOrDefault(r => From(r, "ValidFrom") == from);
       VRecord before = versions.Where(r => From(r, "ValidFrom") < from && Until(r, "ValidUntil") >= from).OrderBy(r => From(r, "ValidFrom")).LastOrDefault();
       VRecord after = versions.Where(r => From(r, "ValidFrom") > from).OrderBy(r => From(r, "ValidFrom")).FirstOrDefault();
-      record.Set("ValidUntil", (same ?? before)?.Get("ValidUntil") ?? (after == null ? "" : new VDate(From(after, "ValidFrom").AddDays(-1)).ToIso()));
+      record.Set("ValidUntil", (same ?? before)?.Get("ValidUntil") ?? (after == null ? VDate.MAXDATE.ToIso() : new VDate(From(after, "ValidFrom").AddDays(-1)).ToIso()));
       if (same == null && before != null) before.Set("ValidUntil", new VDate(from.AddDays(-1)));
       if (same != null) Records.Remove(same);
       VRecord stored = new VRecord { F = new Dictionary<string, string>(record.F) };
