@@ -241,5 +241,16 @@ namespace Tests
       Ui.Pick(f.F15zListTypeVComboBox, 1);
       Assert.True(f.VPanel2.Visible && f.VPanel2.Enabled);
     }
+
+    [Fact]
+    public void ResetSelectUnchecksEveryRow()
+    {
+      using Ui ui = new Ui();
+      TVF15zForm form = ui.Open<TVF15zForm>("VF15z");
+      form.VF15zListFrame1.Grid.SetCellValue(0, 0, true);
+      form.VF15zListFrame1.Grid.SetCellValue(0, 1, false);
+      form.mF15zListState.ResetSelect();
+      Assert.False(form.VF15zListFrame1.Grid.GetCellValueAsBool(0, 0) || form.VF15zListFrame1.Grid.GetCellValueAsBool(0, 1));
+    }
   }
 }

@@ -64,6 +64,8 @@ namespace VEEEmploymentDBT
     {
       if (this.mVPlantSearchForm != null)
         ((IDisposable) this.mVPlantSearchForm).Dispose();
+      if (this.mVPlantMasterSearchForm != null)
+        ((IDisposable) this.mVPlantMasterSearchForm).Dispose();
       if (this.mVPersonInChargeSearchForm != null)
         ((IDisposable) this.mVPersonInChargeSearchForm).Dispose();
       if (this.mVDesignationsSearchForm != null)

@@ -1606,8 +1606,8 @@ namespace VEEEmploymentDBT
 						{
 							referenceDate.op_Assign(mBo.GetEffectiveFrom());
 						}
-						var validFrom = new VDate(mFrame.ValidFromVDateField.GetVDate());
-						var effectiveFrom = new VDate(referenceDate);
+						using var validFrom = new VDate(mFrame.ValidFromVDateField.GetVDate());
+						using var effectiveFrom = new VDate(referenceDate);
 						CompanySettings companySettings = null;
 						mController.GetCompanySetting(ref companySettings, effectiveFrom, validFrom);
 						using (companySettings)
@@ -1673,7 +1673,9 @@ namespace VEEEmploymentDBT
 				var OidEmployee = mEmployeeShort.GetObjectID();
 				var OidPCompany = mController.GetCurrentCompany().ObjectID;
 
-				mPCompanyEEScaleRulesStringList = new PCompanyEEScaleRulesStringList(OidEmployee, OidPCompany, effectiveDate, issueDate, true);
+				using (issueDate)
+				using (effectiveDate)
+					mPCompanyEEScaleRulesStringList = new PCompanyEEScaleRulesStringList(OidEmployee, OidPCompany, effectiveDate, issueDate, true);
 			}catch (VException e)
 			{
 				mDocumentController.ShowException(e);

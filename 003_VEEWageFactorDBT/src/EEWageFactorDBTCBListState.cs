@@ -498,7 +498,7 @@ namespace VEEWageFactorDBT
 				{
 					// Column 0 is marked for employees with a withdrawal, and only when rows are
 					// loaded.
-					EmployeeShort eesv = new EmployeeShort(this.GetPos(row).GetRoot().GetEmployeeShort());
+					using (EmployeeShort eesv = new EmployeeShort(this.GetPos(row).GetRoot().GetEmployeeShort()))
                     PHelper.MarkWithDrawalEE(e, eesv, this.mGrid);
 				}
 			}

@@ -199,7 +199,7 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 
 	public virtual void ResetSelect()
 	{
-		// Inverts the checkbox in column 0 of every row rather than clearing it.
+		// Clears the checkbox in column 0 of every row.
 		for (int index = 0; index < mGrid.GetRowCount(); ++index)
 		{
 			if (mGrid.GetCellValueAsBool(0, index))
@@ -208,7 +208,7 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 			}
 			else
 			{
-				mGrid.SetCellValue(0, index, true);
+				mGrid.SetCellValue(0, index, false);
 			}
 		}
 	}

@@ -467,6 +467,8 @@ namespace VOevInformationsEmployee
             // History is loaded for the selected record's object ID, so a record must be selected.
             this.mBos = OevInformationsEmployeeWrapper.GetActiveEffectiveOevInformationsEmployeesHistory(((OevInformationsEmployeeWrapper)mDataSource.GetSelected()).GetObjectID());
             mFrame.PTopPanel1.SetVDate(null);
+
+            NetHelpers.delVec<OevInformationsEmployeeFilter>(ref filters);
         }
 
         public override void GetALLEffectiveBos()
@@ -694,7 +696,8 @@ namespace VOevInformationsEmployee
                     // GetPos from running on an empty list or an invalid row.
                     if (this.mBos != null && this.mBos.Count > 0 && this.mGrid.IsRowIndexValid(row))
                     {
-                        PHelper.MarkWithDrawalEE(e, new EmployeeShort(this.GetPos(row).GetRoot()), this.mGrid);
+                        using (EmployeeShort lEmployee = new EmployeeShort(this.GetPos(row).GetRoot()))
+                            PHelper.MarkWithDrawalEE(e, lEmployee, this.mGrid);
                     }
                     break;
             }
