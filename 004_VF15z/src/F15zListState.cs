@@ -11,8 +11,6 @@ using BaseWrapper;
 using PersonnelGui;
 using DBTWrapper;
 using PForms;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 using PersonnelBosEEWrapper;
 
 /// <summary>
@@ -83,55 +81,55 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 		mFrame.DownAction.Enabled = false;
 
 		mFrame.F15zListTypeVComboBox.Items.Clear();
-		mFrame.F15zListTypeVComboBox.Items.AddRange(((TTntStringList) mController.GetF15zListTypeEnumStringList()).Strings.ToArray());
+		mFrame.F15zListTypeVComboBox.Items.AddRange(mController.GetF15zListTypeEnumStringList().Strings.ToArray());
 		// Index 0 of both combos is the default each time the state is initialized.
 		mFrame.F15zListTypeVComboBox.SelectedIndex = 0;
 
 		mFrame.F15zSortTypeVComboBox.Items.Clear();
-		mFrame.F15zSortTypeVComboBox.Items.AddRange(((TTntStringList) mController.GetF15zSortTypeEnumStringList()).Strings.ToArray());
+		mFrame.F15zSortTypeVComboBox.Items.AddRange(mController.GetF15zSortTypeEnumStringList().Strings.ToArray());
 		mFrame.F15zSortTypeVComboBox.SelectedIndex = 0;
 
-		// Restores the values stored by er(); sections not found leave their fields as they are,
-		// and unknown sections are skipped.
-		List<Setting> p = Setting.GetSettings("VWEGlobal", "F15ZSettings");
+		// Restores the values stored by SaveSettings(); sections not found leave their fields as
+		// they are, and unknown sections are skipped.
+		List<Setting> settings = Setting.GetSettings("VWEGlobal", "F15ZSettings");
 
-		for (int i = 0; i < p.Count; i++)
+		for (int i = 0; i < settings.Count; i++)
 		{
-			if (p[i].GetSection() == "F15ZPath")
+			if (settings[i].GetSection() == "F15ZPath")
 			{
-				mFrame.FilePathVEdit.Text = p[i].GetValue();
+				mFrame.FilePathVEdit.Text = settings[i].GetValue();
 				continue;
 			}
 
-			if (p[i].GetSection() == "F15ZDienststelle")
+			if (settings[i].GetSection() == "F15ZDienststelle")
 			{
-				mFrame.DepartmentnameVEdit.Text = p[i].GetValue();
+				mFrame.DepartmentnameVEdit.Text = settings[i].GetValue();
 				continue;
 			}
 
-			// er() writes no "F15ZDateinummer" entry, so this branch fills the field only from a
-			// value stored elsewhere.
-			if (p[i].GetSection() == "F15ZDateinummer")
+			// SaveSettings() writes no "F15ZDateinummer" entry, so this branch fills the field only
+			// from a value stored elsewhere.
+			if (settings[i].GetSection() == "F15ZDateinummer")
 			{
-				mFrame.DocumentnumberVNumberField.Text = p[i].GetValue();
+				mFrame.DocumentnumberVNumberField.Text = settings[i].GetValue();
 				continue;
 			}
 
-			if (p[i].GetSection() == "F15ZFaelligkeit")
+			if (settings[i].GetSection() == "F15ZFaelligkeit")
 			{
-				mFrame.SettlementdateVDateField.Text = p[i].GetValue();
+				mFrame.SettlementdateVDateField.Text = settings[i].GetValue();
 				continue;
 			}
 
-			if (p[i].GetSection() == "F15ZBegruendung")
+			if (settings[i].GetSection() == "F15ZBegruendung")
 			{
-				mFrame.ReasonVEdit.Text = p[i].GetValue();
+				mFrame.ReasonVEdit.Text = settings[i].GetValue();
 				continue;
 			}
 
-			if (p[i].GetSection() == "F15ZBuchungstext")
+			if (settings[i].GetSection() == "F15ZBuchungstext")
 			{
-				mFrame.BookingnoteVEdit.Text = p[i].GetValue();
+				mFrame.BookingnoteVEdit.Text = settings[i].GetValue();
 				continue;
 			}
 		}
@@ -148,32 +146,27 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 	public override string GetId()
 	{
 		// The id includes the list type, so states of different list types are told apart.
-		string id = STATE_ID + mListType;
-		return id;
+		return STATE_ID + mListType;
 	}
 
 	public override bool IsCreateable()
 	{
-		bool rv = false;
-		return rv;
+		return false;
 	}
 
 	public override bool IsDeleteable()
 	{
-		bool rv = false;
-		return rv;
+		return false;
 	}
 
 	public override bool IsCompanySelectable()
 	{
-		bool rv = true;
-		return rv;
+		return true;
 	}
 
 	public override TVTranslator GetTranslator()
 	{
-		TVTranslator rv = mFrame.VTranslator1;
-		return rv;
+		return mFrame.VTranslator1;
 	}
 
 	public override void Reload()
@@ -182,8 +175,7 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 
 	public override bool IsReloadable()
 	{
-		bool rv = false;
-		return rv;
+		return false;
 	}
 
 	public override void NextState(int id)
@@ -217,8 +209,7 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 	{
 		base.SetSelected(pos);
 		mDocumentController.UpdateActions();
-		bool rv = false;
-		return rv;
+		return false;
 	}
 
 	public override VPrintCallback GetPrintCallback()
@@ -266,22 +257,19 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 			}
 		}
 
-		using VDate vDate = new();
-		VDate vDate1 = mFrame.SettlementdateVDateField.GetVDate();
+		using VDate today = new();
+		VDate settlementDate = mFrame.SettlementdateVDateField.GetVDate();
 
 		// The value date only counts as future when the first day of its month is after today;
 		// e.g. due 2024-07-15 with today 2024-07-03 gives 2024-07-01, not after today, so no
 		// prompt is shown.
-		if (!vDate1.GetFirstDayOfMonth().op_GreaterThan(vDate))
+		if (!settlementDate.GetFirstDayOfMonth().op_GreaterThan(today))
 		{
-			VPrintCallback vP;
-			
 			try
 			{
 				// The document number is read as int and cast to uint, so a negative entry wraps
 				// to a large unsigned value.
-				vP = F15z.Execute(mController.GetCurrentCompany().ObjectID, mFrame.ForValidDateVDateField.GetVDate(), mFrame.PasswordVEdit.Text, vDate1, (uint)mFrame.DocumentnumberVNumberField.GetInt(), mFrame.DepartmentnameVEdit.Text, mFrame.BookingnoteVEdit.Text, mFrame.ReasonVEdit.Text, mController.GetF15zListTypeEnumStringList().GetEnum(mFrame.F15zListTypeVComboBox.SelectedIndex), mFrame.FilePathVEdit.Text, mController.mPaymentSessionOids, mController.mPaymentOids, mController.GetF15zSortTypeEnumStringList().GetEnum(mFrame.F15zSortTypeVComboBox.SelectedIndex), mController.mStorno, mPrintHelper.GetReportExportFormat());
-				return vP;
+				return F15z.Execute(mController.GetCurrentCompany().ObjectID, mFrame.ForValidDateVDateField.GetVDate(), mFrame.PasswordVEdit.Text, settlementDate, (uint)mFrame.DocumentnumberVNumberField.GetInt(), mFrame.DepartmentnameVEdit.Text, mFrame.BookingnoteVEdit.Text, mFrame.ReasonVEdit.Text, mController.GetF15zListTypeEnumStringList().GetEnum(mFrame.F15zListTypeVComboBox.SelectedIndex), mFrame.FilePathVEdit.Text, mController.mPaymentSessionOids, mController.mPaymentOids, mController.GetF15zSortTypeEnumStringList().GetEnum(mFrame.F15zSortTypeVComboBox.SelectedIndex), mController.mStorno, mPrintHelper.GetReportExportFormat());
 			}
 			catch (VException vE)
 			{
@@ -293,16 +281,13 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 		
 		// Reached only for a due month starting after today; Cancel aborts printing and returns
 		// null, OK runs the same F15z.Execute call as the path above.
-		DialogResult v = TVMessageDialog.MessageDlg("Vorgegebenes Wertstellungsdatum liegt in der Zukunft.", MessageBoxIcon.Question, MessageBoxButtons.OKCancel);
+		DialogResult result = TVMessageDialog.MessageDlg("Vorgegebenes Wertstellungsdatum liegt in der Zukunft.", MessageBoxIcon.Question, MessageBoxButtons.OKCancel);
 
-		if (v != DialogResult.Cancel)
+		if (result != DialogResult.Cancel)
 		{
-			VPrintCallback vP;
-			
 			try
 			{
-				vP = F15z.Execute(mController.GetCurrentCompany().ObjectID, mFrame.ForValidDateVDateField.GetVDate(), mFrame.PasswordVEdit.Text, vDate1, (uint)mFrame.DocumentnumberVNumberField.GetInt(), mFrame.DepartmentnameVEdit.Text, mFrame.BookingnoteVEdit.Text, mFrame.ReasonVEdit.Text, mController.GetF15zListTypeEnumStringList().GetEnum(mFrame.F15zListTypeVComboBox.SelectedIndex), mFrame.FilePathVEdit.Text, mController.mPaymentSessionOids, mController.mPaymentOids, mController.GetF15zSortTypeEnumStringList().GetEnum(mFrame.F15zSortTypeVComboBox.SelectedIndex), mController.mStorno, mPrintHelper.GetReportExportFormat());
-				return vP;
+				return F15z.Execute(mController.GetCurrentCompany().ObjectID, mFrame.ForValidDateVDateField.GetVDate(), mFrame.PasswordVEdit.Text, settlementDate, (uint)mFrame.DocumentnumberVNumberField.GetInt(), mFrame.DepartmentnameVEdit.Text, mFrame.BookingnoteVEdit.Text, mFrame.ReasonVEdit.Text, mController.GetF15zListTypeEnumStringList().GetEnum(mFrame.F15zListTypeVComboBox.SelectedIndex), mFrame.FilePathVEdit.Text, mController.mPaymentSessionOids, mController.mPaymentOids, mController.GetF15zSortTypeEnumStringList().GetEnum(mFrame.F15zSortTypeVComboBox.SelectedIndex), mController.mStorno, mPrintHelper.GetReportExportFormat());
 			}
 			catch (VException vE)
 			{
@@ -317,19 +302,8 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 
 	public override bool IsPrintable()
 	{
-		bool rv;
-
 		// Printing is offered only while the print-stop action is disabled.
-		if (IsPrintStopActionEnabled())
-		{
-			rv = false;
-		}
-		else
-		{
-			rv = true;
-		}
-
-		return rv;
+		return !IsPrintStopActionEnabled();
 	}
 
 	public override void CompanySelectionChanged(int index)
@@ -401,7 +375,6 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 		string month = null;
 		// "^" is passed as the employee argument to the archive jump.
 		string employee = "^";
-		VException e = null;
 
 		try
 		{
@@ -413,14 +386,14 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 			// date.
 			if (string.IsNullOrEmpty(mFrame.ForValidDateVDateField.Text))
 			{
-				using (VDate vDate = new())
+				using (VDate today = new())
 				{
-					year = vDate.GetYear().ToString();
+					year = today.GetYear().ToString();
 				}
 
-				using (VDate vDate1 = new())
+				using (VDate today = new())
 				{
-					month = PHelper.GetViewDateD(vDate1);
+					month = PHelper.GetViewDateD(today);
 				}
 			}
 			else
@@ -433,36 +406,33 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 		}
 		catch (VException vE)
 		{
-			e = vE;
-			mDocumentController.ShowException(e);
+			mDocumentController.ShowException(vE);
 		}
 	}
 
 	public bool IsArchiveEnabled()
 	{
-		bool rv = true;
-		return rv;
+		return true;
 	}
 
-	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose(bool A_0)
+	protected override void Dispose(bool disposing)
 	{
 		// Each disposal step sits in its own finally so that a throw in one step still lets every
 		// later step run.
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
-				// Form values are saved while mFrame is still attached; er() detaches the frame
-				// and grid only after saving, so it must run before base.Dispose and the VDate
+				// Form values are saved while mFrame is still attached; SaveSettings() detaches the
+				// frame and grid only after saving, so it must run before base.Dispose and the VDate
 				// members.
-				er();
+				SaveSettings();
 			}
 			finally
 			{
 				try
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 				finally
 				{
@@ -495,7 +465,7 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 		{
 			// Without disposing, only the base runs; settings are not saved and the VDate members
 			// are left alone.
-			base.Dispose(A_0);
+			base.Dispose(disposing);
 		}
 	}
 
@@ -503,98 +473,86 @@ public class F15zListState : VListState<EmployeeExtended, EmptyData>
 	/// Persists the form values under "VWEGlobal"/"F15ZSettings" for the next session, then
 	/// detaches frame and grid from this state.
 	/// </summary>
-	private void er()
+	private void SaveSettings()
 	{
-		List<Setting> ss = [];
-		Setting s = null;
+		List<Setting> settings = [];
 
-		s = new Setting();
-		s.SetSection("F15ZPath");
-		s.SetIdent("F15ZPath");
+		Setting setting = new Setting();
+		setting.SetSection("F15ZPath");
+		setting.SetIdent("F15ZPath");
 
 		using (VString vString = new(mFrame.FilePathVEdit.Text))
 		{
-			s.SetValue(vString);
+			setting.SetValue(vString);
 		}
 
-		ss.Add(s);
+		settings.Add(setting);
 
-		s = new Setting();
-		s.SetSection("F15ZDienststelle");
-		s.SetIdent("F15ZDienststelle");
+		setting = new Setting();
+		setting.SetSection("F15ZDienststelle");
+		setting.SetIdent("F15ZDienststelle");
 
 		using (VString vString = new(mFrame.DepartmentnameVEdit.Text))
 		{
-			s.SetValue(vString);
+			setting.SetValue(vString);
 		}
 
-		ss.Add(s);
+		settings.Add(setting);
 
-		s = new Setting();
-		s.SetSection("F15ZFaelligkeit");
-		s.SetIdent("F15ZFaelligkeit");
+		setting = new Setting();
+		setting.SetSection("F15ZFaelligkeit");
+		setting.SetIdent("F15ZFaelligkeit");
 
 		using (VString vString = new(mFrame.SettlementdateVDateField.Text))
 		{
-			s.SetValue(vString);
+			setting.SetValue(vString);
 		}
 
-		ss.Add(s);
+		settings.Add(setting);
 
-		s = new Setting();
-		s.SetSection("F15ZBegruendung");
-		s.SetIdent("F15ZBegruendung");
+		setting = new Setting();
+		setting.SetSection("F15ZBegruendung");
+		setting.SetIdent("F15ZBegruendung");
 
 		using (VString vString = new(mFrame.ReasonVEdit.Text))
 		{
-			s.SetValue(vString);
+			setting.SetValue(vString);
 		}
 
-		ss.Add(s);
+		settings.Add(setting);
 
-		s = new Setting();
-		s.SetSection("F15ZBuchungstext");
-		s.SetIdent("F15ZBuchungstext");
+		setting = new Setting();
+		setting.SetSection("F15ZBuchungstext");
+		setting.SetIdent("F15ZBuchungstext");
 
 		using (VString vString = new(mFrame.BookingnoteVEdit.Text))
 		{
 
-			s.SetValue(vString);
+			setting.SetValue(vString);
 		}
 
-		ss.Add(s);
+		settings.Add(setting);
 
-		VException e = null;
 		try
 		{
 			// A save failure is only shown; the settings are still disposed and the frame detached
 			// afterwards.
-			Setting.Save(ss, "VWEGlobal", "F15ZSettings");
+			Setting.Save(settings, "VWEGlobal", "F15ZSettings");
 		}
 		catch (VException vE)
 		{
-			e = vE;
-			TVMessageForm.ShowException(e);
+			TVMessageForm.ShowException(vE);
 		}
 
 		// Each Setting is disposed once saved, whether or not saving succeeded.
-		for (int i = ss.Count - 1; i >= 0; i--)
+		for (int i = settings.Count - 1; i >= 0; i--)
 		{
-			Setting sS = ss[i];
-			sS?.Dispose();
-		}
-
-		if (ss is IDisposable disposable)
-		{
-			disposable.Dispose();
+			settings[i]?.Dispose();
 		}
 
 		mFrame.SetState(null);
 		mGrid.SetState(null);
 
-		if (mStringList is IDisposable disposable1)
-		{
-			disposable1.Dispose();
-		}
+		mStringList?.Dispose();
 	}
 }
