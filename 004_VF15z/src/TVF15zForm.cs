@@ -119,11 +119,6 @@ namespace VF15z
 	    }
 
 
-        /// <summary>
-        /// Lets exceptions from a corrupted process state reach this method's handlers while
-        /// disposing.
-        /// </summary>
-        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool disposing)
         {
             if (disposing)

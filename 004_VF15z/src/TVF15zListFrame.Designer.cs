@@ -100,19 +100,18 @@ private System.ComponentModel.IContainer components;
 
 public  TVF15zListFrame ()
 {
-bool NoNExceptionHasoccured = false;
+bool NoExceptionHasOccurred = false;
 try
 {
 InitializeComponent();
-NoNExceptionHasoccured = true;
+NoExceptionHasOccurred = true;
 }
 finally
 {
-if (!NoNExceptionHasoccured) base.Dispose(true);
+if (!NoExceptionHasOccurred) base.Dispose(true);
 }
 }
 
-[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 protected override void Dispose(bool disposing)
 {
 if (disposing)

@@ -39,10 +39,9 @@ public void SetState(F15zListState state)
 mState = state;
 }
 
-private void VObjectDetails1ReceiveMessage(int MessageID, object LexObject)
+private void VObjectDetails1ReceiveMessage(int MessageID, object MessageObject)
 {
-VString LexObjectStr , PaymentObjectStr;
-string GetString = null;
+string RemainingString = null;
 int MaxIndex;
 int j;
 string PaymentCountString = null;
@@ -60,19 +59,19 @@ BookingtextString = "";
 ValidFromString = "";
 if (mState != null)
 {
-GetString =((string) LexObject) ;
-PaymentCountString = GetString.Substring(0, GetString.IndexOf(';'));
-GetString = GetString.Remove(0, GetString.IndexOf(';') + 1);
-TitleVLabelText = GetString.Substring(0, GetString.IndexOf(';'));
-GetString = GetString.Remove(0, GetString.IndexOf(';') + 1);
+RemainingString =((string) MessageObject) ;
+PaymentCountString = RemainingString.Substring(0, RemainingString.IndexOf(';'));
+RemainingString = RemainingString.Remove(0, RemainingString.IndexOf(';') + 1);
+TitleVLabelText = RemainingString.Substring(0, RemainingString.IndexOf(';'));
+RemainingString = RemainingString.Remove(0, RemainingString.IndexOf(';') + 1);
 for (j = 1; j <= Convert.ToInt32(PaymentCountString); j++)
 {
-PaymentObjectString = PaymentObjectString + GetString.Substring(0,GetString.IndexOf(';')) + ';';;
-GetString = GetString.Remove(0, GetString.IndexOf(';') + 1);
-BookingtextString = GetString.Substring(0,GetString.IndexOf(';'));;
-GetString = GetString.Remove(0,GetString.IndexOf(';') + 1);
-ValidFromString = GetString.Substring(0,8) + "01";;
-GetString = GetString.Remove(0,GetString.IndexOf(';') + 1);
+PaymentObjectString = PaymentObjectString + RemainingString.Substring(0,RemainingString.IndexOf(';')) + ';';
+RemainingString = RemainingString.Remove(0, RemainingString.IndexOf(';') + 1);
+BookingtextString = RemainingString.Substring(0,RemainingString.IndexOf(';'));
+RemainingString = RemainingString.Remove(0,RemainingString.IndexOf(';') + 1);
+ValidFromString = RemainingString.Substring(0,8) + "01";
+RemainingString = RemainingString.Remove(0,RemainingString.IndexOf(';') + 1);
 if (BookingtextString.EndsWith(" 0"))
 {
 BookingtextString = BookingtextString.Remove (BookingtextString.Length - 1,1);
@@ -80,7 +79,7 @@ BookingtextString = BookingtextString.Remove (BookingtextString.Length - 1,1);
 
 for (MaxIndex = BookingtextString.Length - 1; MaxIndex >= 0; MaxIndex--)
 {
-if (BookingtextString[MaxIndex] == 32)
+if (BookingtextString[MaxIndex] == ' ')
 {
 BookingtextString = BookingtextString.Remove(MaxIndex , 1);
 }
@@ -98,22 +97,20 @@ else
 PaymentString =PaymentString +";"+BookingtextString;
 }
 }
-PaymentSessionsCount =Convert.ToInt32(GetString.Substring(0, GetString.IndexOf(';')));
-GetString = GetString.Remove(0, GetString.IndexOf(';') + 1);
+PaymentSessionsCount =Convert.ToInt32(RemainingString.Substring(0, RemainingString.IndexOf(';')));
+RemainingString = RemainingString.Remove(0, RemainingString.IndexOf(';') + 1);
 for ( j =1; j <= PaymentSessionsCount;j++)
 {
-PaymentSessionString = PaymentSessionString + GetString.Substring(0, GetString.IndexOf(';'))+';';
-GetString = GetString.Remove(0, GetString.IndexOf(';') + 1);
+PaymentSessionString = PaymentSessionString + RemainingString.Substring(0, RemainingString.IndexOf(';'))+';';
+RemainingString = RemainingString.Remove(0, RemainingString.IndexOf(';') + 1);
 }
-PaymentObjectStr = new VString(PaymentObjectString);
-using (VString TempVar2 = PaymentObjectStr)
+using (VString PaymentObjectStr = new VString(PaymentObjectString))
 {
-mState.mController.mPaymentSessionOids.op_Assign(TempVar2);
+mState.mController.mPaymentSessionOids.op_Assign(PaymentObjectStr);
 }
-LexObjectStr = new VString(PaymentSessionString);
-using (VString TempVar3 = LexObjectStr)
+using (VString PaymentSessionStr = new VString(PaymentSessionString))
 {
-mState.mController.mPaymentOids.op_Assign(TempVar3);
+mState.mController.mPaymentOids.op_Assign(PaymentSessionStr);
 }
 if (TitleVLabelText != "1")
 {
@@ -127,7 +124,7 @@ TitleVLabelText="Aufhebung";
 }
 mState.mFrame.TitleVLabel.Text=TitleVLabelText;
 mState.mFrame.ReasonVEdit.Text = PaymentString;
-mState.mFrame.SettlementdateVDateField.SetDate(GetString);
+mState.mFrame.SettlementdateVDateField.SetDate(RemainingString);
 mState.mFrame.ForValidDateVDateField.SetDate(ValidFromString);
 }
 }
