@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 
 namespace VEEEmploymentDBT
 {
@@ -63,47 +62,47 @@ namespace VEEEmploymentDBT
     private void DisposeMembers()
     {
       if (this.mVPlantSearchForm != null)
-        ((IDisposable) this.mVPlantSearchForm).Dispose();
+        this.mVPlantSearchForm.Dispose();
       if (this.mVPlantMasterSearchForm != null)
-        ((IDisposable) this.mVPlantMasterSearchForm).Dispose();
+        this.mVPlantMasterSearchForm.Dispose();
       if (this.mVPersonInChargeSearchForm != null)
-        ((IDisposable) this.mVPersonInChargeSearchForm).Dispose();
+        this.mVPersonInChargeSearchForm.Dispose();
       if (this.mVDesignationsSearchForm != null)
-        ((IDisposable) this.mVDesignationsSearchForm).Dispose();
+        this.mVDesignationsSearchForm.Dispose();
       if (this.mVCostCenterSearchForm != null)
-        ((IDisposable) this.mVCostCenterSearchForm).Dispose();
+        this.mVCostCenterSearchForm.Dispose();
       if (this.mVCostUnitSearchForm != null)
-        ((IDisposable) this.mVCostUnitSearchForm).Dispose();
+        this.mVCostUnitSearchForm.Dispose();
       if (this.mVEmployeeSearchForm != null)
-        ((IDisposable) this.mVEmployeeSearchForm).Dispose();
+        this.mVEmployeeSearchForm.Dispose();
       if (this.mVOccupationSearchForm != null)
-        ((IDisposable) this.mVOccupationSearchForm).Dispose();
+        this.mVOccupationSearchForm.Dispose();
       if (this.mVOccupationGroupSearchForm != null)
-        ((IDisposable) this.mVOccupationGroupSearchForm).Dispose();
+        this.mVOccupationGroupSearchForm.Dispose();
       if (this.mDsmRgnOnPartOfEnumStringList != null)
-        ((IDisposable) this.mDsmRgnOnPartOfEnumStringList).Dispose();
+        this.mDsmRgnOnPartOfEnumStringList.Dispose();
       if (this.mCorrectionOfEntryOkCancelDialogDBT != null)
-        ((IDisposable) this.mCorrectionOfEntryOkCancelDialogDBT).Dispose();
+        this.mCorrectionOfEntryOkCancelDialogDBT.Dispose();
       if (this.mChangePersonnelnumberOkCancelDialogDBT != null)
-        ((IDisposable) this.mChangePersonnelnumberOkCancelDialogDBT).Dispose();
+        this.mChangePersonnelnumberOkCancelDialogDBT.Dispose();
       if (this.mEmploymentDBTCategoryEnumStringList != null)
-        ((IDisposable) this.mEmploymentDBTCategoryEnumStringList).Dispose();
+        this.mEmploymentDBTCategoryEnumStringList.Dispose();
       if (this.mGroupOfPerformanceEnumStringList != null)
-        ((IDisposable) this.mGroupOfPerformanceEnumStringList).Dispose();
+        this.mGroupOfPerformanceEnumStringList.Dispose();
       if (this.mTypeOfEmploymentDBTEnumStringList != null)
-        ((IDisposable) this.mTypeOfEmploymentDBTEnumStringList).Dispose();
+        this.mTypeOfEmploymentDBTEnumStringList.Dispose();
       if (this.mVStateSearchForm != null)
-        ((IDisposable) this.mVStateSearchForm).Dispose();
+        this.mVStateSearchForm.Dispose();
       if (this.mVPostalCodeSearchForm != null)
-        ((IDisposable) this.mVPostalCodeSearchForm).Dispose();
+        this.mVPostalCodeSearchForm.Dispose();
       if (this.mReferenceOkCancelDialogDBT != null)
-        ((IDisposable) this.mReferenceOkCancelDialogDBT).Dispose();
+        this.mReferenceOkCancelDialogDBT.Dispose();
       if (this.mTypeOfEarnedIncomEnumStringList != null)
-        ((IDisposable) this.mTypeOfEarnedIncomEnumStringList).Dispose();
+        this.mTypeOfEarnedIncomEnumStringList.Dispose();
       if (this.mVPlantPlaceSearchForm != null)
-        ((IDisposable) this.mVPlantPlaceSearchForm).Dispose();
+        this.mVPlantPlaceSearchForm.Dispose();
       if (this.mTypeOfTimeOffEnumStringList != null)
-        ((IDisposable) this.mTypeOfTimeOffEnumStringList).Dispose();
+        this.mTypeOfTimeOffEnumStringList.Dispose();
     }
 
     /// <summary>
@@ -115,12 +114,12 @@ namespace VEEEmploymentDBT
       BaseWrapper.Sortierung sortierung = new BaseWrapper.Sortierung();
       try
       {
-        sortierung.SetSortierungElements((List<BaseWrapper.SortierungElement>) null);
+        sortierung.SetSortierungElements(null);
         e = new BaseWrapper.Sortierung(sortierung);
       }
       finally
       {
-        ((IDisposable) sortierung).Dispose();
+        sortierung.Dispose();
       }
     }
 
@@ -214,13 +213,11 @@ namespace VEEEmploymentDBT
       return this.mTypeOfTimeOffEnumStringList;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public override bool IsCompanySelectionEnabled()
     {
       return true;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public bool IsHEEnabled()
     {
       // The state id is checked before the cast, so the cast runs only for the list state. &&
@@ -271,13 +268,12 @@ namespace VEEEmploymentDBT
     /// <summary>
     /// True when the save is made with the employee's entry date.
     /// </summary>
-    [return: MarshalAs(UnmanagedType.U1)]
     public bool GetSaveWithEntryDate()
     {
       return this.mSaveWithEntryDate;
     }
 
-    public void SetSaveWithEntryDate([MarshalAs(UnmanagedType.U1)] bool value)
+    public void SetSaveWithEntryDate(bool value)
     {
       this.mSaveWithEntryDate = value;
     }
@@ -354,7 +350,7 @@ namespace VEEEmploymentDBT
             }
             finally
             {
-              ((IDisposable) effectiveUntil).Dispose();
+              effectiveUntil.Dispose();
             }
           }
         }
@@ -367,12 +363,12 @@ namespace VEEEmploymentDBT
         try
         {
           if (effectiveTimePoint != null)
-            ((IDisposable) effectiveTimePoint).Dispose();
+            effectiveTimePoint.Dispose();
         }
         finally
         {
           if (validTimePoint != null)
-            ((IDisposable) validTimePoint).Dispose();
+            validTimePoint.Dispose();
         }
       }
     }
@@ -412,12 +408,8 @@ namespace VEEEmploymentDBT
     /// </summary>
     public PForms.TReferenceOkCancelDialog ReferenceOkCancelDialogDBT()
     {
-      if (this.mReferenceOkCancelDialogDBT is global::System.IDisposable)
-      {
-        global::System.IDisposable dpobj = (global::System.IDisposable) this.mReferenceOkCancelDialogDBT;
-        dpobj.Dispose();
-      }
-      this.mReferenceOkCancelDialogDBT = new PForms.TReferenceOkCancelDialog((VarCom10.VDocumentController) this);
+      this.mReferenceOkCancelDialogDBT?.Dispose();
+      this.mReferenceOkCancelDialogDBT = new PForms.TReferenceOkCancelDialog(this);
       return this.mReferenceOkCancelDialogDBT;
     }
 
@@ -444,24 +436,22 @@ namespace VEEEmploymentDBT
       base.CompanySelectionChanged(index);
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public bool IsViewLinkedHistory()
     {
       return this.mViewLinkedHistory;
     }
 
-    public void SetViewLinkedHistory([MarshalAs(UnmanagedType.U1)] bool value)
+    public void SetViewLinkedHistory(bool value)
     {
       this.mViewLinkedHistory = value;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public bool IsViewLinkedAllHistory()
     {
       return this.mViewLinkedAllHistory;
     }
 
-    public void SetViewLinkedAllHistory([MarshalAs(UnmanagedType.U1)] bool value)
+    public void SetViewLinkedAllHistory(bool value)
     {
       this.mViewLinkedAllHistory = value;
     }
@@ -469,7 +459,6 @@ namespace VEEEmploymentDBT
     /// <summary>
     /// Linked view is on when either the normal or the all-history option is set.
     /// </summary>
-    [return: MarshalAs(UnmanagedType.U1)]
     public bool IsViewLinked()
     {
       return this.mViewLinkedAllHistory || this.mViewLinkedHistory;
@@ -496,7 +485,7 @@ namespace VEEEmploymentDBT
       finally
       {
         if (value != null)
-          ((IDisposable) value).Dispose();
+          value.Dispose();
       }
     }
 
@@ -504,8 +493,7 @@ namespace VEEEmploymentDBT
     /// Managed disposal runs the members first, then the base class, then the readonly wrapper
     /// fields. Each step sits in a finally block, so a throwing step does not stop the later ones.
     /// </summary>
-    [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    protected override void Dispose(bool disposing)
     {
       // On finalization only the base class is told; the member objects are left to their own
       // finalizers.
@@ -525,23 +513,23 @@ namespace VEEEmploymentDBT
           {
             try
             {
-              ((global::System.IDisposable) this.mEERootCB).Dispose();
+              this.mEERootCB.Dispose();
             }
             finally
             {
               try
               {
-                ((global::System.IDisposable) this.mSearchValidTimePoint).Dispose();
+                this.mSearchValidTimePoint.Dispose();
               }
               finally
               {
                 try
                 {
-                  ((global::System.IDisposable) this.mSearchEffectiveTimePoint).Dispose();
+                  this.mSearchEffectiveTimePoint.Dispose();
                 }
                 finally
                 {
-                  ((global::System.IDisposable) this.mVDate).Dispose();
+                  this.mVDate.Dispose();
                 }
               }
             }

@@ -126,7 +126,6 @@ namespace VEEEmploymentDBT
 		/// does not leak the rest. Base disposal runs before the readonly wrapper fields are
 		/// released.
 		/// </summary>
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void  Dispose(bool disposing)
 		{
 			if (disposing)
@@ -137,10 +136,7 @@ namespace VEEEmploymentDBT
 					{
 						mShadowBo.Dispose();
 					}
-					if (mStringList is IDisposable)
-					{
-						((IDisposable) mStringList).Dispose();
-					}
+					mStringList?.Dispose();
 
 					if (mPCompanyEEScaleRulesStringList != null)
 					{
@@ -162,23 +158,17 @@ namespace VEEEmploymentDBT
 					{
 						try
 						{
-							((IDisposable) mCorrectionOfEntryDate).Dispose();
+							mCorrectionOfEntryDate.Dispose();
 						}
 						finally
 						{
 							try
 							{
-								((IDisposable) mEmploymentDBT).Dispose();
+								mEmploymentDBT.Dispose();
 							}
 							finally
 							{
-								try
-								{
-									((IDisposable) mEmployeeShort).Dispose();
-								}
-								finally
-								{
-								}
+								mEmployeeShort.Dispose();
 							}
 						}
 					}
@@ -196,7 +186,7 @@ namespace VEEEmploymentDBT
 		public override void  FillData()
 		{
 			// The guard is held for the whole fill and released in the finally block.
-			Guard state = new Guard(this.mController);
+			Guard guard = new Guard(this.mController);
 			try
 			{
 				FillEmployee();
@@ -206,9 +196,9 @@ namespace VEEEmploymentDBT
 				mFrame.ValidFromVDateField.SetDate(mBo.GetInternalValidFrom());
 				mController.SetVDate(mFrame.ValidFromVDateField.GetVDate());
 				InitializeSearchDates();
-				// The valid-from date can be edited only when the list type is below 1 and the
+				// The valid-from date can be edited only when the list type is CreateUpdate and the
 				// view is not linked; GetFieldsEnabledState uses the same rule.
-				if (((int) mListType < 1) && (!mController.IsViewLinked()))
+				if ((mListType == StateType.CreateUpdate) && (!mController.IsViewLinked()))
 				{
 					mFrame.ValidFromVDateField.Enabled = true;
 				}
@@ -221,8 +211,8 @@ namespace VEEEmploymentDBT
 				mFrame.DateOfWithDrawalVDateField.SetDate(mEmploymentDBT.GetDateOfWithDrawal());
 				mFrame.DateOfEntrySIVDateField.SetDate(mEmploymentDBT.GetDateOfEntrySI());
 				mFrame.DateOfWithDrawalSIVDateField.SetDate(mEmploymentDBT.GetDateOfWithDrawalSI());
-				((CheckBox) mFrame.WithDrawalDeathVCheckBox).Checked = mEmploymentDBT.GetWithDrawalDeath();
-				((TextBox) mFrame.PersonnelnumberOldVEdit).Text = mEmploymentDBT.GetPersonnelnumberOld();
+				mFrame.WithDrawalDeathVCheckBox.Checked = mEmploymentDBT.GetWithDrawalDeath();
+				mFrame.PersonnelnumberOldVEdit.Text = mEmploymentDBT.GetPersonnelnumberOld();
 				mFrame.AuCertificateFromVNumberField.SetInt(mEmploymentDBT.GetAuCertificateFrom());
 				if (!string.IsNullOrEmpty(mEmploymentDBT.GetOidPlant()))
 				{
@@ -1021,7 +1011,7 @@ namespace VEEEmploymentDBT
 			}
 			finally
 			{
-				state?.Dispose();
+				guard?.Dispose();
 			}
 		}
 		
@@ -1052,12 +1042,12 @@ namespace VEEEmploymentDBT
 			{
 				mEmploymentDBT.SetDateOfEntry(mFrame.DateOfEntryVDateField.GetVDate());
 			}
-			mEmploymentDBT.SetPersonnelnumberOld(((TextBox) mFrame.PersonnelnumberOldVEdit).Text);
+			mEmploymentDBT.SetPersonnelnumberOld(mFrame.PersonnelnumberOldVEdit.Text);
 			mEmploymentDBT.SetAuCertificateFrom(mFrame.AuCertificateFromVNumberField.GetInt());
 			mEmploymentDBT.SetDateOfWithDrawal(mFrame.DateOfWithDrawalVDateField.GetVDate());
 			mEmploymentDBT.SetDateOfEntrySI(mFrame.DateOfEntrySIVDateField.GetVDate());
 			mEmploymentDBT.SetDateOfWithDrawalSI(mFrame.DateOfWithDrawalSIVDateField.GetVDate());
-			mEmploymentDBT.SetWithDrawalDeath(((CheckBox) mFrame.WithDrawalDeathVCheckBox).Checked);
+			mEmploymentDBT.SetWithDrawalDeath(mFrame.WithDrawalDeathVCheckBox.Checked);
 			// A cleared or disabled assignment panel removes the assignment. A disabled panel
 			// clears the ID even when it still shows text, for example after
 			// ProcessingAssingnmentFields disabled the panels because the company settings could
@@ -1273,10 +1263,9 @@ namespace VEEEmploymentDBT
 			// The saved valid-from date is remembered in the controller.
 			// ValidFromVDateFieldVOnExit compares against it to decide whether the search dates
 			// must be recomputed.
-			VDate lastValidFrom_ = new VDate(mBo.GetValidFrom());
-			mController.SetmVDate(lastValidFrom_);
+			mController.SetmVDate(new VDate(mBo.GetValidFrom()));
 			// This snapshot is what the error path at the top of this method restores.
-			mShadowBo.Assign((BWBoInterface) mBo);
+			mShadowBo.Assign(mBo);
 			if (!this.mChanged)
 			{
 				// Copying from a reference employee marks the record as changed even when no field
@@ -1300,8 +1289,7 @@ namespace VEEEmploymentDBT
 		/// </summary>
 		public override string GetId()
 		{
-			string tmpstr = EEEmploymentDBTDetailState.STATE_ID;
-			return tmpstr;
+			return EEEmploymentDBTDetailState.STATE_ID;
 		}
 		
 		/// <summary>
@@ -1310,8 +1298,7 @@ namespace VEEEmploymentDBT
 		/// </summary>
 		public override bool IsCreateable()
 		{
-			bool tmpbool = false;
-			return tmpbool;
+			return false;
 		}
 		
 		/// <summary>
@@ -1320,8 +1307,7 @@ namespace VEEEmploymentDBT
 		/// </summary>
 		public override bool IsDeleteable()
 		{
-			bool tmpbool = false;
-			return tmpbool;
+			return false;
 		}
 		
 		/// <summary>
@@ -1360,11 +1346,11 @@ namespace VEEEmploymentDBT
 		/// Objektselektoren zum Editieren freischalten
 		/// </summary>
 		/// <param name="enabled">true oder false</param>
-		public void  FieldsEnabled([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool enabled)
+		public void  FieldsEnabled(bool enabled)
 		{
 			// The death checkbox is enabled only when the SI withdrawal date has text, even while
 			// the other fields are enabled.
-			if (enabled && ((TextBox) mFrame.DateOfWithDrawalSIVDateField).Text.Length > 0)
+			if (enabled && mFrame.DateOfWithDrawalSIVDateField.Text.Length > 0)
 			{
 				mFrame.WithDrawalDeathVCheckBox.Enabled = enabled;
 			}
@@ -1456,17 +1442,7 @@ namespace VEEEmploymentDBT
 		/// </summary>
 		public bool GetFieldsEnabledState()
 		{
-			int tmpint;
-			if (((int) mListType < 1) && (!mController.IsViewLinked()))
-			{
-				tmpint = 1;
-			}
-			else
-			{
-				tmpint = 0;
-			}
-			bool returnbool = tmpint != 0;
-			return returnbool;
+			return (mListType == StateType.CreateUpdate) && (!mController.IsViewLinked());
 		}
 		
 		public void  SetEEEmplPartCostCenterDBTListState(EEEmplPartCostCenterDBTListState v)
@@ -1503,8 +1479,7 @@ namespace VEEEmploymentDBT
 			// field stays empty.
 			if (mEmployeeShort.GetPersonnelNumber() > 0)
 			{
-				var tmpint = mEmployeeShort.GetPersonnelNumber();
-				mFrame.KeyVEdit.Text = tmpint.ToString();
+				mFrame.KeyVEdit.Text = mEmployeeShort.GetPersonnelNumber().ToString();
 			}
 			else
 			{
@@ -1515,20 +1490,9 @@ namespace VEEEmploymentDBT
 		/// <summary>
 		/// Is CorrectionOfEntry enabled
 		/// </summary>
-		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public bool  IsCorrectionOfEntryEnabled()
 		{
-			int tmpint;
-			if (IsCurrentState() && IsValid() && GetFieldsEnabledState())
-			{
-				tmpint = 1;
-			}
-			else
-			{
-				tmpint = 0;
-			}
-			bool returnbool = tmpint != 0;
-			return returnbool;
+			return IsCurrentState() && IsValid() && GetFieldsEnabledState();
 		}
 		
 		/// <summary>
@@ -1536,15 +1500,15 @@ namespace VEEEmploymentDBT
 		/// </summary>
 		public void  CorrectionOfEntryExecuted()
 		{
-			VDate tmpVDate = null;
+			VDate entryDate = null;
 			if (mController.GetCorrectionOfEntryOkCancelDialogDBT().ShowDialog() == DialogResult.OK)
 			{
-				mController.GetCorrectionOfEntryOkCancelDialogDBT().GetVDate(ref tmpVDate);
-				using (tmpVDate)
+				mController.GetCorrectionOfEntryOkCancelDialogDBT().GetVDate(ref entryDate);
+				using (entryDate)
 				{
 					// The date is copied into the readonly field before the dialog's VDate is
 					// disposed.
-					mCorrectionOfEntryDate.op_Assign(tmpVDate);
+					mCorrectionOfEntryDate.op_Assign(entryDate);
 				}
 				// This flag makes RetrieveData use the corrected entry date during this save.
 				mController.SetSaveWithEntryDate(true);
@@ -1556,20 +1520,9 @@ namespace VEEEmploymentDBT
 		/// <summary>
 		/// Is ChangePersonnelnumber enabled
 		/// </summary>
-		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public bool  IsChangePersonnelnumberEnabled()
 		{
-			int tmpint;
-			if (IsCurrentState() && IsValid() && GetFieldsEnabledState())
-			{
-				tmpint = 1;
-			}
-			else
-			{
-				tmpint = 0;
-			}
-			bool returnbool = tmpint != 0;
-			return returnbool;
+			return IsCurrentState() && IsValid() && GetFieldsEnabledState();
 		}
 		
 		/// <summary>
@@ -1655,7 +1608,7 @@ namespace VEEEmploymentDBT
 		public void  FillDependingFields()
 		{
 			FillScaleRuleVComboBox();
-			FieldsEnabled((int) mListType < 1);
+			FieldsEnabled(mListType == StateType.CreateUpdate);
 		}
 		
 		public void  FillScaleRuleVComboBox()
@@ -1928,7 +1881,7 @@ namespace VEEEmploymentDBT
 				mFrame.PageControl1.HidePage(mFrame.ErrorTntTabSheet);
 				mFrame.PageControl1.ActivePage = mFrame.ZuordnungenTntTabSheet;
 			}
-			FieldsEnabled((int) mListType < 1);
+			FieldsEnabled(mListType == StateType.CreateUpdate);
 			
 			mEEEmplPartCostCenterDBTListState.SetBo(mBo);
 			mEEEmplPartCostCenterDBTListState.Initialize();
@@ -1946,20 +1899,9 @@ namespace VEEEmploymentDBT
 		/// <summary>
 		/// Is Migration Enabled
 		/// </summary>
-		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public bool  IsMigrationEnabled()
 		{
-			int tmpint;
-			if (IsCurrentState() && IsValid())
-			{
-				tmpint = 1;
-			}
-			else
-			{
-				tmpint = 0;
-			}
-			bool returnbool = tmpint != 0;
-			return returnbool;
+			return IsCurrentState() && IsValid();
 		}
 		
 		public void  SetEEEmploymentDBTErrorListState(EEEmploymentDBTErrorListState v)
@@ -1974,7 +1916,7 @@ namespace VEEEmploymentDBT
 		{
 			if (mController.ReferenceOkCancelDialogDBT().ShowDialog() == DialogResult.OK)
 			{
-				using (var vWaitClass = new VWaitCursor())
+				using (new VWaitCursor())
 				{
 					try
 					{
@@ -2004,26 +1946,15 @@ namespace VEEEmploymentDBT
 		/// <summary>
 		/// Is Reference Enabled
 		/// </summary>
-		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public bool  IsReferenceEnabled()
 		{
-			int tmpint;
 			// A reference copy also needs the employee to already have a personnel number.
-			if (IsCurrentState() && IsValid() && mBo.GetRoot().GetPersonnelNumber() > 0)
-			{
-				tmpint = 1;
-			}
-			else
-			{
-				tmpint = 0;
-			}
-			bool returnbool = tmpint != 0;
-			return returnbool;
+			return IsCurrentState() && IsValid() && mBo.GetRoot().GetPersonnelNumber() > 0;
 		}
 		
 		public void  MaternityBenefitFieldEnabled()
 		{
-			if (string.IsNullOrEmpty(((TextBox) mFrame.NetIncomeVNumberField).Text.Trim()))
+			if (string.IsNullOrEmpty(mFrame.NetIncomeVNumberField.Text.Trim()))
 			{
 				mFrame.MaternityBenefitVNumberField.Enabled = false;
 			}
@@ -2037,7 +1968,7 @@ namespace VEEEmploymentDBT
 		{
 			// When the net income text is empty, the maternity benefit takes the value of the net
 			// income field.
-			if (string.IsNullOrEmpty(((TextBox) mFrame.NetIncomeVNumberField).Text.Trim()))
+			if (string.IsNullOrEmpty(mFrame.NetIncomeVNumberField.Text.Trim()))
 			{
 				mFrame.MaternityBenefitVNumberField.SetFixed(mFrame.NetIncomeVNumberField.GetFixed());
 			}
