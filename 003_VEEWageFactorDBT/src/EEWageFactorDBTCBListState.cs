@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BaseWrapper;
 using ForwardSoftware.Windows.Forms.SharedImageLists.SharedImageListVarcom;
@@ -46,7 +45,7 @@ namespace VEEWageFactorDBT
 			mFrame.ListDisplayForFilterVComboBox.SelectedIndex = mListDisplayStringListForFilter.GetIndex(ListDisplayOfEmployeeEnum.LiDisplayOfEmployee_empty);
 		}
 
-		void ev_Dispose()
+		void DisposeMembers()
 		{
 			this.mFrame.SetState(null);
 			mGrid.SetState(null);
@@ -162,9 +161,6 @@ namespace VEEWageFactorDBT
 
 		public override void RetrieveData()
 		{
-			EEWageFactorTP eewftp = null;
-			EEWageFactorRoot rt = null;
-			EmployeeShort esrt = null;
 			mGrid.HideInplaceEdit();
             // Nothing is written back unless the row is valid and was changed; the in-place editor
             // is hidden first so its pending value reaches the cell.
@@ -172,22 +168,16 @@ namespace VEEWageFactorDBT
                 return;
 			EEWageFactor eewfst = GetSelected();
 			using (EEWageFactorRoot eewfr = new EEWageFactorRoot(eewfst.GetRoot()))
-			using (EEWageFactorTP eewftpt = new EEWageFactorTP(eewfst.GetHistory()))
+			using (EEWageFactorTP eewftp = new EEWageFactorTP(eewfst.GetHistory()))
 			using (EmployeeShort es = new EmployeeShort(eewfr.GetEmployeeShort()))
 			{
-				// These locals only alias the using-scoped wrappers, which are disposed at the end
-				// of the block.
-				rt = eewfr;
-				eewftp = eewftpt;
-				esrt = es;
-				esrt.SetOidPCompany(this.mController.GetCurrentCompany().ObjectID);
+				es.SetOidPCompany(this.mController.GetCurrentCompany().ObjectID);
 				eewfst.SetValidFrom(mGrid.GetCellValueAsVDate(7, this.mPos));
 				if (mController.IsEmployeeCopy)
 				{
 					eewfst.SetValidUntil(mGrid.GetCellValueAsVDate(8, this.mPos)); 
 				}
-				VDate vd = new VDate(mGrid.GetCellValueAsVDate(7, this.mPos));
-				this.mController.SetmVDate(vd);
+				this.mController.SetmVDate(new VDate(mGrid.GetCellValueAsVDate(7, this.mPos)));
 				this.mController.SetOid(eewfr.GetObjectID());
 				if (eewfst.IsNew())
 				{
@@ -210,7 +200,7 @@ namespace VEEWageFactorDBT
 					// Non-DBT entries get the DBT marking cleared so no salary group is stored.
 					eewftp.ClearIsDBT();
 				}
-				eewfr.SetEmployeeShort(esrt);
+				eewfr.SetEmployeeShort(es);
 				eewfst.SetHistory(eewftp);
 				eewfst.SetRoot(eewfr);
 				// The object id is set again after SetRoot so SetmPos can find the saved row by id
@@ -335,14 +325,12 @@ namespace VEEWageFactorDBT
 				// hits.
 				iNoOfRecs = 1000;
 			}
-			Sortierung sortierung = default(Sortierung);
+			Sortierung sortierung = null;
 			EEWageFactorDBTController.GetSortierung(ref sortierung);
-			EEWageFactorCallback EEWFCB;
 			using (sortierung)
 			{
-				EEWFCB = PersonnelBosEEWrapper.EEWageFactor.GetActiveEEWageFactorsCB(GetFilter(), sortierung, iNoOfRecs);
+				return PersonnelBosEEWrapper.EEWageFactor.GetActiveEEWageFactorsCB(GetFilter(), sortierung, iNoOfRecs);
 			}
-			return EEWFCB;
 		}
 		public override void SetGridFormat()
 		{
@@ -374,7 +362,7 @@ namespace VEEWageFactorDBT
 		{
 			mFrame.PersNumberVNumberField.SetInt(pnr);
 			List<EEWageFactorFilter> filter = GetFilter();
-			Sortierung sortierung = default(Sortierung);
+			Sortierung sortierung = null;
 			EEWageFactorDBTController.GetSortierung(ref sortierung);
 			using (sortierung)
 			{
@@ -424,13 +412,13 @@ namespace VEEWageFactorDBT
 			}
 		}
 
-		public override EEWageFactor PopFront(EEWageFactorCallback A_0)
+		public override EEWageFactor PopFront(EEWageFactorCallback callback)
 		{
 			// Once a callback error has been recorded, reading further rows is stopped with an
 			// InternalException; Finished shows and clears the stored error.
 			if (mException != null)
 				throw new InternalException();
-			return base.PopFront(A_0);
+			return base.PopFront(callback);
 		}
 
 		public void CallbackListener1Exception(VException ex)
@@ -441,7 +429,6 @@ namespace VEEWageFactorDBT
 
 		public override void Save()
 		{
-			object o = null;
 			// IsNew must be read before base.Save(), because after saving the entry is no longer
 			// new and the fixed-payment question would never be asked.
 			bool newEntry = this.GetSelected().IsNew();
@@ -461,8 +448,7 @@ namespace VEEWageFactorDBT
                             // The selected entry is wrapped in a new EEWageFactor before being
                             // sent, so the detail view gets its own wrapper rather than the list's
                             // instance.
-                            o = new EEWageFactor(this.GetSelected());
-							this.mFrame.VObjectDetails2.SendMsg(ObjectDetailsMsg.ODMSG_USER + 1, o);
+							this.mFrame.VObjectDetails2.SendMsg(ObjectDetailsMsg.ODMSG_USER + 1, new EEWageFactor(this.GetSelected()));
 						}
 					}
 				}
@@ -601,27 +587,25 @@ namespace VEEWageFactorDBT
 			mFrame.WageFactorVEditPanel.Text = "";
 			mFrame.TPEmployeeExtendedFilterPanel1.ClearFilterFields();
 		}
-		protected override List<PersonnelBosEEWrapper.EEWageFactor> GetEmployeeCopyData(string A_0, DateTime A_1)
+		protected override List<PersonnelBosEEWrapper.EEWageFactor> GetEmployeeCopyData(string oidEmployee, DateTime validFrom)
 		{
-			List<EEWageFactor> bos = EEWageFactor.GetWageFactorsForEmployeeCopy(A_0, A_1);
-			return bos;
+			return EEWageFactor.GetWageFactorsForEmployeeCopy(oidEmployee, validFrom);
 		}
 		protected override String GetFurtherDataQuestion()
 		{
-			string message = "Soll jetzt ein weiterer Lohnfaktor erfasst werden?";
-			return message;
+			return "Soll jetzt ein weiterer Lohnfaktor erfasst werden?";
 		}
 		/// <summary>
-		/// Disposal runs ev_Dispose, then the base class, then the journalized-until date, each in
+		/// Disposal runs DisposeMembers, then the base class, then the journalized-until date, each in
 		/// a finally so an exception in one step still lets the later ones run.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
-					this.ev_Dispose();
+					this.DisposeMembers();
 				}
 				finally
 				{
@@ -631,7 +615,7 @@ namespace VEEWageFactorDBT
 					}
 					finally
 					{
-						((IDisposable)this.mEEJournalizedUntil).Dispose();
+						this.mEEJournalizedUntil.Dispose();
 					}
 				}
 			}

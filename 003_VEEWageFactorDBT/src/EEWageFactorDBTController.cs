@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 
 namespace VEEWageFactorDBT
 {
@@ -27,7 +26,7 @@ namespace VEEWageFactorDBT
     private void DisposeMembers()
     {
       if (this.mTagEnumStringList != null)
-        ((IDisposable) this.mTagEnumStringList).Dispose();
+        this.mTagEnumStringList.Dispose();
     }
 
     /// <summary>
@@ -39,12 +38,12 @@ namespace VEEWageFactorDBT
       BaseWrapper.Sortierung sortierung = new BaseWrapper.Sortierung();
       try
       {
-        sortierung.SetSortierungElements((List<BaseWrapper.SortierungElement>) null);
+        sortierung.SetSortierungElements(null);
         e = new BaseWrapper.Sortierung(sortierung);
       }
       finally
       {
-        ((IDisposable) sortierung).Dispose();
+        sortierung.Dispose();
       }
     }
 
@@ -57,7 +56,6 @@ namespace VEEWageFactorDBT
       return this.mTagEnumStringList;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public bool IsHEEnabled()
     {
       // The state id is checked before the cast, so the cast runs only for the callback list
@@ -91,7 +89,7 @@ namespace VEEWageFactorDBT
       finally
       {
         if (value != null)
-          ((IDisposable) value).Dispose();
+          value.Dispose();
       }
     }
 
@@ -99,7 +97,7 @@ namespace VEEWageFactorDBT
     /// Managed disposal runs the members first, then the base class, then the readonly date.
     /// Each step sits in a finally block, so a throwing step does not stop the later ones.
     /// </summary>
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    protected override void Dispose(bool disposing)
     {
       if (disposing)
       {
@@ -115,7 +113,7 @@ namespace VEEWageFactorDBT
           }
           finally
           {
-            ((IDisposable) this.mVDate).Dispose();
+            this.mVDate.Dispose();
           }
         }
       }

@@ -53,12 +53,10 @@ namespace VEEWageFactorDBT {
         /// Detaches this state from frame and grid before the string list and the cached wage
         /// factors are released.
         /// </summary>
-        private void _dtor() {
+        private void DisposeMembers() {
           mFrame.SetState(null);
           mGrid.SetState(null);
-          IDisposable string_list_disp = mStringList as IDisposable;
-          if (string_list_disp != null)
-            string_list_disp.Dispose();
+          mStringList?.Dispose();
 
           NetHelpers.delVec<EEWageFactor>(ref mEEWageFactors);
 
@@ -85,7 +83,7 @@ namespace VEEWageFactorDBT {
         /// </summary>
         public override void FillData() {
           VDate destination_until = null;
-          EEWageFactor pp = null;
+          EEWageFactor eewfst = null;
           EEWageFactorRoot pr = null;
           EEWageFactorTP tp = null;
           EmployeeShort emp = null;
@@ -94,14 +92,13 @@ namespace VEEWageFactorDBT {
           if (!IsValid())
             return;
 
-          VException ex = null;
           Guard guard = new Guard(mDocumentController);
           try {
-            pp = GetSelected();
+            eewfst = GetSelected();
             // Root, time portion and employee short are wrapper objects, so each is disposed by
             // its using block once the row is written.
-            using (pr = new EEWageFactorRoot(pp.GetRoot())) {
-              using (tp = new EEWageFactorTP(pp.GetHistory())) {
+            using (pr = new EEWageFactorRoot(eewfst.GetRoot())) {
+              using (tp = new EEWageFactorTP(eewfst.GetHistory())) {
                 using (emp = new EmployeeShort(pr.GetEmployeeShort())) {
                   mFrame.PTopPanel1.SetEmployeeDetails(emp);
                   mGrid.SetCellValue(0, mPos, emp.GetPersonnelNumber());
@@ -114,18 +111,17 @@ namespace VEEWageFactorDBT {
                       mOidWageFactor = pr.GetOidWageFactor();
                       // The wage factor is resolved at the row's own effective and valid dates, so
                       // name, description and tag show the version in force for that row.
-                      pp.SetWageFactor(WageFactor.GetObjectFromObjectId(mOidWageFactor, pp.GetEffectiveFrom(), pp.GetValidFrom()));
-                      mGrid.SetCellValue(2, mPos, pp.GetWageFactor().GetWageFactorRoot().GetWageFactor());
-                      mOldWagefactor = pp.GetWageFactor().GetWageFactorRoot().GetWageFactor();
-                      mGrid.SetCellValue(3, mPos, pp.GetWageFactor().GetWageFactorTP().GetLongDescription());
-                      mOldWfDescription = pp.GetWageFactor().GetWageFactorTP().GetLongDescription();
+                      eewfst.SetWageFactor(WageFactor.GetObjectFromObjectId(mOidWageFactor, eewfst.GetEffectiveFrom(), eewfst.GetValidFrom()));
+                      mGrid.SetCellValue(2, mPos, eewfst.GetWageFactor().GetWageFactorRoot().GetWageFactor());
+                      mOldWagefactor = eewfst.GetWageFactor().GetWageFactorRoot().GetWageFactor();
+                      mGrid.SetCellValue(3, mPos, eewfst.GetWageFactor().GetWageFactorTP().GetLongDescription());
+                      mOldWfDescription = eewfst.GetWageFactor().GetWageFactorTP().GetLongDescription();
                       // The tag is looked up by index in the controller's tag list and its display
                       // string is written to the cell.
-                      mGrid.SetCellValue(10, mPos, mController.GetTagEnumStringList().Strings[mController.GetTagEnumStringList().GetIndex(pp.GetWageFactor().GetWageFactorTP().GetTag())]);
+                      mGrid.SetCellValue(10, mPos, mController.GetTagEnumStringList().Strings[mController.GetTagEnumStringList().GetIndex(eewfst.GetWageFactor().GetWageFactorTP().GetTag())]);
 
                     }
-                    catch (VException _ex) {
-                      ex = _ex;
+                    catch (VException ex) {
                       mDocumentController.ShowException(ex);
                     }
                   }
@@ -135,13 +131,13 @@ namespace VEEWageFactorDBT {
                     mOidWageFactor = "";
                   }
                   mGrid.SetCellValue(4, mPos, tp.GetPrintOnStatementOfEarnings());
-                  mGrid.SetCellValue(5, mPos, pp.GetEffectiveFrom());
+                  mGrid.SetCellValue(5, mPos, eewfst.GetEffectiveFrom());
                   // The effective-until date comes back through a ref parameter rather than a
                   // return value.
-                  pp.GetEffectiveUntil(ref destination_until);
+                  eewfst.GetEffectiveUntil(ref destination_until);
                   mGrid.SetCellValue(6, mPos, destination_until);
-                  mGrid.SetCellValue(7, mPos, pp.GetInternalValidFrom());
-                  mGrid.SetCellValue(8, mPos, pp.GetValidUntil());
+                  mGrid.SetCellValue(7, mPos, eewfst.GetInternalValidFrom());
+                  mGrid.SetCellValue(8, mPos, eewfst.GetValidUntil());
                   mGrid.SetCellValue(9, mPos, tp.GetDues());
                   mGrid.SetCellValue(11, mPos, tp.GetNoAutomaticIncrease());
                   // The salary group is shown only for DBT entries; every other row shows 0.
@@ -166,18 +162,15 @@ namespace VEEWageFactorDBT {
         }
 
         public override bool IsCreateable() {
-          bool create = false;
-          return create;
+          return false;
         }
 
         public override bool IsDeleteable() {
-          bool delete = false;
-          return delete;
+          return false;
         }
 
         public override bool IsCompanySelectable() {
-          bool company_selectable = false;
-          return company_selectable;
+          return false;
         }
 
         /// <summary>
@@ -202,9 +195,9 @@ namespace VEEWageFactorDBT {
               wage_format.SetInputRequired(true);
               return wage_format;
             case 3:
-              VDetailCellFormatter bla_format = new VDetailCellFormatter();
-              bla_format.SetInputRequired(false);
-              return bla_format;
+              VDetailCellFormatter description_format = new VDetailCellFormatter();
+              description_format.SetInputRequired(false);
+              return description_format;
             case 4:
             case 11:
               VBoolCellFormatter bool_format = new VBoolCellFormatter();
@@ -305,13 +298,11 @@ namespace VEEWageFactorDBT {
         }
 
         public override bool GridIsCellEditable(int column, int row) {
-          bool edit = false;
-          return edit;
+          return false;
         }
 
         public override TVTranslator GetTranslator() {
-          TVTranslator vTranslator = mFrame.VTranslator1;
-          return vTranslator;
+          return mFrame.VTranslator1;
         }
         #endregion
 
@@ -322,10 +313,10 @@ namespace VEEWageFactorDBT {
         /// Managed cleanup runs first, then the base, and mEEJournalizedUntil is disposed last; the
         /// nested finally blocks make the later steps run even if an earlier one throws.
         /// </summary>
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+        protected override void Dispose(bool disposing) {
           if (disposing) {
             try {
-              _dtor();
+              DisposeMembers();
             }
             finally {
 

@@ -191,10 +191,10 @@ namespace VEEWageFactorDBT
 		/// <summary>
 		/// A personnel number sent by another package loads that employee's entries.
 		/// </summary>
-		private void VObjectDetails1ReceiveMessage(int MessageID, object LexObject)
+		private void VObjectDetails1ReceiveMessage(int MessageID, object MessageObject)
 		{
-			if (mCBListState != null && LexObject is int)
-				mCBListState.LoadPnr((int)LexObject);
+			if (mCBListState != null && MessageObject is int)
+				mCBListState.LoadPnr((int)MessageObject);
 		}
 
 		/// <summary>
