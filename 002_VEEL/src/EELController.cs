@@ -44,8 +44,8 @@ namespace VEEL
 		{
 			if (disposing)
 			{
-				((IDisposable) mVEmployeeSearchForm).Dispose();
-				((IDisposable) mVPlantSearchForm).Dispose();
+				mVEmployeeSearchForm.Dispose();
+				mVPlantSearchForm.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -106,14 +106,14 @@ namespace VOevInformationsEmployee
                         {
                             if (mInfEmployeeWrapper != null)
                             {
-                                ((IDisposable)mInfEmployeeWrapper).Dispose();
+                                mInfEmployeeWrapper.Dispose();
                             }
                         }
                         finally
                         {
                             if (mVDate != null)
                             {
-                                ((IDisposable)mVDate).Dispose();
+                                mVDate.Dispose();
                             }
                         }
                     }
@@ -235,8 +235,7 @@ namespace VOevInformationsEmployee
 
                     // The controller receives its own VDate copy of the valid-from date.
                     // CheckValues uses the same cell for the validity warning.
-                    VDate lVDate = new VDate(mGrid.GetCellValueAsVDate((int)GRID_COLUMN.LDGVALIDFROM, mPos));
-                    mController.SetmVDate(lVDate);
+                    mController.SetmVDate(new VDate(mGrid.GetCellValueAsVDate((int)GRID_COLUMN.LDGVALIDFROM, mPos)));
 
                     lOevInformationsEmployeeBo.SetValidFrom(mGrid.GetCellValueAsVDate((int)GRID_COLUMN.LDGVALIDFROM, mPos));
                     lOevInformationsEmployeeBo.SetValidUntil(mGrid.GetCellValueAsVDate((int)GRID_COLUMN.LDGVALIDTO, mPos));
@@ -412,26 +411,26 @@ namespace VOevInformationsEmployee
 
         public List<OevInformationsEmployeeFilter> GetFilter()
         {
-            OevInformationsEmployeeFilter filer = null;
+            OevInformationsEmployeeFilter filter = null;
             List<OevInformationsEmployeeFilter> filters = null;
 
             filters = new List<OevInformationsEmployeeFilter>();
-            filer = new OevInformationsEmployeeFilter();
-            filer.SetOidPCompany(mController.GetCurrentCompany().ObjectID);
+            filter = new OevInformationsEmployeeFilter();
+            filter.SetOidPCompany(mController.GetCurrentCompany().ObjectID);
 
             // An empty number field clears the number filter instead of filtering on 0.
             if (this.mFrame.PersNumberVNumberField.Text.Length > 0)
             {
-                filer.SetPnr(this.mFrame.PersNumberVNumberField.GetInt());
+                filter.SetPnr(this.mFrame.PersNumberVNumberField.GetInt());
             }
             else
             {
-                filer.ClearPnr();
+                filter.ClearPnr();
             }
 
-            filer.SetSurnameEmployee(this.mFrame.SurnameVEdit.Text);
-            filer.SetFixedDateOfWithDrawal(this.mFrame.FixedDateOfWithDrawalVDateField.GetVDate());
-            filer.SetExtendedFilter(this.mFrame.TPEmployeeExtendedFilterPanel1.GetFilter());
+            filter.SetSurnameEmployee(this.mFrame.SurnameVEdit.Text);
+            filter.SetFixedDateOfWithDrawal(this.mFrame.FixedDateOfWithDrawalVDateField.GetVDate());
+            filter.SetExtendedFilter(this.mFrame.TPEmployeeExtendedFilterPanel1.GetFilter());
 
             if (this.mFrame.PersNumberVNumberField.Text.Length > 0)
             {
@@ -440,9 +439,9 @@ namespace VOevInformationsEmployee
                 this.mFrame.ListDisplayForFilterVComboBox.SelectedIndex = this.mListDisplayStringListForFilter.GetIndex(ListDisplayOfEmployeeEnum.LDoE_ALL);
             }
 
-            filer.SetListDisplayOfEmployeeEnum(this.mListDisplayStringListForFilter.GetEnum(this.mFrame.ListDisplayForFilterVComboBox.SelectedIndex));
+            filter.SetListDisplayOfEmployeeEnum(this.mListDisplayStringListForFilter.GetEnum(this.mFrame.ListDisplayForFilterVComboBox.SelectedIndex));
 
-            filters.Add(filer);
+            filters.Add(filter);
 
             return filters;
         }
@@ -465,7 +464,7 @@ namespace VOevInformationsEmployee
             filters = GetFilter();
 
             // History is loaded for the selected record's object ID, so a record must be selected.
-            this.mBos = OevInformationsEmployeeWrapper.GetActiveEffectiveOevInformationsEmployeesHistory(((OevInformationsEmployeeWrapper)mDataSource.GetSelected()).GetObjectID());
+            this.mBos = OevInformationsEmployeeWrapper.GetActiveEffectiveOevInformationsEmployeesHistory(mDataSource.GetSelected().GetObjectID());
             mFrame.PTopPanel1.SetVDate(null);
 
             NetHelpers.delVec<OevInformationsEmployeeFilter>(ref filters);
@@ -473,7 +472,7 @@ namespace VOevInformationsEmployee
 
         public override void GetALLEffectiveBos()
         {
-            this.mBos = OevInformationsEmployeeWrapper.GetAllOevInformationsEmployeesHistory(((OevInformationsEmployeeWrapper)mDataSource.GetSelected()).GetObjectID());
+            this.mBos = OevInformationsEmployeeWrapper.GetAllOevInformationsEmployeesHistory(mDataSource.GetSelected().GetObjectID());
             mFrame.PTopPanel1.SetVDate(null);
         }
 
@@ -483,7 +482,7 @@ namespace VOevInformationsEmployee
             // after this call.
             try
             {
-                this.mBos = OevInformationsEmployeeWrapper.GetEffectiveOevInformationsEmployeesHistory(((OevInformationsEmployeeWrapper)mDataSource.GetSelected()).GetObjectID(), destinationTimePoint);
+                this.mBos = OevInformationsEmployeeWrapper.GetEffectiveOevInformationsEmployeesHistory(mDataSource.GetSelected().GetObjectID(), destinationTimePoint);
                 mFrame.PTopPanel1.SetVDate(destinationTimePoint);
             }
             finally
@@ -537,7 +536,7 @@ namespace VOevInformationsEmployee
 
         public override void GridDetailInvoked(int col, int row, ref string s, bool mustShow)
         {
-            EmployeeShort arg = null;
+            EmployeeShort employee = null;
             OevInformationsEmployeeWrapper lOEEBo = null;
 
             lOEEBo = GetPos(row);
@@ -545,8 +544,6 @@ namespace VOevInformationsEmployee
             switch (col)
             {
                 case ((int)GRID_COLUMN.PNR):
-                    int lInt = 0;
-
                         // The search dialog result decides the outcome. On OK, the number, name
                         // and record root are all set from the chosen employee. Otherwise the cell
                         // stays unchanged.
@@ -554,12 +551,11 @@ namespace VOevInformationsEmployee
 
                         if (mController.GetEmployeeSearchForm().DialogResult == DialogResult.OK)
                         {
-                            arg = mController.GetEmployeeSearchForm().GetSelected().GetRoot();
-                            lInt = arg.GetPersonnelNumber();
-                            s = lInt.ToString();
+                            employee = mController.GetEmployeeSearchForm().GetSelected().GetRoot();
+                            s = employee.GetPersonnelNumber().ToString();
                             mGrid.SetCellValue((int)GRID_COLUMN.PNR, row, s);
-                            mGrid.SetCellValue((int)GRID_COLUMN.SURNAME, row, arg.GetSurname() + ", " + arg.GetFirstname());
-                            lOEEBo.SetRoot(arg);
+                            mGrid.SetCellValue((int)GRID_COLUMN.SURNAME, row, employee.GetSurname() + ", " + employee.GetFirstname());
+                            lOEEBo.SetRoot(employee);
                         }
                     break;
 
@@ -658,10 +654,9 @@ namespace VOevInformationsEmployee
                 // Retrieving Workflow Instance
                 pWorkflow.SetWorkflowQueues(workflowqueues);
                 pWorkflow.PreviousController = this.mController;
-                object o = pWorkflow;
 
                 // Send object over od.
-                od.SendMsg((int)ObjectDetailsMsg.ODMSG_USER + 1, o);
+                od.SendMsg(ObjectDetailsMsg.ODMSG_USER + 1, pWorkflow);
             }
             else
             {
@@ -761,8 +756,7 @@ namespace VOevInformationsEmployee
 
             objectID = "A" + validfrom.Year + "-" + month + "-" + day + oidRefEmp;
             
-            List<OevInformationsEmployeeWrapper> retValue = OevInformationsEmployeeWrapper.GetAllOevInformationsEmployeesHistory(objectID);
-            return retValue;
+            return OevInformationsEmployeeWrapper.GetAllOevInformationsEmployeesHistory(objectID);
         }
 
 		/// <summary> Laedt den Mitarbeiter mit der angegebenen Personalnummer.
